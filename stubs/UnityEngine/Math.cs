@@ -146,7 +146,7 @@ namespace UnityEngine
         internal static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 
         // The rotation whose forward (z) axis points along forward, keeping up as near as it can.
-        internal static Quaternion LookRotation(Vector3 forward, Vector3 up)
+        public static Quaternion LookRotation(Vector3 forward, Vector3 up)
         {
             Vector3 f = forward.normalized;
             if (f == Vector3.zero) return identity;

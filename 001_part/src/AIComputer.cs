@@ -68,7 +68,7 @@ public class AIComputer
 
     public void	ActiveAI()
     {
-        scene.currentPhase = SceneManager.Phase.Player2;
+        scene.currentPhase = (int)SceneManager.Phase.Player2;
 		attackRecord = new ArrayList();
 		attackResult = new ArrayList();
 		LoopAI();
@@ -174,7 +174,7 @@ public class AIComputer
 		scene.UpdateAttack();
 		AddShootPosition(pos);
 		// W1 costs one point; W2 costs the ship's size in points.
-		if (comShip[targetShip].GetCurrentWeapon() == ShipController.Weapon.W1)
+		if ((ShipController.Weapon)comShip[targetShip].GetCurrentWeapon() == ShipController.Weapon.W1)
 			actionPoint--;
 		else
 			actionPoint-=shipData.GetShipSize(targetShip);
@@ -285,7 +285,7 @@ public class AIComputer
 	public void	AddShootPosition(Vector2 pos)
 	{
 		int[] result = scene.GetAttackResult();
-		if (comShip[targetShip].GetCurrentWeapon() == ShipController.Weapon.W1) {
+		if ((ShipController.Weapon)comShip[targetShip].GetCurrentWeapon() == ShipController.Weapon.W1) {
             shootPosition.Add(pos);
 			attackRecord.Add(pos);
 			attackResult.Add(result[0]);

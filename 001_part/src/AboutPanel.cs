@@ -160,7 +160,7 @@ public class AboutPanel : MonoBehaviour
 			buttonObj.actionButton = GameObject.Find(buttonName[i]);
 			buttonObj.actionIndex = i;
 			buttonObj.quadObj = buttonObj.actionButton.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
-			(buttonObj.actionButton.GetComponent(typeof(AboutButtonControl)) as AboutButtonControl).SetButtonIndex((AboutPanel.About)i);
+			(buttonObj.actionButton.GetComponent(typeof(AboutButtonControl)) as AboutButtonControl).SetButtonIndex(i);
 			allButton.Add(buttonObj);
 		}
 
@@ -281,6 +281,11 @@ public class AboutPanel : MonoBehaviour
 	/// Redraws the panel for currentTab. SetTab has to be called first. Everything is hidden and
 	/// cleared first, and then only the chosen tab's pieces are turned back on.
 	/// </summary>
+	public void SetUI(int index)
+	{
+		SetUI((MainMenuPanel.UI)index);
+	}
+
 	public void SetUI(MainMenuPanel.UI index)
 	{
 		AllVisible(false);
@@ -477,6 +482,11 @@ public class AboutPanel : MonoBehaviour
 	public void SetTab(AboutTab tab)
 	{
 		currentTab = tab;
+	}
+
+	public void SetTab(int tab)
+	{
+		SetTab((AboutTab)tab);
 	}
 
 	public AboutTab GetTab()
@@ -835,6 +845,11 @@ public class AboutPanel : MonoBehaviour
 	public void PlayTrack(SoundManager.Track index)
 	{
 		menuMain.PlayTrack(index);
+	}
+
+	public void PlayTrack(int index)
+	{
+		PlayTrack((SoundManager.Track)index);
 	}
 
 	public int GetTurn()

@@ -101,8 +101,8 @@ public class Bomb : MonoBehaviour
             bombState = Bomb.BombState.None;
             AddMenuBombChild();
         }
-        else if (GameCanvas.nextScene >= GameCanvas.SCENE_INDEX.PRACTICE01
-          && GameCanvas.nextScene <= GameCanvas.SCENE_INDEX.PRACTICE04)
+        else if (GameCanvas.nextScene >= GameCanvas.SCENE_INDEX.INGAME_01
+          && GameCanvas.nextScene <= GameCanvas.SCENE_INDEX.INGAME_04)
         {
             touchController = GameObject.Find("GameScript").GetComponent(typeof
               (TouchController)) as TouchController;
@@ -206,7 +206,7 @@ public class Bomb : MonoBehaviour
             bombState = Bomb.BombState.WaitFly;
             shootWaitTime = waitTime;
 
-            if (scene.GetPlayMode() == SceneManager.Mode.Battle)
+            if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.Battle)
             {
                 // These values stay changed on this component for later shots too.
                 flyToWaitTime = 1.0f;
@@ -543,9 +543,9 @@ public class Bomb : MonoBehaviour
                 lastTime = Time.time;
 
                 //SOUND//
-                if (scene.GetPlayMode() != SceneManager.Mode.Battle)
+                if ((SceneManager.Mode)scene.GetPlayMode() != SceneManager.Mode.Battle)
                 {
-                    if (scene.GetCurrentPhase() == SceneManager.Phase.Player1)
+                    if ((SceneManager.Phase)scene.GetCurrentPhase() == SceneManager.Phase.Player1)
                         soundManager.PlayBombTrack(SoundManager.BombSound.Bomb_Split);
                     else
                         soundManager.PlayBombTrack(SoundManager.BombSound.Rocke_Whoosh);
@@ -879,7 +879,7 @@ public class Bomb : MonoBehaviour
                 updatedAttack = false;
                 bomb.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
 
-                if (scene.GetWinPlayer() == SceneManager.Phase.UnknownPlayer)
+                if ((SceneManager.Phase)scene.GetWinPlayer() == SceneManager.Phase.UnknownPlayer)
                 {
                     scene.BackGeneralView(SceneManager.GameState.AttackShip);
                 }
@@ -926,7 +926,7 @@ public class Bomb : MonoBehaviour
                                             SceneManager.GridColor.Hit,
                                             0, targetPos - Vector3.one / 2);
                 }
-                else if (scene.GetPlayMode() != SceneManager.Mode.PlayerToPlayer)
+                else if ((SceneManager.Mode)scene.GetPlayMode() != SceneManager.Mode.PlayerToPlayer)
                 {
                     scene.Create3DIndicator(GridInfo.GridIndex.AttackGrid,
                                             SceneManager.GridColor.Miss,
@@ -943,13 +943,13 @@ public class Bomb : MonoBehaviour
             }
 
 
-            if (scene.GetCurrentPhase() == SceneManager.Phase.Player2)
+            if ((SceneManager.Phase)scene.GetCurrentPhase() == SceneManager.Phase.Player2)
             {
                 GameObject destroyR2 = GameObject.Find("CombineObject/Destroy");
 
                 // The turn passes only after the last marker is gone, and never in Battle mode.
                 if (destroyR2 == null
-                  && (scene.GetPlayMode() != SceneManager.Mode.Battle))
+                  && ((SceneManager.Mode)scene.GetPlayMode() != SceneManager.Mode.Battle))
                 {
                     // The record object is looked up on first use only. Unity's bool test on a
                     // missing object returns false.

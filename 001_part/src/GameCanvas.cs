@@ -430,6 +430,11 @@ public class GameCanvas : MonoBehaviour {
         SwitchScene(scene, true);
     }
 
+    public void SwitchScene(int scene)
+    {
+        SwitchScene((SCENE_INDEX)scene);
+    }
+
 	/// <summary>
 	/// nextScene must already be set, normally by SwitchScene.
 	/// </summary>
@@ -452,7 +457,7 @@ public class GameCanvas : MonoBehaviour {
 		{
 			// Setup Scene Manager
 			sceneManager = SceneManager.GetInstance();
-			sceneManager.SetUpScene(playMode, nextLevel, turnLimit);
+			sceneManager.SetUpScene((int)playMode, nextLevel, turnLimit);
 
             inGamePanel = (InGamePanel)GameObject.Find("InGameUI").GetComponent(typeof(InGamePanel));
 		}

@@ -198,7 +198,7 @@ public class InGamePanel : MonoBehaviour {
 		pointList = new GameObject[5];
 		for(int i = 0; i < 5; i++) {
 			pointList[i]				= (GameObject)Instantiate(((InGamePanel.ActionButton)allButton[1]).actionButton);
-			((GUIQuadObj)pointList[i].GetComponent (typeof(GUIQuadObj))).SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_ACTION_PT_INIT + i));
+			((GUIQuadObj)pointList[i].GetComponent (typeof(GUIQuadObj))).SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_POINTLIST1 + i));
 		}
 	}
 
@@ -217,11 +217,11 @@ public class InGamePanel : MonoBehaviour {
 		ShowTurn(true);
 
 		for(int i = 1; i <= 4; i++) {
-			score[i-1].SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_DIGIT_CHAR_POS_1_INIT+i-1));
+			score[i-1].SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE1+i-1));
 		}
 		
 		for(int i = 1; i <= 2; i++) {
-			turn[i-1].SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_DIGIT_CHAR_POS_1_INIT+i+4-1));
+			turn[i-1].SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE1+i+4-1));
 		}
 
 		RestoreSetting();
@@ -429,13 +429,17 @@ public class InGamePanel : MonoBehaviour {
 		}
 	}
 
+	public void TouchOnOption(int buttonIndex, Touch lastTouch) {
+		TouchOnOption((ButtonIndex)buttonIndex, lastTouch);
+	}
+
 	public void TouchOnOption(ButtonIndex buttonIndex, Touch lastTouch) {
 		switch (buttonIndex) {
 		case ButtonIndex.StartButton:
 			if (isShown) {
 				_HideAds();
 			}
-			scene.SwitchScene(GameCanvas.SCENE_INDEX.MAINMENU);
+			scene.SwitchScene((int)GameCanvas.SCENE_INDEX.MAINMENU);
 			break;
 		case ButtonIndex.Pause:
 			if (currentOptionIndex == 0 || currentOptionIndex == 2) {
@@ -521,6 +525,10 @@ public class InGamePanel : MonoBehaviour {
 		lastAdjustBar = index;
 	}
 
+	public void SetLastAjust(int index) {
+		SetLastAjust((ButtonIndex)index);
+	}
+
 	public void TouchInputName(ButtonIndex index, Touch lastTouch) {
 		switch (index) {
             case ButtonIndex.DeleteButton:
@@ -563,7 +571,7 @@ public class InGamePanel : MonoBehaviour {
 	}
 
 	public void TouchRank(int index, Touch lastTouch) {
-		scene.SwitchScene(GameCanvas.SCENE_INDEX.MAINMENU);
+		scene.SwitchScene((int)GameCanvas.SCENE_INDEX.MAINMENU);
 	}
 
 	public void DrawRank(bool enable) {
@@ -707,7 +715,7 @@ public class InGamePanel : MonoBehaviour {
 				int currentPhaseNumber = (int)scene.GetCurrentPhase()+1;
 				int winPhaseNumber = ((int)scene.GetCurrentPhase()+1) % 2 + 1;
 				if (scene.GetFinishSetup()) {
-					if (scene.GetPlayMode() == SceneManager.Mode.Battle) {
+					if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.Battle) {
 						string completeMessage = TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_TURN_OVER_MSG);
 						completeMessage = completeMessage.Replace("%1", string.Empty + currentPhaseNumber);
 						completeMessage = completeMessage.Replace("%2", string.Empty + winPhaseNumber);
@@ -721,7 +729,7 @@ public class InGamePanel : MonoBehaviour {
 						SetFontPos(FontIndex.Text16, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_COMP_TURN));
 					}
 				} else {
-					if (scene.GetPlayMode() == SceneManager.Mode.Battle) {
+					if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.Battle) {
 						if (((int)scene.GetCurrentPhase()) == 0) {
 							SetText(FontIndex.Text16, TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_BATTLE_PLAYER2_TURN));
 							SetFontPos(FontIndex.Text16, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_BATTLE_PLAYER2_TURN));
@@ -781,7 +789,7 @@ public class InGamePanel : MonoBehaviour {
 				blackLayer.color = new Color(0.0f, 0.0f, 0.0f, 0.4f);
 				fadeOutTime = 3.5f;
 
-				if (scene.GetPlayMode() == SceneManager.Mode.Battle) {
+				if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.Battle) {
 					if (!scene.GetFinishSetup()) {
 						((ActionButton)allButton[(int)ButtonIndex.PopupEndTurn]).quadObj.SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_END_TURN));
 				        ((ActionButton)allButton[(int)ButtonIndex.PopupEndTurn]).quadObj.Visible = true;
@@ -948,7 +956,7 @@ public class InGamePanel : MonoBehaviour {
 				SetFontColor(FontIndex.Text27, new Color(1.0f, 0.82f, 0.0f, 1.0f));
 				int playerWin = (int)scene.GetWinPlayer();
 				int playerWin2 = playerWin + 1;
-				if (scene.GetPlayMode() == SceneManager.Mode.OnePlayer) {
+				if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.OnePlayer) {
 					if (playerWin < 2 && playerWin >= 0) {
 						int[] medalList = scene.GetMedalList();
 						int medalCount = scene.GetMedalCount();
@@ -1331,7 +1339,7 @@ public class InGamePanel : MonoBehaviour {
 	public void ShowTurnName(bool enable) {
 		if (enable) {
 			SetFontPos(FontIndex.TurnName, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_PLAYER1_NAME));
-			if (scene.GetPlayMode() == SceneManager.Mode.Battle) {
+			if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.Battle) {
 				if (((int)scene.GetCurrentPhase()) == 0) {
 					SetText(FontIndex.TurnName, TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_PLAYER1_NAME));
 					SetFontColor(FontIndex.TurnName, new Color(35.0f/255.0f, 186.0f/255.0f, 249.0f/255.0f, 1.0f));

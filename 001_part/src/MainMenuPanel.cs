@@ -248,6 +248,11 @@ public class MainMenuPanel : MonoBehaviour
 	/// <summary>
 	/// Order matters: the loading screen shows and sounds are released before the scene changes.
 	/// </summary>
+	public void SwitchScene(int scene)
+	{
+		SwitchScene((GameCanvas.SCENE_INDEX)scene);
+	}
+
 	public void SwitchScene(GameCanvas.SCENE_INDEX scene)
 	{	
 		DrawLoading(true);

@@ -23,6 +23,9 @@ public class ShipController : MonoBehaviour
         ShipSink
     };
 
+    // The ship's two weapons: W1 the single shot, W2 the pattern from entry 1 of its action list.
+    public enum Weapon { W1, W2 };
+
 	public int shipType = -1;
 	private ShipMovement shipMovement;
     private SceneManager scene;
@@ -479,7 +482,7 @@ public class ShipController : MonoBehaviour
 					}
 					// Checks the ship's own phase grid; a result of 0 is treated as free, -1 as
 					// off the board.
-					result = scene.CheckGridCell(scene.GetCurrentPhase(),new Vector2(x,y),SceneManager.CheckAction.CheckGrid);
+					result = scene.CheckGridCell((SceneManager.Phase)scene.GetCurrentPhase(),new Vector2(x,y),SceneManager.CheckAction.CheckGrid);
 					if(result != 0 || !gridOK) {
 						gridOK = false;
 						if(result == -1) rotateOutBound = true;
@@ -514,6 +517,11 @@ public class ShipController : MonoBehaviour
 		lastWeapon = currentWeapon;
 		currentWeapon = weaponNo;
 	}
+
+	public void SetUpWeapon(Weapon weapon)
+	{
+		SetUpWeapon((int)weapon);
+	}
 	
 	public void ShipFire()
 	{
@@ -540,9 +548,9 @@ public class ShipController : MonoBehaviour
     
     public bool IsAIPhase() 
     {
-        if (scene.GetPlayMode() == SceneManager.PlayMode.SinglePlayer) 
+        if ((SceneManager.PlayMode)scene.GetPlayMode() == SceneManager.PlayMode.SinglePlayer) 
         {
-            if (scene.GetCurrentPhase() == SceneManager.Phase.Player1) return true;
+            if ((SceneManager.Phase)scene.GetCurrentPhase() == SceneManager.Phase.Player1) return true;
             else return scene.GetBombFinish();
         }
         else return true;

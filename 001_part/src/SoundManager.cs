@@ -225,6 +225,11 @@ public class SoundManager
         ((AudioSource)soundTrack[(int)trackIndex]).Play();
     }
 
+    public void PlayTrack(int trackIndex)
+    {
+        PlayTrack((Track)trackIndex);
+    }
+
     public bool isPlayBombTrack(BombSound trackIndex)
     {
         return ((AudioSource)bombTrack[(int)trackIndex]).isPlaying;

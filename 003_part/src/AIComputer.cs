@@ -136,7 +136,7 @@ public class AIComputer : MonoBehaviour
 						if(comShip[i].GetMoveReady()) temp = true;
 
 						//check sunk ship
-						if(comShip[i].GetState() == 2) --shipCount;
+						if((int)comShip[i].GetState() == 2) --shipCount;
 					}
 
 					//if only one ship left , dont move any ship
@@ -153,7 +153,7 @@ public class AIComputer : MonoBehaviour
 
 			// Retries until a ship that is not sunk (state 2) is found; loops forever if every
 			// ship is sunk.
-			while(comShip[targetShip].GetState() == 2 || 
+			while((int)comShip[targetShip].GetState() == 2 || 
 					(shipAction == 0 && !comShip[targetShip].GetMoveReady()))
 			{
 				targetShip = Mathf.RoundToInt(scene.PseudoRandom () *(scene.allShip-1));
@@ -258,12 +258,12 @@ public class AIComputer : MonoBehaviour
 
 		for(int i = 0;i < scene.allShip;i++) 
 		{
-			Array tempArray = playerShip[i].GetShipHit();
+			Array tempArray = new Array(playerShip[i].GetShipHit().ToArray());
 
 			//if ship 's not destroyed
 			if(tempArray.length > 0) 
 			{
-				if(playerShip[i].GetState() != 2)
+				if((int)playerShip[i].GetState() != 2)
 				{
 					focusFire = i;
 					break;
@@ -282,7 +282,7 @@ public class AIComputer : MonoBehaviour
 		//focus ship kills emey
 		if(focusFire != -1)
 		{
-			Array tempArray = playerShip[focusFire].GetShipHit();
+			Array tempArray = new Array(playerShip[focusFire].GetShipHit().ToArray());
 
 			// All cells hit means the ship is done; returns (0,0) and relies on the range check to
 			// reject or accept it.
@@ -326,14 +326,14 @@ public class AIComputer : MonoBehaviour
 
 				for(int i = 0;i < 5;i++)
 				{
-					if(playerShip[i].GetState() == 2) continue;
+					if((int)playerShip[i].GetState() == 2) continue;
 					
 					Vector2 tempVector2;
 					tempVector2 = playerShip[i].GetStartGridPosition(playerShip[i].gameObject.transform.position,true);
 
 					//if ship is in verticle position
-					if(playerShip[i].GetShipDirection() == 3) tempVector2.x = tempVector2.x-1;
-					else if(playerShip[i].GetShipDirection() == 2) tempVector2.y = tempVector2.y-1;
+					if((int)playerShip[i].GetShipDirection() == 3) tempVector2.x = tempVector2.x-1;
+					else if((int)playerShip[i].GetShipDirection() == 2) tempVector2.y = tempVector2.y-1;
 					
 					ResetAI();
 					return tempVector2;
@@ -410,7 +410,7 @@ public class AIComputer : MonoBehaviour
 			// Entry 1 of the action list is taken as the special weapon; its range offsets must
 			// line up with the result array order.
 			WeaponInfo weapon = (shipData.getActionCommandList(targetShip)[1] as WeaponInfo);
-			Array activeRange = weapon.activeRange;
+			Array activeRange = new Array(weapon.activeRange.ToArray());
 
 			Vector2 tempPos = new Vector2();
 
@@ -435,7 +435,7 @@ public class AIComputer : MonoBehaviour
 		{
 			// Only sunk ships are kept; their cells from index 1 on are marked as already shot so
 			// the hunt skips them.
-			if(playerShip[i].GetState() != 2){continue;}
+			if((int)playerShip[i].GetState() != 2){continue;}
 
 			Vector2 tempShip = playerShip[i].GetStartGridPosition(playerShip[i].gameObject.transform.position,true);
 

@@ -143,7 +143,7 @@ public class AboutButtonControl : MonoBehaviour {
 			case 0: // back button
 				// Back from the credits (tab 4) returns to tab 0; from any other tab it leaves the
 				// about screen for the main menu and resets the tutorial page.
-				if (currentPanel.GetTab() == 4){
+				if ((int)currentPanel.GetTab() == 4){
 					currentPanel.SetTab(0);
 					currentPanel.SetUI(4);	
 				}else{
@@ -174,7 +174,7 @@ public class AboutButtonControl : MonoBehaviour {
 			break;
 			case 5: // button arrow right
 				// Tab 1 pages through ships; every other tab pages through tutorials.
-				if (currentPanel.GetTab() == 1){
+				if ((int)currentPanel.GetTab() == 1){
 					currentPanel.SetShip(true);
 				} else {
 					currentPanel.SetTutPage(true);	
@@ -183,7 +183,7 @@ public class AboutButtonControl : MonoBehaviour {
 				currentPanel.PlayTrack(2);	
 			break;
 			case 4: // button arrow left
-				if (currentPanel.GetTab() == 1){
+				if ((int)currentPanel.GetTab() == 1){
 					currentPanel.SetShip(false);
 				} else {
 					currentPanel.SetTutPage(false);
@@ -201,7 +201,7 @@ public class AboutButtonControl : MonoBehaviour {
 				currentPanel.PlayTrack(2);	
 				// On the credits tab this opens the website; on any other tab the same button
 				// starts the game.
-				if (currentPanel.GetTab() == 4){
+				if ((int)currentPanel.GetTab() == 4){
 					Application.OpenURL("http://m.studio.example/");
 				}else{
 					currentPanel.AllVisible (false);

@@ -6,7 +6,7 @@ using UnityScript.Lang;
 public class GameCanvas : MonoBehaviour
 {
 	/// <summary>
-	/// Scene indices: 0 menu, 2 to 5 gameplay, 6 intro used as a loading step.
+	/// Scene indices: 0 splash, 1 main menu, 2 to 5 gameplay, 6 loading step.
 	/// </summary>
 	public static int lastScene = 0;
 	public static int bufferScene = 0;
@@ -137,7 +137,7 @@ public class GameCanvas : MonoBehaviour
 			
 			inGamePanel = (InGamePanel)GameObject.Find("InGameUI").GetComponent(typeof(InGamePanel));
 		}
-		//mainmenu scene
+		//splash scene
 		else if(nextScene == 0) 
 		{
 		}

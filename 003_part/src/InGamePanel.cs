@@ -862,7 +862,7 @@ public class InGamePanel : MonoBehaviour
                 tmpPos = new Vector2(186,15);
                 actionList.push(allButton[2]);
                 (allButton[13]as ActionButton).quadObj.SetPos(tmpPos);
-                if((scene.GetTargetShip().GetComponent(typeof(ShipController)) as ShipController).GetState() == 2)
+                if((int)(scene.GetTargetShip().GetComponent(typeof(ShipController)) as ShipController).GetState() == 2)
                 {
                     (actionList[1] as ActionButton).quadObj.Tint = new Color(1, 1, 1, 0.5f);	
                     (actionList[2] as ActionButton).quadObj.Tint = new Color(1, 1, 1, 0.5f);	
@@ -1144,7 +1144,7 @@ public class InGamePanel : MonoBehaviour
             else if(uiState == InGameUI.TargetShipFull)
             {
                 // The move button (entry 1) is dimmed once the target ship has any hits.
-                if(((scene.GetTargetShip().GetComponent(typeof(ShipController)) as ShipController)).GetShipHit().length != 0)
+                if(((scene.GetTargetShip().GetComponent(typeof(ShipController)) as ShipController)).GetShipHit().Count != 0)
                     (actionList[1] as ActionButton).quadObj.Tint = new Color(1, 1, 1, 0.5f);	
             }
             else if(uiState == InGameUI.TargetShipMove)

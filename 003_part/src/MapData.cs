@@ -1,5 +1,6 @@
 using System;
 using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
 
 /// <summary>
 /// Holds the blocked-cell lists for every stage, built once in Awake. Each stage owns two

@@ -4,6 +4,38 @@ using UnityScript.Lang;
 [System.Serializable]
 public class SceneManager : MonoBehaviour
 {
+    // The int codes the fields below keep, by name. Phase and Mode are also what the profile and
+    // GameCanvas store; GridColor picks the indicator prefab and CheckAction the CheckGridCell action.
+    public enum Phase { UnknownPlayer = -1, Player1 = 0, Player2 = 1 }
+    public enum Mode { Single = 0, OnePlayer = 0, Battle = 1, PlayerToPlayer = 1 }
+    public enum PlayMode { SinglePlayer = 0 }
+    public enum GridColor { Nil = -1, Red, Green, Blue, Hit, Miss, Aim }
+    public enum CheckAction { CheckGrid, AddGrid, RemoveGrid }
+    // BackGeneralView tells a return from AttackShip (8) apart from one from ShipSinkEnd (10).
+    // PreInit is the newer edition's name for WaitLoading, the wait for the tap that starts a game.
+    public enum GameState
+    {
+        WaitSwapPlayer, SwapPlayer, WaitSetUp, SetUp, Playing, TargetShipMove, TargetShipFull, MoveShip,
+        AttackShip, ShipSinking, ShipSinkEnd, BombFlying, SelectWeapon, GameEnd, InputName, ShowRanking,
+        AIPhase, FirstPlaying, PlayingMsg, WaitLoading, PreInit = WaitLoading
+    }
+
+    private static SceneManager instance;
+
+    // The scene's own component on GameScript/Scene, looked up by path so that any Awake can reach
+    // it; the IN_BETWEEN scene clears it.
+    public static SceneManager GetInstance()
+    {
+        if (instance == null)
+            instance = (SceneManager)GameObject.Find("GameScript/Scene").GetComponent(typeof(SceneManager));
+        return instance;
+    }
+
+    public static void RemoveInstance()
+    {
+        instance = null;
+    }
+
 	float randomSeed = 1;
     public GameState inGameState;
 
@@ -100,14 +132,26 @@ public class SceneManager : MonoBehaviour
     {
         gameCanvas = GameObject.Find("GameScript").GetComponent(typeof(GameCanvas)) as GameCanvas;
 
+#if CLASSIC
         playerProfile = (PlayerProfile)GameObject.Find("GameScript").GetComponent(typeof(PlayerProfile));
+#else
+        playerProfile = PlayerProfile.GetInstance();
+#endif
         inGamePanel = (InGamePanel)GameObject.Find("InGameUI").GetComponent(typeof(InGamePanel));
         cameraController = (CameraController)GameObject.Find("GameScript/Camera").GetComponent(typeof(CameraController));
         shipData = (ShipData)GameObject.Find("ShipData").GetComponent(typeof(ShipData));
         mapData = (MapData)GameObject.Find("GameScript/MapData").GetComponent(typeof(MapData));
+#if CLASSIC
         soundManager = (SoundManager)GameObject.Find("GameScript").GetComponent(typeof(SoundManager));
+#else
+        soundManager = SoundManager.GetInstance();
+#endif
         touchController = (TouchController)GameObject.Find("GameScript").GetComponent(typeof(TouchController));
+#if CLASSIC
         computerAI = (AIComputer)GameObject.Find("GameScript/Scene").GetComponent(typeof(AIComputer));
+#else
+        computerAI = new AIComputer();
+#endif
     }
 
     public void Start()
@@ -152,6 +196,11 @@ public class SceneManager : MonoBehaviour
 		medalList = new int[3];
 		for(int i=0;i<3;i++)
 			medalList[i] = 0;
+    }
+
+    public void SetPseudoRandomSeedWithCurrentTime()
+    {
+        randomSeed = Time.time * 100 % 2000 / 2000;
     }
 
     public void Update()
@@ -298,7 +347,11 @@ public class SceneManager : MonoBehaviour
         // init Enemy
         computerAI.initAICom();
         // setting music
+#if CLASSIC
         soundManager.InitSound(theme);
+#else
+        soundManager.InitSound();
+#endif
         soundManager.PlayBackGound(currentStage);
 		soundManager.LoadBombSound();
 
@@ -356,7 +409,7 @@ public class SceneManager : MonoBehaviour
 
                 // Each ship restores its own state with 0 for player one and 1 for player two,
                 // while SaveGame passes 1 and 2.
-                savingShipsCtrl[type - 1].LoadState(phase-1);
+                savingShipsCtrl[type - 1].LoadState((Phase)(phase-1));
                 savingShipCount[type - 1] = playerProfile.LoadInt("player" + phase + "Ship" + type + "Count");
             }
         }
@@ -570,7 +623,7 @@ public class SceneManager : MonoBehaviour
             // up to 4, and it faces the same way as 0.
             ship.transform.eulerAngles = new  Vector3(0,Mathf.RoundToInt(PseudoRandom()*4)*90,0);
             shipController = (ShipController)ship.GetComponent("ShipController");
-            shipController.InitShip(type,phase);
+            shipController.InitShip(type,(Phase)phase);
             UpdateShipMinMaxPosition(ship);
             isValidPosition = ValidPosition(shipMinPosition,shipMaxPosition,  phase);
         }
@@ -624,6 +677,16 @@ public class SceneManager : MonoBehaviour
     public int CheckGridCell(int phase,Vector2 gridIndex, int action)
     {
         return CheckGridCell(phase, gridIndex, action, 0);
+    }
+
+    public int CheckGridCell(Phase phase, Vector2 gridIndex, CheckAction action)
+    {
+        return CheckGridCell((int)phase, gridIndex, (int)action, 0);
+    }
+
+    public int CheckGridCell(Phase phase, Vector2 gridIndex, CheckAction action, int addValue)
+    {
+        return CheckGridCell((int)phase, gridIndex, (int)action, addValue);
     }
     /// <summary>
     /// action 0 only reads, 1 overwrites the cell with addValue, 2 subtracts addValue clamped at 0.
@@ -696,6 +759,11 @@ public class SceneManager : MonoBehaviour
         Create3DIndicator(0, type, size, position);
     }
 
+    public void Create3DIndicator(GridInfo.GridIndex gridIndex, GridColor type, int size, Vector3 position)
+    {
+        Create3DIndicator((int)gridIndex, (int)type, size, position);
+    }
+
     public void Create3DIndicator(int gridIndex, int type, int size, Vector3 position)
     {
         // gridIndex picks the layer: 0 base grid, 1 temporary, 2 attack record, 3 move range. Type
@@ -748,7 +816,7 @@ public class SceneManager : MonoBehaviour
         if (grid)
         {
             gridInfo = (GridInfo)grid.GetComponent(typeof(GridInfo));
-            if (gridInfo.GetIndicatorType() != createType && 1!= gridInfo.GetIndex() )
+            if ((int)gridInfo.GetIndicatorType() != createType && 1!= (int)gridInfo.GetIndex() )
             grid = (GameObject)Instantiate((GameObject)colorGridCell[createType]);
         }
         else
@@ -782,6 +850,11 @@ public class SceneManager : MonoBehaviour
     public void Destroy3DIndicator()
     {
         Destroy3DIndicator(0);
+    }
+
+    public void Destroy3DIndicator(GridInfo.GridIndex gridIndex)
+    {
+        Destroy3DIndicator((int)gridIndex);
     }
 
     public void Destroy3DIndicator(int gridIndex)
@@ -821,6 +894,11 @@ public class SceneManager : MonoBehaviour
         // Modulo on a negative float stays negative, so cells left of or below the origin give
         // negative indices.
         return new Vector2(Mathf.FloorToInt(temp.x % currentMapSize), Mathf.FloorToInt(temp.y % currentMapSize));
+    }
+
+    public void ShipGridUpdate(CheckAction action)
+    {
+        ShipGridUpdate((int)action);
     }
 
     public void ShipGridUpdate(int action)
@@ -900,12 +978,17 @@ public class SceneManager : MonoBehaviour
     {
         if (checkPhase == 0)
         {
-            return player1ShipsController[shipIndex - 1].GetState();
+            return (int)player1ShipsController[shipIndex - 1].GetState();
         }
         else
         {
-            return player2ShipsController[shipIndex - 1].GetState();
+            return (int)player2ShipsController[shipIndex - 1].GetState();
         }
+    }
+
+    public ShipController.ShipState GetShipState(Phase checkPhase, int shipIndex)
+    {
+        return (ShipController.ShipState)GetShipState((int)checkPhase, shipIndex);
     }
 
     public void ShowFire(int shipIndex)
@@ -1394,7 +1477,7 @@ public class SceneManager : MonoBehaviour
             case 1:
                 // With no action points or a sunk ship (state 2) only the swap prompt still
                 // reacts.
-                if (actionPoint <= 0 || shipController.GetState() == 2)
+                if (actionPoint <= 0 || (int)shipController.GetState() == 2)
                     if (inGameState != GameState.WaitSwapPlayer)
 				        return;
                 switch (inGameState)
@@ -1411,7 +1494,7 @@ public class SceneManager : MonoBehaviour
                         break;
                     case GameState.TargetShipMove:
                     case GameState.TargetShipFull:
-                        if (shipController.GetState() == 2)
+                        if ((int)shipController.GetState() == 2)
                             return;
                         if (shipController.GetMoveReady())
                         {
@@ -1479,7 +1562,7 @@ public class SceneManager : MonoBehaviour
                 switch (inGameState)
                 {
                     case GameState.TargetShipFull:
-                        if (shipController.GetState() == 2)
+                        if ((int)shipController.GetState() == 2)
                             return;
                         shipController.ResetAttackPos();
                         SetGameState(GameState.AttackShip);
@@ -1543,6 +1626,11 @@ public class SceneManager : MonoBehaviour
                 }
                 break;
         }
+    }
+
+    public void BackGeneralView(GameState fromState)
+    {
+        BackGeneralView((int)fromState);
     }
 
     public void BackGeneralView(int fromState)
@@ -1651,6 +1739,11 @@ public class SceneManager : MonoBehaviour
         }
     }
 
+    public int GetScore(Phase phase)
+    {
+        return GetScore((int)phase);
+    }
+
     public int GetScore(int phase)
     {
         if (phase == 0)
@@ -1714,7 +1807,7 @@ public class SceneManager : MonoBehaviour
                     checkShip = player2ShipsController;
                 for (int i = 0; i < allShip; i++)
                 {
-                    if (checkShip[i].GetShipHit().length < shipData.GetShipSize(checkShip[i].shipType))
+                    if (checkShip[i].GetShipHit().Count < shipData.GetShipSize(checkShip[i].shipType))
                     {
                         AddScore(100);
                         medalCheck++;
@@ -1892,7 +1985,7 @@ public class SceneManager : MonoBehaviour
             for (int type = 1; type < allShip+1; type++)
             {
                 // Ships save with 1 and 2 while LoadGame loads with 0 and 1.
-                savingShipsCtrl[type - 1].SaveState(phase);
+                savingShipsCtrl[type - 1].SaveState((Phase)phase);
 
                 playerProfile.SaveInt("player" + phase + "Ship" + type + "Count", savingShipCount[type - 1]);
             }

@@ -169,6 +169,27 @@ public class SoundManager : MonoBehaviour
 		(soundTrack[trackIndex] as AudioSource).Play();
 	}
 	
+	/// <summary>
+	/// Names for the track indices that the shared ship scripts play.
+	/// </summary>
+	public enum Track
+	{
+		Splash01 = 0
+	}
+	
+	public virtual void PlayTrack(Track track)
+	{
+		PlayTrack((int)track);
+	}
+	
+	/// <summary>
+	/// The scene's sound manager, the one on GameScript, for the shared scripts that ask for it.
+	/// </summary>
+	public static SoundManager GetInstance()
+	{
+		return (SoundManager) GameObject.Find("GameScript").GetComponent(typeof(SoundManager));
+	}
+	
 	public virtual bool isPlayBombTrack(int trackIndex)
 	{
 		return ( bombTrack[trackIndex] as AudioSource).isPlaying;	

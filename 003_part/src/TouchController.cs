@@ -58,7 +58,11 @@ public class TouchController : MonoBehaviour
 		mainCamera = (MainCamera) GameObject.Find("GameScript/Camera").GetComponent(typeof(MainCamera));
 		scene = (SceneManager) GameObject.Find("GameScript/Scene").GetComponent(typeof(SceneManager));
 		inGamePanel = (InGamePanel) GameObject.Find("InGameUI").GetComponent(typeof(InGamePanel));     
+#if CLASSIC
 		soundManager = (SoundManager) GameObject.Find("GameScript").GetComponent(typeof(SoundManager));     
+#else
+		soundManager = SoundManager.GetInstance();
+#endif
 
 		camMove = new Vector3(0,0,0.2f);
 		lastState = scriptEnable;

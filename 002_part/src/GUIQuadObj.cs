@@ -15,7 +15,7 @@ public class GUIQuadObj : MonoBehaviour {
 
 	private Vector2 scale = new Vector2(1f, 1f);
 	private Color tint = Color.white;
-	private bool visible = true;
+	private bool visible = false;
 
 	#region Parameter Set Function
 

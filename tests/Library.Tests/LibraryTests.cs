@@ -132,7 +132,7 @@ public class LayoutAndInputTests : PlayerTest
         Player.Add("UI", typeof(GUIQuadMgr));
         Player.Add("Font/Title", typeof(GUITextObj));
         var quad = Find<GUIQuadObj>("UI/Logo");
-        quad.Width = 100; quad.Height = 40; quad.Scale = new Vector2(2, 1);
+        quad.Visible = true; quad.Width = 100; quad.Height = 40; quad.Scale = new Vector2(2, 1);
         quad.SetPos(new Vector2(240, 300));
         var text = Find<GUITextObj>("Font/Title");
         text.Text = "Hi";

@@ -12,10 +12,32 @@ public static class Program
 	{
 		Player.SetScenes(new Dictionary<int, Action> {
 			{ 0, () => Player.Add("UI/Splash", typeof(Splash)) },
-			{ 1, () => Player.Add("GameScript/MainMenu", typeof(MainMenuPanel)) },
+			{ 1, Menu },
 			{ 2, Battle }, { 3, Battle }, { 4, Battle }, { 5, Battle },
 			{ 6, () => Player.Add("GameScript", typeof(changeScene)) },
 		});
+	}
+
+	// The menu: its panel, the 3D buttons and the water under the slide camera (on layer 3, the bit
+	// that the touch code's mask, NameToLayer's value, lets through), and the UI sound tracks.
+	static void Menu()
+	{
+		Player.Add("GameScript/MainMenu", typeof(MainMenuPanel));
+		foreach (string b in new[] { "1_singleplayer", "2_head2head", "3_ranking", "4_options", "5_about", "" })
+		{
+			string path = b == "" ? "Resource/watersurface_01" : "Resource/Button/menub" + b + "/menub" + b.Substring(1);
+			Player.Add(path);
+			GameObject.Find(path).layer = 3;
+		}
+		foreach (string t in new[] { "Splash01", "Splash02", "UIArrow", "GridNo", "Sonar", "UIFold01", "MissSplash03", "UIFold02", "Medal" })
+			Player.Add("Sound/UI/" + t, typeof(AudioSource));
+		// The pulsing tutorial pictures, the buttons that the scene shows and no script does, and the
+		// option bars' full width.
+		foreach (string t in new[] { "Tut02Bar", "Tut02Drop", "Tut03Bar", "Tut04W1Button", "Tut04W2Button", "Tut06Bar" })
+			Player.Add("UI/Tutorial/" + t, typeof(AboutButtonControl));
+		foreach (string q in new[] { "BackButton", "LeftButton", "RightButton", "StartButton", "Zone1", "Zone2", "Zone3", "Zone4" })
+			GameObject.Find("UI/Head2Head/" + q).GetComponent<GUIQuadObj>().Visible = true;
+		foreach (string bar in new[] { "BarSFX", "BarMusic", "BarSen" }) GameObject.Find("UI/MainMenu/" + bar).GetComponent<GUIQuadObj>().Width = 200;
 	}
 
 	// GameCanvas starts the battle: its Start sets up the scene, and every other script of the
@@ -24,6 +46,29 @@ public static class Program
 	{
 		Player.Add("GameScript", typeof(GameCanvas));
 		Player.Add("Skybox", typeof(SkyboxScript));
+		// The in-game cameras, in CameraController's order: 0 the main view, 1 the slide view,
+		// 3 the shooting view, 8 the computer's view.
+		for (int i = 0; i <= 8; i++) Player.Add("GameScript/Camera/Camera" + i, typeof(Camera));
+		// The shooting view looks down on the computer's side from behind it.
+		GameObject.Find("GameScript/Camera/Camera3").transform.position = new Vector3(0, 15, -20);
+		GameObject.Find("GameScript/Camera/Camera3").transform.rotation = Quaternion.Euler(60, 0, 0);
+		// The option bars' full width.
+		foreach (string bar in new[] { "BarSFX", "BarMusic", "BarSen" }) Player.Add("GUI/" + bar, typeof(GUIQuadObj));
+		foreach (string bar in new[] { "BarSFX", "BarMusic", "BarSen" }) GameObject.Find("GUI/" + bar).GetComponent<GUIQuadObj>().Width = 200;
+		// The player's shot and the drops of split and computer shots, Bomb1 on.
+		for (int i = 0; i <= 20; i++) Player.Add(i == 0 ? "Bomb" : "Bomb" + i, typeof(Bomb));
+		// Each ship model's launcher and the muzzle that its shots leave from.
+		string[] launchers = { "1_Partol_ship/ship1_Partol", "2_submarinebody/ship2_Submarine", "3_battleshipBody/ship3_Battleship", "4_destroyeBody/ship4_Destroyer", "5_CarrierBody/ship5_Carrier" };
+		for (int i = 0; i < 5; i++)
+		{
+			Player.Add("Resource/Ship/ship" + (i + 1) + "_prefab/ship" + launchers[i] + "Rocket1/Muzzle");
+			GameObject.Find("Resource/Ship/ship" + (i + 1) + "_prefab/ship" + launchers[i] + "Rocket1/Muzzle").transform.localPosition = Vector3.forward;
+		}
+		// The UI and bomb sound tracks, in the order of the track indices the scripts play.
+		foreach (string t in new[] { "Splash01", "Splash02", "UIArrow", "GridNo", "Sonar", "UIFold01", "MissSplash03", "UIFold02", "Medal" })
+			Player.Add("Sound/UI/" + t, typeof(AudioSource));
+		foreach (string t in new[] { "CanonMove", "Fire", "Hit", "MissSplash5", "Bomb_Split", "Rocke_Whoosh" })
+			Player.Add("Sound/SE_Bomb/" + t, typeof(AudioSource));
 	}
 
 	static int Main(string[] args)

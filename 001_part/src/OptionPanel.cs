@@ -233,6 +233,7 @@ public class OptionPanel : MonoBehaviour
                 barSFX.Visible = true;
                 barSen.Visible = true;
                 ((allButton[0] as InGamePanel.ActionButton).actionButton.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Visible = true;
+                ((allButton[4] as InGamePanel.ActionButton).actionButton.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Visible = true;
 
                 bar[0].Visible = true;
                 bar[1].Visible = true;
@@ -487,9 +488,8 @@ public class OptionPanel : MonoBehaviour
         }
         else if (lastTouch.phase == TouchPhase.Began)
         {
-            // A first touch left of the start makes the width negative, because only the upper
-            // bound is clamped here.
-            bar.Width = (int)Mathf.Min(touchPos.x - barStartX, this.bar[0].Width);
+            // A first touch left of the start gives an empty bar, as a drag does.
+            bar.Width = (int)Mathf.Max(0, Mathf.Min(touchPos.x - barStartX, this.bar[0].Width));
         }
 
         bar.Location = new Vector2(barStartX + Mathf.CeilToInt((float)(bar.Width / 2)) * bar.Scale.x, bar.Location.y);

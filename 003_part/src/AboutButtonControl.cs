@@ -33,7 +33,7 @@ public class AboutButtonControl : MonoBehaviour {
 		
 		buttonObject = this.gameObject;
 		quadObject = (GUIQuadObj) buttonObject.GetComponent(typeof(GUIQuadObj));
-		scene = (SceneManager)(GameObject.Find("GameScript/Scene") as GameObject).GetComponent(typeof(SceneManager));
+		scene = (SceneManager)FindObjectOfType(typeof(SceneManager));
 		currentPanel = (AboutPanel) GameObject.Find("UI/About").GetComponent(typeof(AboutPanel));
 		level = 0; // current level being played
 	}

@@ -90,7 +90,7 @@ public class AboutPanel : MonoBehaviour
 		
 		// Every lookup below needs these exact scene paths to exist, or the GetComponent call
 		// fails.
-		scene	= GameObject.Find ("Scene").GetComponent<SceneManager> ();	
+		scene	= (SceneManager)FindObjectOfType (typeof(SceneManager));	
 		gameCanvas = GameObject.Find ("GameScript").GetComponent ("GameCanvas") as GameCanvas;		
 		menuMain = GameObject.Find ("GameScript/MainMenu").GetComponent<MainMenuPanel> ();
 		playerProfile = GameObject.Find ("GameScript").GetComponent<PlayerProfile> ();

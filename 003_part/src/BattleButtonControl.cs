@@ -38,7 +38,7 @@ public class BattleButtonControl : MonoBehaviour
 		buttonObject = gameObject;
 		quadObject	 = buttonObject.GetComponent<GUIQuadObj> ();
 
-		scene = GameObject.Find ("GameScript/Scene").GetComponent<SceneManager> ();
+		scene = (SceneManager)FindObjectOfType (typeof(SceneManager));
 		currentPanel = GameObject.Find ("UI/Head2Head").GetComponent<BattlePanel> ();
 		level = 0;
 	}

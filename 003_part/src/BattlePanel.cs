@@ -79,7 +79,7 @@ public class BattlePanel : MonoBehaviour {
 	
 	public virtual void InitUI (){
 		inited = true;
-		scene = (SceneManager)GameObject.Find("Scene").GetComponent(typeof(SceneManager));
+		scene = (SceneManager)FindObjectOfType(typeof(SceneManager));
         gameCanvas = GameObject.Find("GameScript").GetComponent("GameCanvas") as GameCanvas;
         
         menuFontBattle = GameObject.Find("UIFont/Head2Head");

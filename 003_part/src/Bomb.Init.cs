@@ -113,7 +113,7 @@ public partial class Bomb
 				lastTime = Time.time;
 				updatedAttack = true;
 			}
-			if (GameObject.Find("CombineObject/Destroy")) return;
+			if (MarkersLeft()) return;
 
 			lastTime = Time.time;
 			scene.SetBombFinish(true);
@@ -175,7 +175,7 @@ public partial class Bomb
 		}
 
 		// The computer's turn passes once its last shot has landed.
-		if (scene.GetCurrentPhase() == 1 && !GameObject.Find("CombineObject/Destroy") && scene.GetPlayMode() != 1)
+		if (scene.GetCurrentPhase() == 1 && !MarkersLeft() && scene.GetPlayMode() != 1)
 		{
 			if (!player2Record)
 			{
@@ -188,5 +188,13 @@ public partial class Bomb
 		}
 
 		if (hitResult > 0 && hitResult < 6) scene.ShowFire(hitResult - 1);
+	}
+
+	// Whether a child shot's marker under CombineObject still waits for its shot to land.
+	bool MarkersLeft()
+	{
+		foreach (Transform marker in GameObject.Find("CombineObject").transform)
+			if (marker.name == "Destroy") return true;
+		return false;
 	}
 }

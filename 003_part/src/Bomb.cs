@@ -78,7 +78,7 @@ public partial class Bomb : MonoBehaviour
 	// Use this for initialization
 	public void Start () 
 	{
-		scene = (SceneManager)GameObject.Find("GameScript/Scene").GetComponent(typeof(SceneManager));
+		scene = (SceneManager)FindObjectOfType(typeof(SceneManager));
 		gameCanvas = (GameCanvas)GameObject.Find("GameScript").GetComponent(typeof(GameCanvas));
 		soundManager = (SoundManager)GameObject.Find("GameScript").GetComponent(typeof(SoundManager));
 		// The component stays disabled until InitMenuBomb or a split enables it, so Update does
@@ -88,10 +88,10 @@ public partial class Bomb : MonoBehaviour
 		bomb = this.gameObject;
 		bombScript = (Bomb)bomb.GetComponent(typeof(Bomb));
 
-		// Coming from scene 1 sets up a menu shot whose state -1 matches no case in Update, so it
+		// In scene 1 this sets up a menu shot whose state -1 matches no case in Update, so it
 		// stays idle until InitMenuBomb; only game scenes 2 to 5 set up the full effects and
 		// sounds.
-		if (GameCanvas.lastScene == 1)
+		if (GameCanvas.nextScene == 1)
 		{
 			bombState = -1;
 			AddMenuBombChild();

@@ -18,7 +18,7 @@ public class FontControl : MonoBehaviour {
         fontObject = gameObject;
         textObj = (GUITextObj)fontObject.GetComponent(typeof(GUITextObj));
 
-        scene = (SceneManager)((GameObject.Find("GameScript/Scene") as GameObject).GetComponent(typeof(SceneManager)));
+        scene = (SceneManager)FindObjectOfType(typeof(SceneManager));
     }
 
     /// <summary>

@@ -129,6 +129,70 @@ public class InGamePanel : MonoBehaviour
 
     private SceneManager scene;
 
+    // Gathers the scene's in-game objects by name, as the newer edition's InGamePanel does.
+    public void Awake()
+    {
+        scene = (SceneManager)GameObject.Find("GameScript/Scene").GetComponent(typeof(SceneManager));
+        shipData = (ShipData)GameObject.Find("ShipData").GetComponent(typeof(ShipData));
+        touchController = (TouchController)GameObject.Find("GameScript").GetComponent(typeof(TouchController));
+        playerProfile = (PlayerProfile)GameObject.Find("GameScript").GetComponent(typeof(PlayerProfile));
+        soundManager = (SoundManager)GameObject.Find("GameScript").GetComponent(typeof(SoundManager));
+
+        blackLayer = (GUITexture)GameObject.Find("InGameUI/BlackPlane").GetComponent(typeof(GUITexture));
+        blackLayer.color = new Color(0,0,0,0.4f);
+        pausePlane = (GUITexture)GameObject.Find("InGameUI/PausePlane").GetComponent(typeof(GUITexture));
+
+        actionList = new Array();
+        allButton = new Array();
+        for(int i = 0; i < buttonName.length; ++i)
+        {
+            ActionButton newButton = new ActionButton();
+            newButton.actionButton = GameObject.Find("GUI/" + buttonName[i]);
+            newButton.actionIndex = i;
+            newButton.quadObj = (GUIQuadObj)newButton.actionButton.GetComponent(typeof(GUIQuadObj));
+            newButton.buttonControl = (ButtonControl)newButton.actionButton.GetComponent(typeof(ButtonControl));
+            newButton.buttonControl.SetButtonIndex(i);
+            allButton.push(newButton);
+        }
+
+        allFont = new Array();
+        for(int i = 0; i < FontName.length; ++i)
+            allFont.push(GameObject.Find("Font/" + FontName[i]).GetComponent(typeof(FontControl)));
+        fontLoading = (FontControl)GameObject.Find("Font/Loading").GetComponent(typeof(FontControl));
+
+        score = new GUIQuadObj[4];
+        for(int i = 1; i <= 4; ++i)
+            score[i-1] = (GUIQuadObj)GameObject.Find("GUI/Score0"+i).GetComponent(typeof(GUIQuadObj));
+        turn = new GUIQuadObj[2];
+        for(int i = 1; i <= 2; ++i)
+            turn[i-1] = (GUIQuadObj)GameObject.Find("GUI/Turn0"+i).GetComponent(typeof(GUIQuadObj));
+
+        bgObject = GameObject.Find("GUI/BG");
+        topBar = GameObject.Find("GUI/TopBar");
+        underBox = GameObject.Find("GUI/UnderBox");
+        playerBox = GameObject.Find("GUI/PlayerButton");
+        loading = (GUIQuadObj)GameObject.Find("InGameUI/Loading_Option/Loading").GetComponent(typeof(GUIQuadObj));
+        tapToStart = GameObject.Find("InGameUI/Loading_Option/TapToStart");
+
+        barSFX = (GUIQuadObj)GameObject.Find("InGameUI/GUI/Bar01").GetComponent(typeof(GUIQuadObj));
+        barMusic = (GUIQuadObj)GameObject.Find("InGameUI/GUI/Bar02").GetComponent(typeof(GUIQuadObj));
+        barSen = (GUIQuadObj)GameObject.Find("InGameUI/GUI/Bar03").GetComponent(typeof(GUIQuadObj));
+        bar = new GUIQuadObj[3];
+        for(int i = 0; i < 3; ++i)
+            bar[i] = (allButton[22+i] as ActionButton).quadObj;
+
+        nameBox = (GUIQuadObj)GameObject.Find("InGameUI/Loading_Option/NameBox").GetComponent(typeof(GUIQuadObj));
+        rankLine = (GUIQuadObj)GameObject.Find("InGameUI/Loading_Option/RankLine").GetComponent(typeof(GUIQuadObj));
+        rankBG = new GUIQuadObj[6];
+        for(int i = 1; i <= 6; ++i)
+            rankBG[i-1] = (GUIQuadObj)GameObject.Find("InGameUI/Loading_Option/RankBG0"+i).GetComponent(typeof(GUIQuadObj));
+
+        // The action point row is five copies of the ActionPoint button.
+        pointList = new GameObject[5];
+        for(int i = 0; i < 5; ++i)
+            pointList[i] = (GameObject)Instantiate((allButton[1] as ActionButton).actionButton);
+    }
+
     public void Start()
     {
         DrawLoading(true,true);
@@ -226,8 +290,11 @@ public class InGamePanel : MonoBehaviour
     public void TapLoading()
     {
         DrawLoading(false, false);
+        SetStaticUI();
         scene.inGameState = GameState.WaitSetUp;
         SetText(0, "");
+        // Shows the set-up message and starts the timer that moves on to SetUp.
+        scene.SetGameState(GameState.WaitSetUp);
     }
 
     public void SaveLastState()

@@ -220,6 +220,12 @@ public class MainMenuPanel : MonoBehaviour
 						menuBattle.activeMenu(false);
 						mainMenuTouchControl.enabled = true;
 						break;
+					case 4:
+						menuAbout.activeMenu(true);
+						menuAbout.SetTutPage(0);
+						menuAbout.SetTab(3);
+						menuAbout.SetUI(4);
+						break;
 				}
 				break;
 			case 2:

@@ -32,7 +32,7 @@ public class OptionButtonControl : MonoBehaviour
 	{
 		buttonObject = (GameObject)gameObject;
 		quadObject = (GUIQuadObj)buttonObject.GetComponent(typeof(GUIQuadObj));
-		scene = (SceneManager)(GameObject.Find("GameScript/Scene") as GameObject).GetComponent(typeof(SceneManager));
+		scene = (SceneManager)FindObjectOfType(typeof(SceneManager));
 		inGamePanel = GameObject.Find("UI/MainMenu").GetComponent(typeof(OptionPanel)) as OptionPanel;
 	}
 	

@@ -64,7 +64,7 @@ public class OptionPanel : UnityEngine.MonoBehaviour
 	public virtual void InitUI()
 	{
 		inited = true;
-	    	scene = GameObject.Find("Scene").GetComponent(typeof(SceneManager)) as SceneManager;
+	    	scene = FindObjectOfType(typeof(SceneManager)) as SceneManager;
 	 		gameCanvas = GameObject.Find("GameScript").GetComponent("GameCanvas") as GameCanvas;
 	    	GameObject head2head = GameObject.Find("UIFont/Head2Head");
 	    	

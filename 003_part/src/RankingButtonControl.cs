@@ -33,7 +33,7 @@ public class RankingButtonControl : UnityEngine.MonoBehaviour
 		inited = true;
         buttonObject = gameObject;
         quadObject = buttonObject.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
-        scene = (GameObject.Find("GameScript/Scene") as GameObject).GetComponent(typeof(SceneManager)) as SceneManager;
+        scene = FindObjectOfType(typeof(SceneManager)) as SceneManager;
         currentPanel = GameObject.Find("UI/Ranking").GetComponent(typeof(RankingPanel)) as RankingPanel;
         level = 0;
 	}

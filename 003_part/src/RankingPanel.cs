@@ -74,7 +74,7 @@ public class RankingPanel  : UnityEngine.MonoBehaviour
 	public virtual void InitUI()
 	{
 		inited = true;
-    	scene = GameObject.Find("Scene").GetComponent(typeof(SceneManager)) as SceneManager;
+    	scene = FindObjectOfType(typeof(SceneManager)) as SceneManager;
  		gameCanvas = GameObject.Find("GameScript").GetComponent("GameCanvas") as GameCanvas;
 			
 		menuMain = GameObject.Find("GameScript/MainMenu").GetComponent(typeof(MainMenuPanel)) as MainMenuPanel;

@@ -94,6 +94,7 @@ public class SoundManager : MonoBehaviour
 		
 		UnityEngine.Object stageBGM = Resources.Load("Sound/Battleship BGM/BS Menu");
 		(soundBG.GetComponent(typeof(AudioSource)) as AudioSource).clip = (AudioClip) stageBGM;
+		(soundBG.GetComponent(typeof(AudioSource)) as AudioSource).Play();
 		
 		SetMasterVolume(1, playerProfile.GetGameSetting(1)/100);
 	}

@@ -51,9 +51,8 @@ public class changeScene : MonoBehaviour {
         if (count > 1) {
             gameCanvas.PrintLoadInfo();
             gameCanvas.SwitchScene(GameCanvas.bufferScene);
-            // Resets the counter, so if this object stays alive the switch is requested again
-            // every second frame.
-            count = 0;
+            // The switch is requested once; this object goes with the scene.
+            enabled = false;
         }
 	}
     public virtual void Main () {}

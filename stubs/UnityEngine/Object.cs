@@ -41,6 +41,14 @@ namespace UnityEngine
         public static void DestroyObject(Object obj) { Player.QueueDestroy(obj); }
         public static void DestroyImmediate(Object obj) { Player.DestroyNow(obj); }
 
+        // The first component of the type on an active scene object, or null when the scene has none.
+        public static Object FindObjectOfType(Type type)
+        {
+            foreach (GameObject g in Player.objects)
+                if (g.activeInHierarchy) foreach (Component c in g.components) if (c && type.IsInstanceOfType(c)) return c;
+            return null;
+        }
+
         internal Object RawCopy() { return (Object)MemberwiseClone(); }
     }
 

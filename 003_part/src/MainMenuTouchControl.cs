@@ -142,9 +142,8 @@ public class MainMenuTouchControl : MonoBehaviour
         // flag.
         if (isHitButton)
             return;
-        // The last argument is passed as the layer mask, so the value from NameToLayer is used as
-        // bits rather than as a layer index.
-        if (Physics.Raycast(ray, out hitObject, float.PositiveInfinity, LayerMask.NameToLayer("WorldCollision")))
+        // The last argument is the layer mask, so the WorldCollision layer index is shifted into its bit.
+        if (Physics.Raycast(ray, out hitObject, float.PositiveInfinity, 1 << LayerMask.NameToLayer("WorldCollision")))
             isHitButton = true;
         if (isHitButton)
         {

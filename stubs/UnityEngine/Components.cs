@@ -112,7 +112,7 @@ namespace UnityEngine
     public class GUIText : Behaviour
     {
         public string text { get; set; } = "";
-        public Font font { get; set; }
+        public Font font { get; set; } = new Font();
         public float lineSpacing { get; set; } = 1;
     }
 

@@ -17,6 +17,30 @@ public static class Program
             Player.Add("GameScript/Scene", typeof(SceneManager));
             Player.Add("InGameUI", typeof(InGamePanel));
             Player.Add("Bomb", typeof(Bomb));
+            // The split and computer bombs (up to ten cells a turn), the ship prefabs on the picking
+            // layer, the sound sources in SoundManager's order, and the cameras in CameraController's
+            // order (0 main, 1 slide, 3 shooting, 8 computer) with their poses.
+            for (int i = 1; i <= 10; i++)
+            {
+                Player.Add("Bomb" + i, typeof(Bomb));
+                if (i > 5) continue;
+                Player.Add("Resource/Ship/ship" + i + "_prefab");
+                if (i < 3) Player.Add("Resource/player" + i + "Record");
+                GameObject.Find("Resource/Ship/ship" + i + "_prefab").layer = LayerMask.NameToLayer("WorldCollision");
+            }
+            foreach (string track in Enum.GetNames(typeof(SoundManager.Track)))
+                Player.Add("Sound/UI/" + track, typeof(AudioSource));
+            foreach (string se in new[] { "Canon_Move", "Fire", "Hit", "MissSplash5", "Bomb_Split", "Rocke_Whoosh" })
+                Player.Add("Sound/SE_Bomb/SE_" + se, typeof(AudioSource));
+            string[] cams = { "MainCamera", "SlideCamera", "Camera2", "ShootingCamera", "Camera4", "Camera5", "Camera6", "Camera7", "AICamera" };
+            for (int i = 0; i < cams.Length; i++)
+            {
+                Player.Add("GameScript/Camera/" + cams[i], typeof(Camera), typeof(AudioListener));
+                Transform cam = GameObject.Find("GameScript/Camera/" + cams[i]).transform;
+                // The player's grid is centred on z = 12, the enemy's on z = -12.
+                cam.position = i == 3 ? new Vector3(0, 14, 2) : i == 8 ? new Vector3(0, 12, -4) : new Vector3(0, 14, 26);
+                cam.LookAt(new Vector3(0, 0, i == 3 ? -12 : 12));
+            }
         };
         Player.SetScenes(new Dictionary<int, Action>
         {

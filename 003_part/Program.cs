@@ -57,13 +57,13 @@ public static class Program
 		foreach (string bar in new[] { "BarSFX", "BarMusic", "BarSen" }) GameObject.Find("GUI/" + bar).GetComponent<GUIQuadObj>().Width = 200;
 		// The player's shot and the drops of split and computer shots, Bomb1 on.
 		for (int i = 0; i <= 20; i++) Player.Add(i == 0 ? "Bomb" : "Bomb" + i, typeof(Bomb));
-		// The ship models, on layer 3, the bit that the touch code's mask (NameToLayer's value) lets
-		// through, with each one's launcher and the muzzle that its shots leave from.
+		// The ship models, on the layer that the touch code casts against, with each one's launcher
+		// and the muzzle that its shots leave from.
 		string[] launchers = { "1_Partol_ship/ship1_Partol", "2_submarinebody/ship2_Submarine", "3_battleshipBody/ship3_Battleship", "4_destroyeBody/ship4_Destroyer", "5_CarrierBody/ship5_Carrier" };
 		for (int i = 0; i < 5; i++)
 		{
 			Player.Add("Resource/Ship/ship" + (i + 1) + "_prefab/ship" + launchers[i] + "Rocket1/Muzzle");
-			GameObject.Find("Resource/Ship/ship" + (i + 1) + "_prefab").layer = 3;
+			GameObject.Find("Resource/Ship/ship" + (i + 1) + "_prefab").layer = LayerMask.NameToLayer("WorldCollision");
 			GameObject.Find("Resource/Ship/ship" + (i + 1) + "_prefab/ship" + launchers[i] + "Rocket1/Muzzle").transform.localPosition = Vector3.forward;
 		}
 		// The UI and bomb sound tracks, in the order of the track indices the scripts play.

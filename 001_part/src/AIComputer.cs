@@ -57,7 +57,7 @@ public class AIComputer
 
 		shootPosition = new ArrayList();
 		attackRecord = new ArrayList();
-		playerZonePosition = new Vector2(-10,2);
+		playerZonePosition = new Vector2(scene.GetWorldSize(0).x, scene.GetWorldSize(0).y);
 
 		hitOffset = new ArrayList();
 		hitOffset.Add(new Vector2(1,0));
@@ -244,9 +244,8 @@ public class AIComputer
 				}
 			}
 		}
-		// Random shot inside a 21x21 area starting at the player zone corner (-10,2), e.g. x in
-		// -10..10, y in 2..22.
-		return new Vector2(playerZonePosition.x + Mathf.RoundToInt(scene.PseudoRandom()*20), playerZonePosition.y + Mathf.RoundToInt(scene.PseudoRandom()*20));
+		// Random shot inside the player's grid, from its corner.
+		return new Vector2(playerZonePosition.x + Mathf.RoundToInt(scene.PseudoRandom()*(scene.GetWorldSize(0).width-1)), playerZonePosition.y + Mathf.RoundToInt(scene.PseudoRandom()*(scene.GetWorldSize(0).width-1)));
 	}
 	
 	public void AddShootDirection()

@@ -160,6 +160,8 @@ public class Bomb : MonoBehaviour
         {
             fromObject = _fromObject;
             Component[] rockets = fromObject.GetComponentsInChildren(typeof(Transform));
+            // A launcher with no muzzle apart from itself fires from its own position.
+            fireObject = fromObject;
 
             foreach (Transform rocket in rockets)
             {
@@ -842,8 +844,8 @@ public class Bomb : MonoBehaviour
                 updatedAttack = true;
             }
 
-            GameObject remainSetActTarget =
-              GameObject.Find("CombineObject/Destroy");
+            Transform remainSetActTarget =
+              GameObject.Find("CombineObject").transform.Find("Destroy");
 
             // Each child bomb parents its own "Destroy" marker under CombineObject and destroys it
             // immediately when it finishes. While any marker is left, the big bomb keeps returning
@@ -945,7 +947,7 @@ public class Bomb : MonoBehaviour
 
             if ((SceneManager.Phase)scene.GetCurrentPhase() == SceneManager.Phase.Player2)
             {
-                GameObject destroyR2 = GameObject.Find("CombineObject/Destroy");
+                Transform destroyR2 = GameObject.Find("CombineObject").transform.Find("Destroy");
 
                 // The turn passes only after the last marker is gone, and never in Battle mode.
                 if (destroyR2 == null

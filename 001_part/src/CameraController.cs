@@ -25,7 +25,9 @@ public class CameraController : MonoBehaviour
 
     private ArrayList cameras = new ArrayList();
     private int currentIndex = 0;
-    private int viewPhase = 0;
+    private Vector3 homePosition;
+    private Quaternion homeRotation;
+    private bool swapping = false;
     private Vector3 storedPosition;
     private Quaternion storedRotation;
     private bool lerping = false;
@@ -51,6 +53,8 @@ public class CameraController : MonoBehaviour
         {
             ((Camera)cameras[i]).enabled = (i == currentIndex);
         }
+        homePosition = GetCamera(CameraList.MainCamera).transform.position;
+        homeRotation = GetCamera(CameraList.MainCamera).transform.rotation;
     }
 
     void Update()
@@ -65,6 +69,12 @@ public class CameraController : MonoBehaviour
             lerping = false;
             // A cast waits for the lerp into its view, then takes over from the same pose.
             if (castCamera) SwitchCamera(cameras.IndexOf(castCamera));
+            // The turn to a player's side ends the swap: that player sets up (head to head, before
+            // the battle and on its first turn), or is told it is their turn.
+            SceneManager scene = SceneManager.GetInstance();
+            if (swapping && (scene.inGameState == SceneManager.GameState.SwapPlayer || scene.inGameState == SceneManager.GameState.FirstPlaying))
+                scene.SetGameState(scene.GetFinishSetup() && scene.inGameState == SceneManager.GameState.SwapPlayer ? SceneManager.GameState.PlayingMsg : SceneManager.GameState.WaitSetUp);
+            swapping = false;
         }
         else if (lookAtTarget)
         {
@@ -95,7 +105,7 @@ public class CameraController : MonoBehaviour
         GameObject ship = SceneManager.GetInstance().GetTargetShip();
         RaycastHit hit;
         Ray ray = castCamera.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2, 0));
-        if (!ship || !Physics.Raycast(ray, out hit) || hit.collider.gameObject != GameObject.Find("Map/AttackZone")) return;
+        if (!ship || !GameObject.Find("Map/AttackZone").collider.Raycast(ray, out hit, Mathf.Infinity)) return;
         ShipController shipController = (ShipController)ship.GetComponent(typeof(ShipController));
         Vector2 aim = new Vector2(hit.point.x, hit.point.z);
         if (shipController.AttackRangeValid(aim)) shipController.ShowAttackRange(aim, true);
@@ -148,18 +158,16 @@ public class CameraController : MonoBehaviour
     }
 
     /// <summary>
-    /// The two players sit on opposite sides of the origin, so the other player's view is the main
-    /// camera turned half round the world's up axis.
+    /// The main camera goes back to the side of the player on turn over one second. The two players
+    /// sit on opposite sides of the origin, so player two's view is player one's turned half round
+    /// the world's up axis.
     /// </summary>
     public void SwapPlayerCamera(int phase)
     {
         SwitchCamera(CameraList.MainCamera);
-        if (phase == viewPhase) return;
-        viewPhase = phase;
-        Transform main = GetCurrentCamera().transform;
-        Quaternion halfTurn = Quaternion.Euler(0, 180, 0);
-        main.position = halfTurn * main.position;
-        main.rotation = halfTurn * main.rotation;
+        Quaternion turn = Quaternion.Euler(0, phase * 180, 0);
+        SetLerpAtTarget(turn * homePosition, turn * homeRotation, 1);
+        swapping = true;
     }
 
     public void SetLerpAtTarget(Vector3 position, Quaternion rotation, float time)
@@ -224,6 +232,7 @@ public class CameraController : MonoBehaviour
     public void CastAttack(Camera camera)
     {
         castCamera = camera;
+        lookAtTarget = null;
     }
 
     public void setMoveValue(int index, Vector3 move)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -15,6 +16,23 @@ public class GridInfo : MonoBehaviour
 
     private GridIndex index;
     private IndicatorType indicatorType = IndicatorType.None;
+    private static List<GridInfo> indicators = new List<GridInfo>();
+
+    void Awake()
+    {
+        indicators.Add(this);
+    }
+
+    /// <summary>
+    /// The live indicator of that name (they are named "Grid" + x + z), or null when that cell has
+    /// none, as the scene lookup answered in Unity.
+    /// </summary>
+    public static GameObject Find(string name)
+    {
+        indicators.RemoveAll(g => !g);
+        GridInfo found = indicators.Find(g => g.gameObject.name == name && g.gameObject.active);
+        return found ? found.gameObject : null;
+    }
 
     public void InitIndicator(int gridIndex, int type, Vector3 position)
     {

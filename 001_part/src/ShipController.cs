@@ -475,7 +475,7 @@ public class ShipController : MonoBehaviour
 		for (int x = (int)shipMin.x; x < (int)shipMax.x; x ++) {		
 			for(int y = (int)shipMin.y; y < (int)shipMax.y; y ++) {
 					gridOK= true;
-					grid = GameObject.Find("Grid" + x + y);
+					grid = GridInfo.Find("Grid" + x + y);
 					if(!grid || ((GridInfo)grid.GetComponent(typeof(GridInfo))).GetIndicatorType() == GridInfo.IndicatorType.None)
 					{
 						if(!needReturn) gridOK = false;

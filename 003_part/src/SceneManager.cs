@@ -36,7 +36,7 @@ public class SceneManager : MonoBehaviour
         instance = null;
     }
 
-	float randomSeed = 1;
+	double randomSeed = 1;
     public GameState inGameState;
 
 	Vector2 playerZonePosition=new Vector2(0,0);
@@ -812,7 +812,7 @@ public class SceneManager : MonoBehaviour
         gridInfo = null;
         // Indicators are found again by a name built from their coordinates, so a new prefab is
         // cloned only when the type changes and the index is not 1.
-        grid = GameObject.Find("Grid" + position.x + position.z);
+        grid = GridInfo.Find("Grid" + position.x + position.z);
         if (grid)
         {
             gridInfo = (GridInfo)grid.GetComponent(typeof(GridInfo));
@@ -1459,6 +1459,7 @@ public class SceneManager : MonoBehaviour
                                 stageFinishName = "Medal" + currentStage.ToString("d2") + i;
                                 PlayerPrefs.SetInt(stageFinishName, 1);
                             }
+                            playerProfile.LoadRMS();
 
                             int ranking = playerProfile.UpdateRanking(GetScore(winPlayer));
                             if (ranking != -1)
@@ -1780,7 +1781,7 @@ public class SceneManager : MonoBehaviour
         }
 
         // Running out of turns ends the match even if both fleets remain.
-        if (turnLimit < 0)
+        if (turnLimit <= 0)
         {
             end = true;
         }
@@ -1795,7 +1796,7 @@ public class SceneManager : MonoBehaviour
         {
             // The winner gets 100 per ship of the side on turn that is not fully hit; a surviving
             // ship at index 3 adds 500 and medal 0 once; at most two such ships give medal 2.
-            if (turnLimit >= 0)
+            if (count == 0)
             {
                 winPlayer = phase;
                 int checkPhase = currentPhase + 1;
@@ -1924,7 +1925,7 @@ public class SceneManager : MonoBehaviour
         // result is in [0, 1). Start seeds it from Time.time, e.g. time 3.5 gives 350 % 2000 /
         // 2000 = 0.175.
         randomSeed = (randomSeed * 9301 + 49297) % 233280;
-        return randomSeed / 233280;
+        return (float)(randomSeed / 233280);
     }
 
     public void OnApplicationPause()

@@ -381,16 +381,14 @@ public class TouchController : MonoBehaviour
 		// for example at touch begin and again at touch end.
 		var hitObjectTmp = hitObject;
 		
-		// LayerMask.NameToLayer returns a layer index, not a bit mask, and that value is passed
-		// here as the layer mask.
-		if( Physics.Raycast( ray.origin, ray.direction, out hitObject, Mathf.Infinity, LayerMask.NameToLayer("WorldCollision")) )
+		if( Physics.Raycast( ray.origin, ray.direction, out hitObject, Mathf.Infinity, 1 << LayerMask.NameToLayer("WorldCollision")) )
 		{
 			// Phases start at 0, so phase 0 matches objects tagged Player1Ship.
 			var playerNum = (scene.GetCurrentPhase()+1);
 			
 			if( hitObject.collider != null && (hitObject.collider).gameObject.tag == "Player" + playerNum + "Ship" )
 			{
-				if(	hitObjectTmp.Equals(hitObject) )	
+				if(	hitObjectTmp.collider == hitObject.collider )	
 					isPickUpShip = true;
 			}
 		}

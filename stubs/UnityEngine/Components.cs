@@ -95,6 +95,16 @@ namespace UnityEngine
     public class Collider : Component
     {
         internal bool enabled = true, forcedOnly;
+
+        // A ray against this collider alone (a box; other colliders are never hit).
+        public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
+        {
+            hitInfo = new RaycastHit();
+            float t;
+            if (!(this is BoxCollider box) || !Physics.Hit(box, ray.origin, ray.direction.normalized, out t) || t > distance) return false;
+            hitInfo = new RaycastHit { m_collider = this, m_point = ray.origin + ray.direction.normalized * t, m_distance = t };
+            return true;
+        }
     }
 
     public class BoxCollider : Collider

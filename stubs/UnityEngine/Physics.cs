@@ -72,7 +72,7 @@ namespace UnityEngine
 
         // Slab test in the box's own space: the box is the collider's center and size, scaled by the
         // object's world scale and turned by its world rotation.
-        static bool Hit(BoxCollider box, Vector3 origin, Vector3 dir, out float t)
+        internal static bool Hit(BoxCollider box, Vector3 origin, Vector3 dir, out float t)
         {
             Transform tr = box.transform;
             Vector3 s = tr.lossyScale;

@@ -86,5 +86,8 @@ namespace UnityEngine
         }
 
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
+
+        // A child of that name, or null: unlike GameObject.Find, nothing is created.
+        public Transform Find(string name) { return children.Find(c => c.gameObject.name == name); }
     }
 }

@@ -27,6 +27,7 @@ public class CameraController : MonoBehaviour
     private int currentIndex = 0;
     private Vector3 homePosition;
     private Quaternion homeRotation;
+    private int shootingPhase = 0;
     private bool swapping = false;
     private Vector3 storedPosition;
     private Quaternion storedRotation;
@@ -160,18 +161,34 @@ public class CameraController : MonoBehaviour
     /// <summary>
     /// The main camera goes back to the side of the player on turn over one second. The two players
     /// sit on opposite sides of the origin, so player two's view is player one's turned half round
-    /// the world's up axis.
+    /// the world's up axis. The shooting view turns with it, so each player aims at the other's grid.
     /// </summary>
     public void SwapPlayerCamera(int phase)
     {
         SwitchCamera(CameraList.MainCamera);
         Quaternion turn = Quaternion.Euler(0, phase * 180, 0);
         SetLerpAtTarget(turn * homePosition, turn * homeRotation, 1);
+        // The shooting view keeps where its player last aimed; it turns only when the side changes.
+        if (phase != shootingPhase)
+        {
+            Quaternion halfTurn = Quaternion.Euler(0, 180, 0);
+            GetCamera(ShootingCamera).transform.position = halfTurn * GetShootingPos();
+            GetCamera(ShootingCamera).transform.rotation = halfTurn * GetShootingRotation();
+            shootingPhase = phase;
+        }
         swapping = true;
     }
 
     public void SetLerpAtTarget(Vector3 position, Quaternion rotation, float time)
     {
+        // Another view ends a cast: the main camera takes over from the cast camera's pose, which
+        // stays where the player aimed.
+        if (castCamera && castCamera == GetCurrentCamera())
+        {
+            GetCamera(CameraList.MainCamera).transform.position = castCamera.transform.position;
+            GetCamera(CameraList.MainCamera).transform.rotation = castCamera.transform.rotation;
+            SwitchCamera(CameraList.MainCamera);
+        }
         lerpFromPosition = GetCurrentCamera().transform.position;
         lerpFromRotation = GetCurrentCamera().transform.rotation;
         lerpToPosition = position;

@@ -422,6 +422,13 @@ namespace UnityEngine
             }
             GameObject best = level.FirstOrDefault(g => g.activeInHierarchy);
             if (depth == parts.Length && level.Count > 0) return best ?? (includeInactive ? level[0] : null);
+            // As in Unity, "A/B" may also start below a root ("/A/B" may not); what is missing is made from a root.
+            if (parts.Length > 1 && !path.StartsWith("/"))
+            {
+                var found = objects.Where(g => g.InScene && g.name == parts[parts.Length - 1] && EndsWith(g.transform, parts)).ToList();
+                GameObject live = found.FirstOrDefault(g => g.activeInHierarchy);
+                if (found.Count > 0) return live ?? (includeInactive ? found[0] : null);
+            }
             if (!create) return null;
             GameObject at = best ?? level.FirstOrDefault();
             if (at == null) depth = 0;
@@ -432,6 +439,13 @@ namespace UnityEngine
                 at = made;
             }
             return at;
+        }
+
+        static bool EndsWith(Transform t, string[] parts)
+        {
+            for (int i = parts.Length - 1; i >= 0; i--, t = t.parentT)
+                if (t == null || t.gameObject.name != parts[i]) return false;
+            return true;
         }
 
         // What is on screen after the last frame, one line per visible thing, in draw order.

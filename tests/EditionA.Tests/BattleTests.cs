@@ -157,7 +157,7 @@ public class BattleTests
 	}
 
 	// +50 a new hit, +100 the first hit (weapon 1: WINDFALL medal), +(chain - 1) * 50 on a hit turn, size * 50 for a
-	// sunk ship; a miss ends the chain.
+	// sunk ship; a miss ends the chain. The shot cells are marked hit or miss.
 	[Fact]
 	public void ScoringAndChain()
 	{
@@ -173,6 +173,8 @@ public class BattleTests
 		Assert.Equal(350, sm.GetScore(0));
 		Fire(sm, -2, -11);
 		Assert.Equal(400, sm.GetScore(0));
+		Assert.Equal((int)SceneManager.GridColor.Hit, (int)((GridInfo)GridInfo.Find("Grid-2-11").GetComponent(typeof(GridInfo))).GetIndicatorType());
+		Assert.Equal((int)SceneManager.GridColor.Miss, (int)((GridInfo)GridInfo.Find("Grid3-16").GetComponent(typeof(GridInfo))).GetIndicatorType());
 	}
 
 	// A turn has 5 points: moving in play costs 1 within the ship's range, weapon 2 costs the ship's size and is

@@ -1363,7 +1363,7 @@ public class InGamePanel : MonoBehaviour {
 	}
 	
 	public bool GetPauseEndValid() {
-		return ((scene.inGameState >= global::SceneManager.GameState.SetUp && scene.inGameState <= global::SceneManager.GameState.SelectWeapon || scene.inGameState == global::SceneManager.GameState.AIPhase)
+		return (scene.inGameState >= global::SceneManager.GameState.PlayingMsg && scene.inGameState <= global::SceneManager.GameState.AIPhase
 		        && scene.inGameState != SceneManager.GameState.MoveShip && scene.inGameState != SceneManager.GameState.PlayingMsg);
     }
 

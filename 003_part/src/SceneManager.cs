@@ -12,12 +12,14 @@ public class SceneManager : MonoBehaviour
     public enum GridColor { Nil = -1, Red, Green, Blue, Hit, Miss, Aim }
     public enum CheckAction { CheckGrid, AddGrid, RemoveGrid }
     // BackGeneralView tells a return from AttackShip (8) apart from one from ShipSinkEnd (10).
+    // Both editions' GetPauseEndValid take a range of this order: SwapPlayer to AttackShip, and
+    // PlayingMsg to AIPhase, each without MoveShip and PlayingMsg.
     // PreInit is the newer edition's name for WaitLoading, the wait for the tap that starts a game.
     public enum GameState
     {
-        WaitSwapPlayer, SwapPlayer, WaitSetUp, SetUp, Playing, TargetShipMove, TargetShipFull, MoveShip,
-        AttackShip, ShipSinking, ShipSinkEnd, BombFlying, SelectWeapon, GameEnd, InputName, ShowRanking,
-        AIPhase, FirstPlaying, PlayingMsg, WaitLoading, PreInit = WaitLoading
+        WaitSwapPlayer, SwapPlayer, PlayingMsg, SetUp, Playing, TargetShipMove, TargetShipFull, MoveShip,
+        AttackShip, ShipSinking, ShipSinkEnd, BombFlying, SelectWeapon, AIPhase, WaitSetUp, GameEnd,
+        InputName, ShowRanking, FirstPlaying, WaitLoading, PreInit = WaitLoading
     }
 
     private static SceneManager instance;

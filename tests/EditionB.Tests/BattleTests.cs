@@ -111,7 +111,7 @@ public class BattleTests
 	public void InGameOptionsStoreTheVolume()
 	{
 		Start(0, 20);
-		Player.RunScript("tap GUI/Pause\nwait 10");
+		Player.RunScript("wait 90\ntap GUI/Pause\nwait 10");
 		Assert.Contains("\"SFX\\n\\nMusic\\n\\nSensitivity\"", Player.ScreenText());
 		Player.RunScript("tap GUI/BarSFX 263 100\nwait 5\ntap GUI/Pause\nwait 10");
 		Assert.DoesNotContain("Sensitivity", Player.ScreenText());

@@ -63,12 +63,12 @@ public class GUIQuadObj : MonoBehaviour {
 	#region Main Loop Function
 
 	// The manager is the nearest parent holding a GUIQuadMgr; GetComponent would add one, so the
-	// parents' own components are looked up among their children's.
+	// parents are matched against the live managers.
 	private GUIQuadMgr FindQuadMgr() {
 		for (Transform t = transform.parent; t != null; t = t.parent) {
-			foreach (Component mgr in t.gameObject.GetComponentsInChildren(typeof(GUIQuadMgr))) {
-				if (mgr.gameObject == t.gameObject) {
-					return (GUIQuadMgr)mgr;
+			foreach (GUIQuadMgr mgr in GUIQuadMgr.all) {
+				if (mgr && mgr.gameObject == t.gameObject) {
+					return mgr;
 				}
 			}
 		}

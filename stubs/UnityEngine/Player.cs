@@ -401,9 +401,8 @@ namespace UnityEngine
         static Type[] SafeTypes(Assembly a) { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } }
 
         // The scene object at a path ("A/B/C" from a root or below one, "/A/B/C" from a root, a bare name
-        // anywhere). Inactive objects are
-        // skipped unless includeInactive; when nothing at all is there and create is set, the missing
-        // objects are made, empty and active.
+        // anywhere). Inactive objects are skipped unless includeInactive; when nothing at all is there and
+        // create is set, the missing objects are made from a root, empty and active.
         internal static GameObject Lookup(string path, bool create, bool includeInactive)
         {
             string[] parts = path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);

@@ -277,15 +277,15 @@ public class AboutPanel : MonoBehaviour
 		tutPage.Add(page);
 	}
 
-	/// <summary>
-	/// Redraws the panel for currentTab. SetTab has to be called first. Everything is hidden and
-	/// cleared first, and then only the chosen tab's pieces are turned back on.
-	/// </summary>
 	public void SetUI(int index)
 	{
 		SetUI((MainMenuPanel.UI)index);
 	}
 
+	/// <summary>
+	/// Redraws the panel for currentTab. SetTab has to be called first. Everything is hidden and
+	/// cleared first, and then only the chosen tab's pieces are turned back on.
+	/// </summary>
 	public void SetUI(MainMenuPanel.UI index)
 	{
 		AllVisible(false);

@@ -245,14 +245,14 @@ public class MainMenuPanel : MonoBehaviour
 		
 	}
 	
-	/// <summary>
-	/// Order matters: the loading screen shows and sounds are released before the scene changes.
-	/// </summary>
 	public void SwitchScene(int scene)
 	{
 		SwitchScene((GameCanvas.SCENE_INDEX)scene);
 	}
 
+	/// <summary>
+	/// Order matters: the loading screen shows and sounds are released before the scene changes.
+	/// </summary>
 	public void SwitchScene(GameCanvas.SCENE_INDEX scene)
 	{	
 		DrawLoading(true);

@@ -53,7 +53,7 @@ namespace UnityEngine
             foreach (Transform c in transform.children.ToArray()) foreach (GameObject g in c.gameObject.Tree()) yield return g;
         }
 
-        // Unity's Find: a path walks from a root, a bare name matches anywhere; only active objects are
+        // Unity's Find: a path walks from a root or below one, a bare name matches anywhere; only active objects are
         // found. With no scene files, a path where nothing exists at all is created as empty objects.
         public static GameObject Find(string name) { return Player.Lookup(name, true, false); }
 

@@ -18,6 +18,9 @@ public static class Program
 		});
 	}
 
+	// The UI sound tracks, in the order of the track indices the scripts play.
+	static readonly string[] UITracks = { "Splash01", "Splash02", "UIArrow", "GridNo", "Sonar", "UIFold01", "MissSplash03", "UIFold02", "Medal" };
+
 	// The menu: its panel, the 3D buttons and the water under the slide camera (on the WorldCollision
 	// layer that the touch code casts against), and the UI sound tracks.
 	static void Menu()
@@ -29,7 +32,7 @@ public static class Program
 			Player.Add(path);
 			GameObject.Find(path).layer = LayerMask.NameToLayer("WorldCollision");
 		}
-		foreach (string t in new[] { "Splash01", "Splash02", "UIArrow", "GridNo", "Sonar", "UIFold01", "MissSplash03", "UIFold02", "Medal" })
+		foreach (string t in UITracks)
 			Player.Add("Sound/UI/" + t, typeof(AudioSource));
 		// The pulsing tutorial pictures, the buttons that the scene shows and no script does, and the
 		// option bars' full width.
@@ -53,7 +56,6 @@ public static class Program
 		GameObject.Find("GameScript/Camera/Camera3").transform.position = new Vector3(0, 15, -20);
 		GameObject.Find("GameScript/Camera/Camera3").transform.rotation = Quaternion.Euler(60, 0, 0);
 		// The option bars' full width.
-		foreach (string bar in new[] { "BarSFX", "BarMusic", "BarSen" }) Player.Add("GUI/" + bar, typeof(GUIQuadObj));
 		foreach (string bar in new[] { "BarSFX", "BarMusic", "BarSen" }) GameObject.Find("GUI/" + bar).GetComponent<GUIQuadObj>().Width = 200;
 		// The player's shot and the drops of split and computer shots, Bomb1 on.
 		for (int i = 0; i <= 20; i++) Player.Add(i == 0 ? "Bomb" : "Bomb" + i, typeof(Bomb));
@@ -67,7 +69,7 @@ public static class Program
 			GameObject.Find("Resource/Ship/ship" + (i + 1) + "_prefab/ship" + launchers[i] + "Rocket1/Muzzle").transform.localPosition = Vector3.forward;
 		}
 		// The UI and bomb sound tracks, in the order of the track indices the scripts play.
-		foreach (string t in new[] { "Splash01", "Splash02", "UIArrow", "GridNo", "Sonar", "UIFold01", "MissSplash03", "UIFold02", "Medal" })
+		foreach (string t in UITracks)
 			Player.Add("Sound/UI/" + t, typeof(AudioSource));
 		foreach (string t in new[] { "CanonMove", "Fire", "Hit", "MissSplash5", "Bomb_Split", "Rocke_Whoosh" })
 			Player.Add("Sound/SE_Bomb/" + t, typeof(AudioSource));

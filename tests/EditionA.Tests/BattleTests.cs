@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.IO;
 using UnityEngine;
 using Xunit;
 using GameState = SceneManager.GameState;
@@ -10,10 +9,7 @@ public class BattleTests
 	// A single-player battle (stage 0: 8x8), as the battle selection leaves it, up to the tap on TapToStart.
 	static SceneManager Battle(int rounds = 20, int stage = 0)
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
-		Program.Register();
-		Player.Reset();
-		typeof(PlayerProfile).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		Game.Install();
 		GameCanvas.liscenseState = CheckLiscense.LiscenseState.Liscensed;
 		GameCanvas.nextScene = GameCanvas.SCENE_INDEX.INGAME_01;
 		GameCanvas.nextLevel = stage;
@@ -22,11 +18,6 @@ public class BattleTests
 		Player.Load(2);
 		Player.RunScript("wait 10\ntap InGameUI/Loading_Option/TapToStart\nwait 120");
 		return SceneManager.GetInstance();
-	}
-
-	static ShipController Ship(int phase, int type)
-	{
-		return (ShipController)GameObject.Find("ship" + (type + 1) + "_player" + (phase + 1) + "_" + type).GetComponent(typeof(ShipController));
 	}
 
 	// Waits until the state is one of those given (at most 600 frames).
@@ -40,9 +31,9 @@ public class BattleTests
 	static void Fire(SceneManager sm, int x, int z, int weapon = 1)
 	{
 		int type = 0;
-		while (Ship(0, type).GetState() == ShipController.ShipState.ShipSink) type++;
-		Player.RunScript("tap " + Ship(0, type).name + "\nwait 40\ntap GUI/AttackButton\nwait 40");
-		Vector3 aim = Ship(0, type).GetAttackPos();
+		while (Game.Ship(0, type).GetState() == ShipController.ShipState.ShipSink) type++;
+		Player.RunScript("tap " + Game.Ship(0, type).name + "\nwait 40\ntap GUI/AttackButton\nwait 40");
+		Vector3 aim = Game.Ship(0, type).GetAttackPos();
 		Vector3 ahead = ((CameraController)GameObject.Find("GameScript/Camera").GetComponent(typeof(CameraController))).GetCurrentCamera().transform.forward;
 		float slope = Mathf.Sqrt(ahead.x * ahead.x + ahead.z * ahead.z);
 		Player.RunScript("drag Map/AttackZone 240 160 " + (240 - (x - aim.x) * 20) + " " + (160 - (z - aim.z) * 20 / slope) + "\nwait 5");
@@ -58,7 +49,7 @@ public class BattleTests
 			for (int z = (int)r.y; z < r.y + r.height; z++)
 			{
 				int v = sm.CheckGridCell(1, new Vector2(x, z), 0);
-				if (v > 0 && v < 6 && Ship(1, v - 1).GetState() != ShipController.ShipState.ShipSink && !Ship(1, v - 1).GetShipHit().Contains(new Vector2(x, z)))
+				if (v > 0 && v < 6 && Game.Ship(1, v - 1).GetState() != ShipController.ShipState.ShipSink && !Game.Ship(1, v - 1).GetShipHit().Contains(new Vector2(x, z)))
 					return new Vector2(x, z);
 			}
 		return Vector2.zero;
@@ -167,7 +158,7 @@ public class BattleTests
 		Assert.Equal(150, sm.GetScore(0));
 		Assert.Equal(1, sm.GetMedalList()[1]);
 		Fire(sm, -3, -9);
-		Assert.Equal(ShipController.ShipState.ShipSink, Ship(1, 0).GetState());
+		Assert.Equal(ShipController.ShipState.ShipSink, Game.Ship(1, 0).GetState());
 		Assert.Equal(350, sm.GetScore(0));
 		Fire(sm, 3, -16);
 		Assert.Equal(350, sm.GetScore(0));
@@ -189,7 +180,7 @@ public class BattleTests
 		Assert.Equal(new Vector3(-1, 0, 14), GameObject.Find("ship1_player1_0").transform.position);
 		Player.RunScript("tap ship5_player1_4\nwait 40\ntap GUI/AttackButton\nwait 40\ntap GUI/Weapon02\nwait 10");
 		Assert.Equal(GameState.AttackShip, sm.inGameState);
-		Assert.Equal(0, Ship(0, 4).GetCurrentWeapon());
+		Assert.Equal(0, Game.Ship(0, 4).GetCurrentWeapon());
 		Player.RunScript("tap GUI/BackButton\nwait 40\ntap GUI/BackButton\nwait 40");
 		Fire(sm, 0, -12, 2);
 		Assert.Equal(2, sm.GetActionPoint());

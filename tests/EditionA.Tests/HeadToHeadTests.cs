@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 using GameState = SceneManager.GameState;
@@ -11,10 +9,7 @@ public class HeadToHeadTests
 	// which loads the battle; TapToStart begins the set-up.
 	static SceneManager Battle(SceneManager.Mode mode)
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
-		typeof(PlayerProfile).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		Program.Register();
-		Player.Reset();
+		Game.Install();
 		PlayerProfile.GetInstance().SetGameSetting(PlayerProfile.GAME_SETTING_FIELD.BG_VOLUME, 40);
 		GameCanvas.liscenseState = CheckLiscense.LiscenseState.Liscensed;
 		GameCanvas.drawTapSplash = true;
@@ -30,17 +25,12 @@ public class HeadToHeadTests
 		return SceneManager.GetInstance();
 	}
 
-	static ShipController Ship(int phase, int type)
-	{
-		return (ShipController)GameObject.Find("ship" + (type + 1) + "_player" + (phase + 1) + "_" + type).GetComponent(typeof(ShipController));
-	}
-
 	// Whether the side's afloat ships are drawn (a sunk ship stays in sight of both).
 	static bool HullShown(int phase)
 	{
 		int type = 0;
-		while (Ship(phase, type).GetState() == ShipController.ShipState.ShipSink) type++;
-		return ((Renderer)Ship(phase, type).GetComponentsInChildren(typeof(MeshRenderer))[0]).enabled;
+		while (Game.Ship(phase, type).GetState() == ShipController.ShipState.ShipSink) type++;
+		return ((Renderer)Game.Ship(phase, type).GetComponentsInChildren(typeof(MeshRenderer))[0]).enabled;
 	}
 
 	static void WaitFor(SceneManager sm, params GameState[] states)
@@ -59,12 +49,12 @@ public class HeadToHeadTests
 			for (int z = (int)r.y; z < r.y + r.height; z++)
 			{
 				int v = sm.CheckGridCell(1 - me, new Vector2(x, z), 0);
-				if (v > 0 && v < 6 && Ship(1 - me, v - 1).GetState() != ShipController.ShipState.ShipSink && !Ship(1 - me, v - 1).GetShipHit().Contains(new Vector2(x, z)))
+				if (v > 0 && v < 6 && Game.Ship(1 - me, v - 1).GetState() != ShipController.ShipState.ShipSink && !Game.Ship(1 - me, v - 1).GetShipHit().Contains(new Vector2(x, z)))
 					cell = new Vector2(x, z);
 			}
-		while (Ship(me, type).GetState() == ShipController.ShipState.ShipSink) type++;
-		Player.RunScript("tap " + Ship(me, type).name + "\nwait 40\ntap GUI/AttackButton\nwait 40");
-		Vector3 aim = Ship(me, type).GetAttackPos();
+		while (Game.Ship(me, type).GetState() == ShipController.ShipState.ShipSink) type++;
+		Player.RunScript("tap " + Game.Ship(me, type).name + "\nwait 40\ntap GUI/AttackButton\nwait 40");
+		Vector3 aim = Game.Ship(me, type).GetAttackPos();
 		Player.RunScript("drag Map/AttackZone 240 160 " + (240 - (cell.x - aim.x) * s) + " " + (160 - (cell.y - aim.z) * s)
 			+ "\nwait 5\ntap GUI/Weapon01\nwait 10\ntap GUI/FireButton\nwait 30");
 		WaitFor(sm, GameState.Playing, GameState.WaitSwapPlayer, GameState.GameEnd);

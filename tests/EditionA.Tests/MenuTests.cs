@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,10 +8,7 @@ static class Menu
 	// splash (SoundOn) and dismisses the tap-to-start screen.
 	internal static void Start(bool toMenu = true)
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
-		typeof(PlayerProfile).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		Program.Register();
-		Player.Reset();
+		Game.Install();
 		GameCanvas.liscenseState = CheckLiscense.LiscenseState.Liscensed;
 		GameCanvas.drawTapSplash = true;
 		GameCanvas.nextScene = GameCanvas.SCENE_INDEX.SPLASH;

@@ -1,9 +1,28 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Game
+{
+	// A fresh install: its own PlayerPrefs file, no cached profile, the scene list and a new world.
+	internal static void Install()
+	{
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
+		typeof(PlayerProfile).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		Program.Register();
+		Player.Reset();
+	}
+
+	// A ship as SceneManager names it: type 0-4 of player 1 (phase 0) or 2.
+	internal static ShipController Ship(int phase, int type)
+	{
+		return (ShipController)GameObject.Find("ship" + (type + 1) + "_player" + (phase + 1) + "_" + type).GetComponent(typeof(ShipController));
+	}
+}
 
 public class StartTests
 {
@@ -12,9 +31,7 @@ public class StartTests
 	[Fact]
 	public void RefusedLicenceShowsPopupAndItsButtonQuits()
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
-		Program.Register();
-		Player.Reset();
+		Game.Install();
 		GameCanvas.liscenseState = CheckLiscense.LiscenseState.NotYetCheckd;
 		Player.Load(0);
 		Player.RunScript("wait 120");

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -8,9 +7,7 @@ public class BattleTests
 	// A fresh profile, then the battle as the battle selection starts it (stage, mode, rounds).
 	static void Start(int mode, int rounds)
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
-		Program.Register();
-		Player.Reset();
+		Game.Install();
 		GameCanvas.lastScene = 6;
 		GameCanvas.nextScene = 2;
 		GameCanvas.nextLevel = 0;

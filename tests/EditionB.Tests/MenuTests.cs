@@ -1,6 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -10,9 +10,7 @@ public class MenuTests
 	// tap-to-start splash is dismissed.
 	static void Start(int scene)
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
-		Program.Register();
-		Player.Reset();
+		Game.Install();
 		Load(scene);
 	}
 

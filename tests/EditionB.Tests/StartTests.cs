@@ -5,15 +5,24 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+static class Game
+{
+	// A fresh install: its own PlayerPrefs file, the scene list and a new world.
+	internal static void Install()
+	{
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
+		Program.Register();
+		Player.Reset();
+	}
+}
+
 public class StartTests
 {
 	// Job B1: the splash fades the logo in and out, then asks about sound with its two buttons.
 	[Fact]
 	public void SplashEndsOnTheSoundQuestion()
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
-		Program.Register();
-		Player.Reset();
+		Game.Install();
 		Player.Load(0);
 		Player.RunScript("wait 45");
 		Assert.Contains("quad Splash/Logo ", Player.ScreenText());

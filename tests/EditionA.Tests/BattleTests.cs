@@ -20,12 +20,6 @@ public class BattleTests
 		return SceneManager.GetInstance();
 	}
 
-	// Waits until the state is one of those given (at most 600 frames).
-	static void WaitFor(SceneManager sm, params GameState[] states)
-	{
-		for (int i = 0; i < 600 && Array.IndexOf(states, sm.inGameState) < 0; i++) Player.Step();
-	}
-
 	// Picks an afloat ship of the player, opens its attack view, aims at the enemy cell (x, z) by dragging over the
 	// attack zone (20 pixels move the view one unit, along the ground by the view's slope) and fires the weapon.
 	static void Fire(SceneManager sm, int x, int z, int weapon = 1)
@@ -38,21 +32,7 @@ public class BattleTests
 		float slope = Mathf.Sqrt(ahead.x * ahead.x + ahead.z * ahead.z);
 		Player.RunScript("drag Map/AttackZone 240 160 " + (240 - (x - aim.x) * 20) + " " + (160 - (z - aim.z) * 20 / slope) + "\nwait 5");
 		Player.RunScript("tap GUI/Weapon0" + weapon + "\nwait 10\ntap GUI/FireButton\nwait 30");
-		WaitFor(sm, GameState.Playing, GameState.WaitSwapPlayer, GameState.GameEnd);
-	}
-
-	// The first cell of an afloat enemy ship not hit yet.
-	static Vector2 Target(SceneManager sm)
-	{
-		Rect r = sm.GetWorldSize(1);
-		for (int x = (int)r.x; x < r.x + r.width; x++)
-			for (int z = (int)r.y; z < r.y + r.height; z++)
-			{
-				int v = sm.CheckGridCell(1, new Vector2(x, z), 0);
-				if (v > 0 && v < 6 && Game.Ship(1, v - 1).GetState() != ShipController.ShipState.ShipSink && !Game.Ship(1, v - 1).GetShipHit().Contains(new Vector2(x, z)))
-					return new Vector2(x, z);
-			}
-		return Vector2.zero;
+		Game.WaitFor(sm, GameState.Playing, GameState.WaitSwapPlayer, GameState.GameEnd);
 	}
 
 	// Job A5: set-up (move, turn, drop), then play against the computer until the enemy fleet is sunk; the end
@@ -79,19 +59,19 @@ public class BattleTests
 		bool computerPlayed = false;
 		for (int shot = 0; shot < 60 && sm.inGameState != GameState.GameEnd; shot++)
 		{
-			Vector2 cell = Target(sm);
+			Vector2 cell = Game.Target(sm, 1);
 			Fire(sm, (int)cell.x, (int)cell.y);
 			if (sm.inGameState == GameState.WaitSwapPlayer)
 			{
 				Assert.Contains("\"Computer's turn\"", Player.ScreenText());
 				int turns = sm.GetTurnLimit();
 				Player.RunScript("tap GUI/StartButton");
-				WaitFor(sm, GameState.PlayingMsg, GameState.GameEnd);
+				Game.WaitFor(sm, GameState.PlayingMsg, GameState.GameEnd);
 				if (sm.inGameState == GameState.GameEnd) break;
 				Player.Step();
 				Assert.Contains("\"Your turn\"", Player.ScreenText());
 				Assert.Equal(turns - 1, sm.GetTurnLimit());
-				WaitFor(sm, GameState.Playing);
+				Game.WaitFor(sm, GameState.Playing);
 				computerPlayed = true;
 			}
 		}
@@ -200,7 +180,7 @@ public class BattleTests
 		for (int round = 0; round < 20 && sm.inGameState != GameState.GameEnd; round++)
 		{
 			Player.RunScript("tap GUI/EndTurn\nwait 20\ntap GUI/StartButton");
-			WaitFor(sm, GameState.Playing, GameState.GameEnd);
+			Game.WaitFor(sm, GameState.Playing, GameState.GameEnd);
 		}
 		Player.RunScript("wait 200");
 		Assert.Equal(1, sm.GetWinPlayer());
@@ -209,7 +189,7 @@ public class BattleTests
 
 		sm = Battle(1);
 		Player.RunScript("tap GUI/EndTurn\nwait 20\ntap GUI/StartButton\nwait 60\ntap GUI/EndTurn\nwait 20\ntap GUI/StartButton");
-		WaitFor(sm, GameState.GameEnd);
+		Game.WaitFor(sm, GameState.GameEnd);
 		Player.Step();
 		Assert.Equal(2, sm.GetWinPlayer());
 		Assert.Contains("\"It's a DRAW\"", Player.ScreenText());

@@ -33,31 +33,18 @@ public class HeadToHeadTests
 		return ((Renderer)Game.Ship(phase, type).GetComponentsInChildren(typeof(MeshRenderer))[0]).enabled;
 	}
 
-	static void WaitFor(SceneManager sm, params GameState[] states)
-	{
-		for (int i = 0; i < 600 && Array.IndexOf(states, sm.inGameState) < 0; i++) Player.Step();
-	}
-
 	// The player on turn picks an afloat ship, opens its attack view, aims at a cell of the other fleet not hit yet
 	// by dragging over the attack zone (20 pixels a cell; player 2 faces the other way) and fires weapon 1.
 	static void Fire(SceneManager sm)
 	{
 		int me = sm.GetCurrentPhase(), type = 0, s = me == 0 ? 20 : -20;
-		Vector2 cell = Vector2.zero;
-		Rect r = sm.GetWorldSize(1 - me);
-		for (int x = (int)r.x; x < r.x + r.width; x++)
-			for (int z = (int)r.y; z < r.y + r.height; z++)
-			{
-				int v = sm.CheckGridCell(1 - me, new Vector2(x, z), 0);
-				if (v > 0 && v < 6 && Game.Ship(1 - me, v - 1).GetState() != ShipController.ShipState.ShipSink && !Game.Ship(1 - me, v - 1).GetShipHit().Contains(new Vector2(x, z)))
-					cell = new Vector2(x, z);
-			}
+		Vector2 cell = Game.Target(sm, 1 - me);
 		while (Game.Ship(me, type).GetState() == ShipController.ShipState.ShipSink) type++;
 		Player.RunScript("tap " + Game.Ship(me, type).name + "\nwait 40\ntap GUI/AttackButton\nwait 40");
 		Vector3 aim = Game.Ship(me, type).GetAttackPos();
 		Player.RunScript("drag Map/AttackZone 240 160 " + (240 - (cell.x - aim.x) * s) + " " + (160 - (cell.y - aim.z) * s)
 			+ "\nwait 5\ntap GUI/Weapon01\nwait 10\ntap GUI/FireButton\nwait 30");
-		WaitFor(sm, GameState.Playing, GameState.WaitSwapPlayer, GameState.GameEnd);
+		Game.WaitFor(sm, GameState.Playing, GameState.WaitSwapPlayer, GameState.GameEnd);
 	}
 
 	// Job A6: both players set up and pass the device (the other side's ships hidden); player 1 fires its five points a
@@ -78,7 +65,7 @@ public class HeadToHeadTests
 		Assert.Contains("\"Player 2 - Pass the device back to Player 1\"", Player.ScreenText());
 		Player.RunScript("tap GUI/StartButton\nwait 60");
 		Assert.Contains("\"The battle will begin immediately!\"", Player.ScreenText());
-		WaitFor(sm, GameState.Playing);
+		Game.WaitFor(sm, GameState.Playing);
 		Assert.True(HullShown(0));
 		Assert.False(HullShown(1));
 
@@ -91,7 +78,7 @@ public class HeadToHeadTests
 			if (sm.inGameState != GameState.WaitSwapPlayer) continue;
 			Assert.Contains("\"Player " + (me + 1) + " - Your turn is now over. \\n\\n Player " + (2 - me) + " - Get ready to go!\"", Player.ScreenText());
 			Player.RunScript("wait 30\ntap GUI/StartButton");
-			WaitFor(sm, GameState.PlayingMsg);
+			Game.WaitFor(sm, GameState.PlayingMsg);
 			Player.Step();
 			Assert.Contains("\"Your turn\"", Player.ScreenText());
 			Assert.Contains("text Font/TurnName (45, 41) \"Player " + (2 - me) + "\"", Player.ScreenText());
@@ -99,7 +86,7 @@ public class HeadToHeadTests
 			Assert.Equal(me == 0, HullShown(1));
 			Assert.Equal(me == 1, HullShown(0));
 			player2Played |= me == 1;
-			WaitFor(sm, GameState.Playing);
+			Game.WaitFor(sm, GameState.Playing);
 		}
 		Player.RunScript("wait 5");
 		string end = Player.ScreenText();

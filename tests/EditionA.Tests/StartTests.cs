@@ -22,6 +22,26 @@ static class Game
 	{
 		return (ShipController)GameObject.Find("ship" + (type + 1) + "_player" + (phase + 1) + "_" + type).GetComponent(typeof(ShipController));
 	}
+
+	// Waits until the state is one of those given (at most 600 frames).
+	internal static void WaitFor(SceneManager sm, params SceneManager.GameState[] states)
+	{
+		for (int i = 0; i < 600 && Array.IndexOf(states, sm.inGameState) < 0; i++) Player.Step();
+	}
+
+	// The first cell of an afloat ship of that side not hit yet.
+	internal static Vector2 Target(SceneManager sm, int side)
+	{
+		Rect r = sm.GetWorldSize(side);
+		for (int x = (int)r.x; x < r.x + r.width; x++)
+			for (int z = (int)r.y; z < r.y + r.height; z++)
+			{
+				int v = sm.CheckGridCell(side, new Vector2(x, z), 0);
+				if (v > 0 && v < 6 && Ship(side, v - 1).GetState() != ShipController.ShipState.ShipSink && !Ship(side, v - 1).GetShipHit().Contains(new Vector2(x, z)))
+					return new Vector2(x, z);
+			}
+		return Vector2.zero;
+	}
 }
 
 public class StartTests

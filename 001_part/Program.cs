@@ -56,9 +56,11 @@ public static class Program
                 } },
             { 1, () =>
                 {
-                    // The tutorial's pulsing pictures start before MainMenuPanel.Start switches the about panel off.
+                    // The tutorial's pulsing pictures and the large layouts' MoreGame (outside UI/About) start
+                    // before MainMenuPanel.Start switches the about panel off.
                     foreach (string t in new[] { "Tut02Bar", "Tut02Drop", "Tut03Bar", "Tut04W1Button", "Tut04W2Button", "Tut06Bar" })
                         Player.Add("UI/Tutorial/" + t, typeof(AboutButtonControl));
+                    Player.Add("UI/_ipad_Texture3/MoreGame", typeof(AboutButtonControl));
                     // MainMenuTouchControl.Start finds the buttons by name before MainMenuPanel.Start hides two.
                     Player.Add("GameScript/MainMenu", typeof(MainMenuTouchControl), typeof(MainMenuPanel));
                     foreach (string b in new[] { "1_singleplayer", "2_head2head", "3_ranking", "4_options", "5_about", "6_quickplay", "7_full" })
@@ -67,8 +69,10 @@ public static class Program
                     // The battle selection shows these quads whenever it is active; its script shows the others.
                     foreach (string b in new[] { "BackButton", "LeftButton", "RightButton", "StartButton", "Zone1", "Zone2", "Zone3", "Zone4" })
                         ((GUIQuadObj)GameObject.Find("UI/Head2Head/" + b).AddComponent(typeof(GUIQuadObj))).Visible = true;
-                    // The option bars' full width, from the scene's layout (not in the project).
-                    foreach (string b in new[] { "BarSFX", "BarMusic", "BarSen" }) ((GUIQuadObj)GameObject.Find("UI/MainMenu/" + b).AddComponent(typeof(GUIQuadObj))).Width = 200;
+                    // The option bars' full width, from the scene's layout (not in the project); the 1024-wide
+                    // layouts keep theirs under _ipad_Texture2.
+                    foreach (string root in new[] { "UI/MainMenu/", "UI/_ipad_Texture2/" })
+                        foreach (string b in new[] { "BarSFX", "BarMusic", "BarSen" }) ((GUIQuadObj)GameObject.Find(root + b).AddComponent(typeof(GUIQuadObj))).Width = 200;
                 } },
             { 2, inGame }, { 3, inGame }, { 4, inGame }, { 5, inGame },
             { 6, () => Player.Add("GameScript", typeof(changeScene)) },

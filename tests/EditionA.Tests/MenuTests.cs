@@ -6,9 +6,9 @@ static class Menu
 {
 	// A fresh install behind the licence (the test sets the state itself); toMenu plays through the
 	// splash (SoundOn) and dismisses the tap-to-start screen.
-	internal static void Start(bool toMenu = true)
+	internal static void Start(bool toMenu = true, int width = 480, int height = 320)
 	{
-		Game.Install();
+		Game.Install(width, height);
 		GameCanvas.liscenseState = CheckLiscense.LiscenseState.Liscensed;
 		GameCanvas.drawTapSplash = true;
 		GameCanvas.nextScene = GameCanvas.SCENE_INDEX.SPLASH;

@@ -108,6 +108,11 @@ public class PanelTests
 		Assert.DoesNotContain("Are you sure", screen);
 		Assert.Equal(0.5f, Menu.Audio("Sound/UI/Splash01").volume);
 		Assert.Contains("quad UI/MainMenu/Bar01 (203, 320) 100x0", screen);
+
+		// The 1024-wide layouts use the bars under UI/_ipad_Texture2, whose track starts at x 442.
+		Menu.Start(true, 1024, 768);
+		Menu.Screen("tap Resource/Button/menub4_options/menub_options\nwait 30\ntap UI/_ipad_Texture2/BarSFX 542 204\nwait 3\ntap UI/MainMenu/BackButton\nwait 30");
+		Assert.Equal(50, PlayerPrefs.GetInt("SEVolume"));
 	}
 
 	// Job A10: the about, fleet and tutorial tabs with their pages; MoreGame asks before opening
@@ -141,5 +146,9 @@ public class PanelTests
 		Assert.Contains("[OpenURL] http://m.studio.example/", log.ToString());
 		Assert.Contains("Version: 1.0.4", Menu.Screen("tap UI/About/BackButton\nwait 10"));
 		Assert.DoesNotContain("UI/About", Menu.Screen("tap UI/About/BackButton\nwait 30"));
+
+		// The iPad layouts take MoreGame from UI/_ipad_Texture3, outside the about panel.
+		Menu.Start(true, 1024, 768);
+		Assert.Contains("Proceed?", Menu.Screen("tap Resource/Button/menub5_about/menub_about\nwait 30\ntap UI/_ipad_Texture3/MoreGame\nwait 10"));
 	}
 }

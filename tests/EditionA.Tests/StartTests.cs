@@ -8,13 +8,15 @@ using Xunit;
 
 static class Game
 {
-	// A fresh install: its own PlayerPrefs file, no cached profile, the scene list and a new world.
-	internal static void Install()
+	// A fresh install: its own PlayerPrefs file, no cached profile or layout table, the scene list
+	// and a new world on a screen of that size.
+	internal static void Install(int width = 480, int height = 320)
 	{
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
 		typeof(PlayerProfile).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		InterfaceBuilder.uiPosList = null;
 		Program.Register();
-		Player.Reset();
+		Player.Reset(width, height);
 	}
 
 	// A ship as SceneManager names it: type 0-4 of player 1 (phase 0) or 2.

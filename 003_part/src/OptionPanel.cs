@@ -125,6 +125,7 @@ public class OptionPanel : UnityEngine.MonoBehaviour
 			barSFX.Visible = true;
 			barSen.Visible = true;
 	      	(((allButton[0] as ActionButton).actionButton.GetComponent(typeof(GUIQuadObj))) as GUIQuadObj).Visible = true;
+	      	(((allButton[4] as ActionButton).actionButton.GetComponent(typeof(GUIQuadObj))) as GUIQuadObj).Visible = true;
 	      	
 	      	
 	     	bar[0].Visible = true;

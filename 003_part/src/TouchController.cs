@@ -157,7 +157,7 @@ public class TouchController : MonoBehaviour
 		{
 			touch = Input.GetTouch(i);
 			
-			if(touch.phase == TouchPhase.Began)
+			if(touch.phase == TouchPhase.Moved)
 			{
 				inGamePanel.TouchOnOption(-1, touch);                        
 			}     

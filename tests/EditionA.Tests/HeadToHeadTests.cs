@@ -99,8 +99,8 @@ public class HeadToHeadTests
 		Assert.Equal(1, Player.LoadedScene);
 	}
 
-	// Job A7: Pause opens the options; a tap on the SFX bar sets the sound volume at once, and closing the options stores
-	// it, while the music bar, started from the stored volume, keeps it.
+	// Job A7: Pause opens the options; a tap on the SFX bar sets the sound volume at once and a drag on the sensitivity bar
+	// follows the finger, and closing the options stores them, while the music bar, started from the stored volume, keeps it.
 	[Fact]
 	public void InGameOptionsSetAndStoreTheVolume()
 	{
@@ -111,11 +111,11 @@ public class HeadToHeadTests
 		Player.RunScript("tap GUI/BarSFX 253 116\nwait 5");
 		Assert.Equal(0.25f, Menu.Audio("Sound/UI/UIArrow").volume);
 		Assert.Equal(100, PlayerPrefs.GetInt("SEVolume"));
-		Player.RunScript("tap GUI/Pause\nwait 10");
+		Player.RunScript("drag GUI/BarSen 353 76 253 76 5\nwait 5\ntap GUI/Pause\nwait 10");
 		Assert.DoesNotContain("Sensitivity", Player.ScreenText());
 		Assert.Equal(25, PlayerPrefs.GetInt("SEVolume"));
 		Assert.Equal(40, PlayerPrefs.GetInt("BGVolume"));
-		Assert.Equal(50, PlayerPrefs.GetInt("Sensitivity"));
+		Assert.Equal(25, PlayerPrefs.GetInt("Sensitivity"));
 	}
 
 	// Job A7: Main Menu asks to confirm and OptionBack returns to the options; Confirm leaves the battle through scene 6

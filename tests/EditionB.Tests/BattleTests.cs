@@ -102,16 +102,17 @@ public class BattleTests
 		Assert.Contains("\"Player 2 score : 0\"", end);
 	}
 
-	// Job B5: the in-game options show the bars; a tap on the SFX bar sets the volume, which is
-	// stored when the options close.
+	// Job B5: the in-game options show the bars; a tap on the SFX bar sets the volume and a drag on
+	// the music bar follows the finger; both are stored when the options close.
 	[Fact]
 	public void InGameOptionsStoreTheVolume()
 	{
 		Start(0, 20);
 		Player.RunScript("wait 90\ntap GUI/Pause\nwait 10");
 		Assert.Contains("\"SFX\\n\\nMusic\\n\\nSensitivity\"", Player.ScreenText());
-		Player.RunScript("tap GUI/BarSFX 263 100\nwait 5\ntap GUI/Pause\nwait 10");
+		Player.RunScript("tap GUI/BarSFX 263 100\nwait 5\ndrag GUI/BarMusic 353 160 283 160 6\nwait 5\ntap GUI/Pause\nwait 10");
 		Assert.DoesNotContain("Sensitivity", Player.ScreenText());
 		Assert.Equal(30, PlayerPrefs.GetInt("SEVolume"));
+		Assert.Equal(40, PlayerPrefs.GetInt("BGVolume"));
 	}
 }

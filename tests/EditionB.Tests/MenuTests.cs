@@ -141,7 +141,8 @@ public class MenuTests
 		Assert.Contains("quad UI/MainMenu/Logo ", Player.ScreenText());
 	}
 
-	// Job B6: a tap and a drag set the bars from the touch's x; Back stores the three settings.
+	// Job B6: a tap and a drag set the bars from the touch's x; Back stores the three settings; Reset
+	// asks, and a second tap restores the stored bars.
 	[Fact]
 	public void OptionsAreStoredOnBack()
 	{
@@ -153,6 +154,12 @@ public class MenuTests
 		Assert.Equal(100, PlayerPrefs.GetInt("BGVolume"));
 		Assert.Equal(25, PlayerPrefs.GetInt("Sensitivity"));
 		Assert.Contains("quad UI/MainMenu/Logo ", Player.ScreenText());
+
+		Open("menub4_options/menub_options");
+		Player.RunScript("tap UI/MainMenu/BarSFX 403 150\nwait 2\ntap UI/MainMenu/ResetButton\nwait 2");
+		Assert.Contains("\"Are you sure you want to reset the volumes?\"", Player.ScreenText());
+		Player.RunScript("tap UI/MainMenu/ResetButton\nwait 2");
+		Assert.Contains("quad UI/MainMenu/Bar01 (203, 320) 100x0", Player.ScreenText());
 	}
 
 	// Job B8: the About, Fleet and Tutorial tabs with their arrows, and MoreGame's confirmation,

@@ -41,10 +41,18 @@ public static class Program
                 cam.position = i == 3 ? new Vector3(0, 14, 2) : i == 8 ? new Vector3(0, 12, -4) : new Vector3(0, 14, 26);
                 cam.LookAt(new Vector3(0, 0, i == 3 ? -12 : 12));
             }
-            // The option bars' full width and the ship models' hulls, from the scene (not in the project).
+            // The option bars' full width, and the ship models' hulls with the launcher that ShipController
+            // finds on each and the muzzle that its shots leave from, from the scene (not in the project).
             foreach (string b in new[] { "BarSFX", "BarMusic", "BarSen" }) ((GUIQuadObj)GameObject.Find("GUI/" + b).GetComponent(typeof(GUIQuadObj))).Width = 200;
             string[] hulls = { "ship1_Partol_ship", "ship2_submarinebody", "ship3_battleshipBody", "ship4_destroyeBody", "ship5_CarrierBody" };
-            for (int i = 0; i < hulls.Length; i++) Player.Add("Resource/Ship/ship" + (i + 1) + "_prefab/" + hulls[i], typeof(MeshRenderer));
+            string[] launchers = { "ship1_Partol", "ship2_Submarine", "ship3_Battleship", "ship4_Destroyer", "ship5_Carrier" };
+            for (int i = 0; i < hulls.Length; i++)
+            {
+                string hull = "Resource/Ship/ship" + (i + 1) + "_prefab/" + hulls[i];
+                Player.Add(hull, typeof(MeshRenderer));
+                Player.Add(hull + "/" + launchers[i] + "Rocket1/Muzzle");
+                GameObject.Find(hull + "/" + launchers[i] + "Rocket1/Muzzle").transform.localPosition = Vector3.forward;
+            }
         };
         Player.SetScenes(new Dictionary<int, Action>
         {

@@ -160,8 +160,6 @@ public class Bomb : MonoBehaviour
         {
             fromObject = _fromObject;
             Component[] rockets = fromObject.GetComponentsInChildren(typeof(Transform));
-            // A launcher with no muzzle apart from itself fires from its own position.
-            fireObject = fromObject;
 
             foreach (Transform rocket in rockets)
             {

@@ -48,10 +48,10 @@ public static class Program
             string[] launchers = { "ship1_Partol", "ship2_Submarine", "ship3_Battleship", "ship4_Destroyer", "ship5_Carrier" };
             for (int i = 0; i < hulls.Length; i++)
             {
-                string hull = "Resource/Ship/ship" + (i + 1) + "_prefab/" + hulls[i];
+                string hull = "Resource/Ship/ship" + (i + 1) + "_prefab/" + hulls[i], muzzle = hull + "/" + launchers[i] + "Rocket1/Muzzle";
                 Player.Add(hull, typeof(MeshRenderer));
-                Player.Add(hull + "/" + launchers[i] + "Rocket1/Muzzle");
-                GameObject.Find(hull + "/" + launchers[i] + "Rocket1/Muzzle").transform.localPosition = Vector3.forward;
+                Player.Add(muzzle);
+                GameObject.Find(muzzle).transform.localPosition = Vector3.forward;
             }
         };
         Player.SetScenes(new Dictionary<int, Action>

@@ -42,14 +42,14 @@ public class SndManager : MonoBehaviour {
 		switch (pFadeDir) {
 			case Fade.In:
 				ptrBackground.audio.volume += pFadeSpeed;
-				if  (ptrBackground.audio.volume > 1.0f) {
+				if  (ptrBackground.audio.volume >= 1.0f) {
 					pFadeDir = Fade.None;
 					ptrBackground.audio.volume = 1.0f;
 				}
 				break;
 			case Fade.Out:
 				ptrBackground.audio.volume -= pFadeSpeed;
-				if  (ptrBackground.audio.volume < 0.0f) {
+				if  (ptrBackground.audio.volume <= 0.0f) {
 					pFadeDir = Fade.None;	
 					ptrBackground.audio.volume = 0.0f;
 				}

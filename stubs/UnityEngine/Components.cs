@@ -34,9 +34,10 @@ namespace UnityEngine
         const float NominalLength = 1f;   // clips have no length here; a one-shot plays for 1 s
         bool playing;
         float endTime;
+        float vol = 1;
 
         public AudioClip clip { get; set; }
-        public float volume { get; set; } = 1;
+        public float volume { get { return vol; } set { vol = Mathf.Clamp01(value); } }   // held in 0..1, as in Unity
         public bool loop { get; set; }
         public bool isPlaying { get { return playing && (loop || Time.time < endTime); } }
         public void Play() { playing = true; endTime = Time.time + NominalLength; }

@@ -39,9 +39,8 @@ internal class UIImageVerticalScrollbar : UIImageButton {
      currentValidFingerId = INVALID_FINGER_ID;
     }
     if (isChangeValue) {
-     // Example: height 300 with the margin, hh 20, range 0 to 1, y 140 gives 140/260, about 0.54.
-     // The start value is not added here.
-     currentRangeValue = Mathf.Min(rect.height - hh, Mathf.Max(hh, tpos.y - rect.y))/(rect.height - 2*hh)*(endRangeValue - startRangeValue);
+     // Example: height 300 with the margin, hh 20, range 0 to 1, y 140 gives 120/260, about 0.46.
+     currentRangeValue = startRangeValue + (Mathf.Min(rect.height - hh, Mathf.Max(hh, tpos.y - rect.y)) - hh)/(rect.height - 2*hh)*(endRangeValue - startRangeValue);
      // Held 0.01 inside both ends.
      currentRangeValue = Mathf.Min(endRangeValue - 0.01f, Mathf.Max(startRangeValue + 0.01f, currentRangeValue));
     }

@@ -110,7 +110,7 @@ public class Utility_InputControl : MonoBehaviour {
 			/// </summary>
 			public static Vector2 GetDragVec( int Index ) {
 				// Vector and distance are updated only in the Moved phase, so after release they
-				// keep the last drag's values.
+				// keep the last drag's values until the next touch begins.
 				return ( Index < s_MaxFinger ) ? s_TouchMove[ Index ] : new Vector2();
 			}
 			
@@ -173,8 +173,11 @@ public class Utility_InputControl : MonoBehaviour {
 								s_TouchPhase[ Index ] = DeviceInput.GetTouch(i).phase;
 								// The start point is taken only on Began, so a finger first seen
 								// while already moving measures from an old start.
-								if ( s_TouchPhase[ Index ] == TouchPhase.Began )
+								if ( s_TouchPhase[ Index ] == TouchPhase.Began ) {
 									s_TouchInit[ Index ] = DeviceInput.GetTouch(i).position;
+									s_TouchMove[ Index ] = Vector2.zero;
+									s_TouchDist[ Index ] = 0;
+								}
 								s_TouchSnap[ Index ] = DeviceInput.GetTouch(i).position;
 								if ( s_TouchPhase[ Index ] == TouchPhase.Moved ) {
 									s_TouchMove[ Index ] = s_TouchSnap[ Index ] - s_TouchInit[ Index ];

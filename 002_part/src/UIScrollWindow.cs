@@ -55,9 +55,9 @@ internal class UIScrollWindow : UIWindow {
      deltaScrollXY.x *= SCROLL_EASE_VALUE;
     }
     scrollXY.x += deltaScrollXY.x;
-    // Keeps scroll between rect.width - contentMaxXY.x and contentMinXY.x. Example: width 300,
+    // Keeps scroll between rect.width - contentMaxXY.x and -contentMinXY.x. Example: width 300,
     // content 0 to 800, scroll runs -500 to 0.
-    scrollXY.x = Mathf.Min(contentMinXY.x, scrollXY.x);
+    scrollXY.x = Mathf.Min(-contentMinXY.x, scrollXY.x);
     scrollXY.x = Mathf.Max(rect.width - contentMaxXY.x, scrollXY.x);
    }
   }

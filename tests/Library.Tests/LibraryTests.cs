@@ -90,6 +90,8 @@ public class LayoutAndInputTests : PlayerTest
         Assert.Equal(new Vector2(30, 40), Utility_InputControl.GetDragVec(0));
         Assert.Equal(50, Utility_InputControl.GetDragLen(0));
         Assert.Equal(new Vector2(-1, -1), Utility_InputControl.GetSnapPos(5));
+        Player.Run("touch 50 60");   // a new touch starts with no drag
+        Assert.Equal(0, Utility_InputControl.GetDragLen(0));
     }
 
     [Fact]
@@ -212,6 +214,13 @@ public class WidgetTests : PlayerTest
         Player.Step(60);
         Assert.Equal(-200f, window.GetScrollXY().x);
         Assert.Equal(-200f, Player.Drawn.Single(d => d.Text == "Wide").Rect.x);
+
+        var padded = new UIScrollWindow(new Rect(0, 0, 100, 50));
+        padded.AddElement(new UILabel(new Rect(0, 0, 300, 20), "Padded", "plain"), new RectOffset { left = 20 });
+        Probe.OnDraw = () => padded.Draw();
+        Player.Run("drag Probe 20 300 80 300 3");
+        Player.Step(60);
+        Assert.Equal(20f, padded.GetScrollXY().x);   // the left padding comes into view
     }
 
     [Fact]
@@ -225,5 +234,29 @@ public class WidgetTests : PlayerTest
         Assert.Equal(0.4f, bar.CurrentRangeValue, 3);
         Player.Run("touch 200 220.5");
         Assert.Equal(0.99f, bar.CurrentRangeValue, 3);
+        var ranged = new UIImageVerticalScrollbar("track", "fill", "knob", 1, 3);
+        ranged.SetPosition(200, 50);
+        Probe.OnDraw = () => ranged.Draw();
+        Player.Run("touch 200 280");
+        Assert.Equal(1.8f, ranged.CurrentRangeValue, 3);
+    }
+}
+
+public class SoundTests : PlayerTest
+{
+    [Fact]
+    public void SndManager_starts_the_music_fades_it_out_then_keeps_the_volume_set()
+    {
+        Player.Add("Sound", typeof(SndManager));
+        var sound = Find<SndManager>("Sound");
+        AudioSource music = GameObject.Find("AudBackground").audio;
+        Player.Step(10);
+        Assert.True(music.isPlaying);   // track 0, a quarter second after Awake
+        sound.FadeMusic(SndManager.Fade.Out);
+        Player.Step(60);
+        Assert.Equal(0f, music.volume);
+        sound.SetMusicVolume(0.5f);
+        Player.Step();
+        Assert.Equal(0.5f, music.volume);   // the fade ended at 0
     }
 }

@@ -200,13 +200,13 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
         this.enabled = false;
     }
     /// <summary>
-    /// The root is set first. The GetComponentsInChildren(Type) overload then returns only
-    /// GUIQuadObj components that are active in the hierarchy at that moment, and each of their
-    /// GameObjects is set to the same state.
+    /// The root is set first. The GetComponentsInChildren overload then returns every GUIQuadObj
+    /// below it, inactive ones included, so children switched off earlier are switched on again,
+    /// and each of their GameObjects is set to the same state.
     /// </summary>
     private void EnableGameObjectWithChildren(bool enabled) {
         this.gameObject.active = enabled;
-        UnityEngine.Component[] components = this.gameObject.GetComponentsInChildren(typeof(GUIQuadObj));
+        UnityEngine.Component[] components = this.gameObject.GetComponentsInChildren(typeof(GUIQuadObj), true);
         {
             UnityEngine.Component[] tempVar = components;
             for (int iter_0 = 0; iter_0 < tempVar.Length; iter_0++) {

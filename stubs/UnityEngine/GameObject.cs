@@ -98,10 +98,12 @@ namespace UnityEngine
             return GetComponent(Player.TypeNamed(type));
         }
 
-        // Components of the type on this object and below it, on active objects only.
-        public Component[] GetComponentsInChildren(Type type)
+        // Components of the type on this object and below it, on active objects only unless includeInactive.
+        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
+
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
         {
-            return Tree().Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+            return Tree().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
         }
 
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }

@@ -1049,7 +1049,7 @@ public class MapData : MonoBehaviour
                         tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
                 tempMap.Add(new Vector2((float)pos.x+1.0f, (float)pos.y-2.0f));
                 for(j=13; j<=19; ++j)
-                    for(i=6-(j-13); i<=61; ++i)
+                    for(i=6-(j-13); i<=6; ++i)
                         tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
                 break;
             // Three top rows trimmed on the right by one per row, separate runs at rows y-3 and

@@ -58,7 +58,7 @@ public class SplashButtonControl : MonoBehaviour
 			}
 			quadObject.Tint = tempColor;
 		}
-		else if(scaleChange)
+		if(scaleChange)
 		{
 			Vector2 tempScale = quadObject.Scale;
 			if(scaleDown)

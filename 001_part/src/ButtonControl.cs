@@ -99,7 +99,7 @@ public class ButtonControl : MonoBehaviour {
 				// Growing adds 10% of the original scale per frame, or 3% when looping, and the
 				// size is then clamped to 1.25x.
 				tmp += new Vector2(scaleOriginal.x, scaleOriginal.y) * changeSpeed; // Scale
-				if (tmp.x <= scaleOriginal.x * 1.25f || tmp.y <= scaleOriginal.y * 1.25f) {
+				if (tmp.x >= scaleOriginal.x * 1.25f || tmp.y >= scaleOriginal.y * 1.25f) {
 					tmp = new Vector2(scaleOriginal.x, scaleOriginal.y) * 1.25f;
 					this.scaleDown = true;	
 				}
@@ -156,6 +156,9 @@ public class ButtonControl : MonoBehaviour {
 		if (this.scaleLoop) {
 			// Looping pulses use the slower 0.03 step.
 			this.changeSpeed = 0.03f;	
+		}
+		else {
+			this.changeSpeed = 0.1f;
 		}
 		this.SetEnabled(true);
 	}

@@ -74,7 +74,7 @@ public class OptionButtonControl : MonoBehaviour
             }
             quadObject.Tint = spriteColor;
         }
-        else if (scaleChange)
+        if (scaleChange)
         {
             Vector2 spriteScale;
             spriteScale = quadObject.Scale;
@@ -95,11 +95,11 @@ public class OptionButtonControl : MonoBehaviour
             }
             else
             {
-                // With the default changeSpeed of 0.07 and an original scale of 1, the first grow
-                // step gives 1.07. That already passes the test below, so the scale snaps straight
-                // to 1.25 in one frame.
+                // With the default changeSpeed of 0.07 and an original scale of 1, the grow steps
+                // give 1.07, 1.14 and 1.21; the fourth passes the test below and is clamped to
+                // 1.25.
                 spriteScale += new Vector2(scaleOriginal.x, scaleOriginal.y) * changeSpeed;
-                if (spriteScale.x <= scaleOriginal.x * 1.25f || spriteScale.y <= scaleOriginal.y * 1.25f)
+                if (spriteScale.x >= scaleOriginal.x * 1.25f || spriteScale.y >= scaleOriginal.y * 1.25f)
                 {
                     spriteScale = new Vector2(scaleOriginal.x, scaleOriginal.y) * 1.25f;
 

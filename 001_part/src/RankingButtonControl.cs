@@ -72,7 +72,7 @@ public class RankingButtonControl : MonoBehaviour
             }
             quadObject.Tint = spriteColor;
         }
-        else if (scaleChange)
+        if (scaleChange)
         {
             Vector2 spriteScale;
             spriteScale = quadObject.Scale;
@@ -93,7 +93,7 @@ public class RankingButtonControl : MonoBehaviour
             {
                 spriteScale += new Vector2(scaleOriginal.x, scaleOriginal.y) * changeSpeed;
 
-                if (spriteScale.x <= scaleOriginal.x * 1.25f || spriteScale.y <= scaleOriginal.y * 1.25f)
+                if (spriteScale.x >= scaleOriginal.x * 1.25f || spriteScale.y >= scaleOriginal.y * 1.25f)
                 {
                     spriteScale = new Vector2(scaleOriginal.x, scaleOriginal.y) * 1.25f;
 
@@ -104,7 +104,8 @@ public class RankingButtonControl : MonoBehaviour
             quadObject.Scale = spriteScale;
 
             // When the Back pulse ends, an empty Touch with tapCount 0 is replayed so navigation
-            // runs after the animation. Since it arrives within 0.2 s, it takes the early branch.
+            // runs after the animation. The pulse lasts longer than 0.2 s, so it takes the later
+            // branch, which returns to the menu as the early one does.
             if (!scaleChange)
             {
                 if (index == RankingPanel.Rank.BackButton)

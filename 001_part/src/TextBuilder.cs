@@ -822,7 +822,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.INGAME_BATTLE_PLAYER2_TURN] = new Vector2(center.x - 58, center.y - 8);
             textPosList[(int)TEXT_STRING.INGAME_BATTLE_PLAYER1_TURN] = new Vector2(center.x - 66, center.y - 8);
             textPosList[(int)TEXT_STRING.INGAME_TURN_BUTTON] = new Vector2(center.x + 84, center.y - 91);
-            textPosList[(int)TEXT_STRING.INGAME_BATTLE_SETUP_BEGIN_MSG1] = new Vector2(center.x + 91, center.y - 8);
+            textPosList[(int)TEXT_STRING.INGAME_BATTLE_SETUP_BEGIN_MSG1] = new Vector2(center.x - 91, center.y - 8);
             textPosList[(int)TEXT_STRING.INGAME_BATTLE_SETUP_BEGIN_MSG2] = new Vector2(center.x - 34, center.y - 33);
             textPosList[(int)TEXT_STRING.INGAME_BATTLE_SETUP_END_MSG] = new Vector2(center.x - 52, center.y - 8);
             textPosList[(int)TEXT_STRING.INGAME_SETUP_BEGIN_MSG1] = new Vector2(center.x - 60, center.y - 8);
@@ -1008,7 +1008,7 @@ public class TextBuilder : MonoBehaviour
             int tsize = 38;
             textPosList[(int)TEXT_STRING.MORE_TUT_P1_MSG1] = new Vector2(center.x + 90, center.y + InterfaceBuilder.GetSizeBackground.y - 20 - 40);
             textPosList[(int)TEXT_STRING.MORE_TUT_P1_MSG2] = new Vector2(center.x + 90, center.y + InterfaceBuilder.GetSizeBackground.y - 20 - 40 - tsize * 2);
-            textPosList[(int)TEXT_STRING.MORE_TUT_P1_MSG3] = new Vector2(center.x + 90, center.y + InterfaceBuilder.GetSizeBackground.y - 20 - 40 - tsize * 4);
+            textPosList[(int)TEXT_STRING.MORE_TUT_P1_MSG3] = new Vector2(center.x + 90, center.y + InterfaceBuilder.GetSizeBackground.y - 20 - 40 - tsize * 5);
 
             tsize = 38;
             textPosList[(int)TEXT_STRING.MORE_TUT_P2_MSG1] = new Vector2(center.x + 90, center.y + InterfaceBuilder.GetSizeBackground.y - 20 - 40);

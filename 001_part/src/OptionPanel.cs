@@ -488,8 +488,8 @@ public class OptionPanel : MonoBehaviour
         }
         else if (lastTouch.phase == TouchPhase.Began)
         {
-            // A first touch left of the start gives an empty bar, as a drag does.
-            bar.Width = (int)Mathf.Max(0, Mathf.Min(touchPos.x - barStartX, this.bar[0].Width));
+            // As in a drag: a touch left of the start gives an empty bar, and the width is divided by Scale.
+            bar.Width = (int)(Mathf.Max(0, Mathf.Min(touchPos.x - barStartX, this.bar[0].Width)) / bar.Scale.x);
         }
 
         bar.Location = new Vector2(barStartX + Mathf.CeilToInt((float)(bar.Width / 2)) * bar.Scale.x, bar.Location.y);

@@ -186,9 +186,9 @@ public class ShipController : MonoBehaviour
 
     public void UpdateDirection()
     {
-		// Only exact 0, 90, 180 or 270 degrees update the direction; any other angle keeps the
-		// previous one.
-		int temp = Mathf.RoundToInt(shipObject.transform.eulerAngles.y);
+		// Only 0, 90, 180 or 270 whole degrees (360, just under a full turn, reads as 0) update
+		// the direction; any other angle keeps the previous one.
+		int temp = Mathf.RoundToInt(shipObject.transform.eulerAngles.y) % 360;
 		if (temp == 0) shipDirection = Direction.North;
 		if (temp == 90) shipDirection = Direction.East;
 		if (temp == 180) shipDirection = Direction.South;

@@ -303,7 +303,7 @@ public class InGamePanel : MonoBehaviour {
 		currentPause = enable;
 		if (enable) {
 			pausePlane.color = new Color(0.0f, 0.0f, 0.0f, 1.0f);
-			SetText(FontIndex.Loading, TextBuilder.GetText(TextBuilder.TEXT_STRING.PAUSE));
+			SetText(FontIndex.PauseText, TextBuilder.GetText(TextBuilder.TEXT_STRING.PAUSE));
 		} else {
 			SetText(FontIndex.PauseText, string.Empty);
 			pausePlane.color = new Color(0.0f, 0.0f, 0.0f, 0.0f);

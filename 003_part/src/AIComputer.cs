@@ -249,12 +249,12 @@ public class AIComputer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Picks the first hit, unsunk player ship; if that equals the previous focus it clears to -1
-	/// instead, so repeated calls toggle. The return value is always 0.
+	/// Picks the first hit, unsunk player ship, or -1 when there is none. The return value is
+	/// always 0.
 	/// </summary>
 	public virtual int FocusFire () {
 		//for enemy's every ship
-		int temp = focusFire;
+		int temp = -1;
 
 		for(int i = 0;i < scene.allShip;i++) 
 		{
@@ -265,13 +265,13 @@ public class AIComputer : MonoBehaviour
 			{
 				if((int)playerShip[i].GetState() != 2)
 				{
-					focusFire = i;
+					temp = i;
 					break;
 				}
 			} 
 		}
 
-		if(temp == focusFire) focusFire = -1;
+		focusFire = temp;
 
 		return 0;
 	}

@@ -71,6 +71,21 @@ public class BattleTests
 		Assert.Equal(1, Player.LoadedScene);
 	}
 
+	// Job B3, the computer's turns: it keeps firing at a ship it has hit until that ship sinks, so
+	// a player who only ends turns loses the fleet within ten of them.
+	[Fact]
+	public void ComputerSinksTheShipsItHits()
+	{
+		Start(0, 20);
+		Player.RunScript("wait 110\ntap GUI/EndTurn\nwait 20\ntap GUI/StartButton\nwait 60");
+		for (int turn = 0; turn < 10 && !Player.ScreenText().Contains("LOSE"); turn++)
+		{
+			Player.RunScript("wait 40\ntap GUI/EndTurn\nwait 20\ntap GUI/StartButton");
+			Until("\"Your turn\"", "LOSE");
+		}
+		Assert.Contains("\"You LOSE!\"", Player.ScreenText());
+	}
+
 	// Job B4: head to head, each player sets up and passes the device; player 1 scores a hit, player 2
 	// plays after "Your turn"; once the rounds run out, the draw shows both scores.
 	[Fact]

@@ -969,7 +969,7 @@ public class MapData : UnityEngine.MonoBehaviour
                     for (i = 7; i <= 6; i++)
                         tempMap.push(new UnityEngine.Vector2(pos.x + i, pos.y - j));
                 for (j = 13; j <= 19; j++)
-                    for (i = 6 - (j - 13); i <= 61; i++)
+                    for (i = 6 - (j - 13); i <= 6; i++)
                         tempMap.push(new UnityEngine.Vector2(pos.x + i, pos.y - j));
                 break;
             // Rows 0 to 2 shrink by one from the right, from 20 cells to 18. A separate strip sits

@@ -44,8 +44,8 @@ public class SoundManager : MonoBehaviour
 	{
 		print(lastBGVolume + " " + lastSEVolume);
 		
-		SetMasterVolume(1, lastBGVolume);
-		SetMasterVolume(0, lastSEVolume);
+		SetMasterVolume(1, lastBGVolume/100f);
+		SetMasterVolume(0, lastSEVolume/100f);
 	}
 	
 	public virtual void InitSound(int scene)

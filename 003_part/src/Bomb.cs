@@ -395,6 +395,7 @@ public partial class Bomb : MonoBehaviour
 
 				bombState = 3;
 				ToTarget();
+				break;
 			}
 
 			if (bombExplosion)

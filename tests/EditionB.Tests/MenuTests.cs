@@ -68,6 +68,10 @@ public class MenuTests
 		Assert.Equal(-1, bomb.GetBombState());
 		Player.RunScript("tap Resource/watersurface_01");
 		Assert.NotEqual(-1, bomb.GetBombState());
+		// It lands on the water at launch scale.
+		for (int i = 0; i < 100 && bomb.GetBombState() != 3; i++) Player.Step();
+		Assert.Equal(0, bomb.transform.position.y);
+		Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), bomb.transform.localScale);
 	}
 
 	// Job B4: head to head, the third zone, 25 rounds; Go goes through scene 6 to that level's scene.

@@ -83,12 +83,12 @@ public class OptionButtonControl : MonoBehaviour
 			quadObject.Scale = scale;
 		
 			// At the end of one pulse, a looping button starts again. Only a button last hit with
-			// index 0 resets the options panel to UI 0.
+			// index 0 hands its press to the options panel as a back press.
 			if (!scaleChange){
 				if (scaleLoop) scaleChange = true;
 
 				if (hitIndex == 0){
-					inGamePanel.SetUI (0);
+					inGamePanel.TouchOnOption (0, lastTouch);
 				}
 			}
 			
@@ -121,8 +121,8 @@ public class OptionButtonControl : MonoBehaviour
 	public virtual void onGUIDown(Touch pTouch )
 	{
 		lastTouch = pTouch;
-		// A repeat tap on button 0 only plays the sound. It skips TouchOnOption and does not set
-		// hitIndex.
+		// A tap on button 0 only plays the sound and starts the pulse; Update passes the press on
+		// to TouchOnOption when the pulse ends.
 		if(pTouch.tapCount > 0)
 		{
 			scaleChange=true;

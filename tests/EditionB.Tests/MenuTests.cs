@@ -162,7 +162,11 @@ public class MenuTests
 		Open("menub4_options/menub_options");
 		Player.RunScript("tap UI/MainMenu/BarSFX 403 150\nwait 2\ntap UI/MainMenu/ResetButton\nwait 2");
 		Assert.Contains("\"Are you sure you want to reset the volumes?\"", Player.ScreenText());
-		Player.RunScript("tap UI/MainMenu/ResetButton\nwait 2");
+		// Back closes the question and stays in the options.
+		Player.RunScript("tap UI/MainMenu/BackButton\nwait 20");
+		Assert.DoesNotContain("Are you sure", Player.ScreenText());
+		Assert.Contains("\"SFX\\n\\nMusic\\n\\nSensitivity\"", Player.ScreenText());
+		Player.RunScript("tap UI/MainMenu/ResetButton\nwait 2\ntap UI/MainMenu/ResetButton\nwait 2");
 		Assert.Contains("quad UI/MainMenu/Bar01 (203, 320) 100x0", Player.ScreenText());
 	}
 

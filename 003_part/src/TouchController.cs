@@ -315,7 +315,7 @@ public class TouchController : MonoBehaviour
 		}  
 		else if( currentState == GameState.InputName )
 		{
-        	TouchOnKeyboard(touch.position);
+        	// The key was typed when the touch began; a finger that moves on it types nothing more.
 		}             	
 	}   
 		     

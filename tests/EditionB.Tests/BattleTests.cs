@@ -59,7 +59,7 @@ public class BattleTests
 		string end = Player.ScreenText();
 		Assert.Contains("\"You WIN!\"", end);
 		Assert.Contains("\"CONGRATULATIONS!\\nYou have won new medals.\"", end);
-		Player.RunScript("tap GUI/StartButton\nwait 10\ntouch 120 115\nwait 3\ntouch 78 115\nwait 3\ntouch 360 80\nwait 3");
+		Player.RunScript("tap GUI/StartButton\nwait 10\ntouch 120 115\nwait 3\ndrag InGameUI/Loading_Option/NameBox 78 115 80 115 2\nwait 3\ntouch 360 80\nwait 3");
 		Assert.Contains("text Font/Name (240, 80) \"SAM\"", Player.ScreenText());
 		Player.RunScript("tap GUI/StartButton\nwait 10");
 		Assert.Contains("\"SAM\\nErnie\\n", Player.ScreenText());

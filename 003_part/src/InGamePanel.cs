@@ -492,9 +492,9 @@ public class InGamePanel : MonoBehaviour
             case 22:
             case 23:
             case 24:
-                // The bar grabbed on touch-down stays the target for later Moved events, even once
-                // the finger leaves that bar's button area (case -1).
-                if(lastTouch.phase == TouchPhase.Began)	
+                // The bar grabbed on touch-down (or first reached, if none was) stays the target for
+                // later Moved events, even once the finger leaves that bar's button area (case -1).
+                if(lastTouch.phase == TouchPhase.Began || lastAdjustBar == -1)	
                     lastAdjustBar = buttonIndex;
 
                 AdjustBar(lastAdjustBar,lastTouch);

@@ -413,8 +413,8 @@ public class InGamePanel : MonoBehaviour
                     else if(barIndex == 2) tmpBar = barSen;
 
                     value = tmpBar.Width; 
-                    // Stored as a 0..1 fraction of the full bar width, while RestoreSetting
-                    // divides by 100, so the two sides use different scales.
+                    // Passed as a 0..1 fraction of the full bar width; SetGameSetting stores it
+                    // as 0..100, the scale that RestoreSetting divides by 100.
                     playerProfile.SetGameSetting(barIndex,value/bar[0].Width);
                 }
             }

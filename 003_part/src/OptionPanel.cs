@@ -185,9 +185,8 @@ public class OptionPanel : UnityEngine.MonoBehaviour
 	      		else if (i == 2) tempQuad = barSen;
 	      		
 	      		temp = tempQuad.Width;
-	      		// Saves each bar as a fraction of bar[0]'s width (0..1), while RestoreSetting
-	      		// reads settings back as 0..100. The scale depends on how PlayerProfile stores the
-	      		// value.
+	      		// Saves each bar as a fraction of bar[0]'s width (0..1); SetGameSetting stores it as
+	      		// 0..100, the scale that RestoreSetting reads back.
 	      		playerProfile.SetGameSetting(i, temp / bar[0].Width);	      		
 	      	}
 			

@@ -117,14 +117,13 @@ public class TouchController : MonoBehaviour
 		if( !scriptEnable )
 			return;
 		
-		// Pause handling does not return early; the option or in-game handling below still runs in
-		// the same frame.
+		// While paused, touches go to the pause handling only, not to the options or the game.
 		if( inGamePanel.GetPause() )
 		{
 			UpdatePause();
 		}
 	
-		if( inGamePanel.GetOptionEnable() != 0 )
+		else if( inGamePanel.GetOptionEnable() != 0 )
 		{
 			UpdateOption();
 		} 

@@ -455,8 +455,8 @@ public class TouchController : MonoBehaviour
 		}
 		else 
 		{
-			// A zoom needs the fingers to move in opposite directions on both axes.
-			bool deltaMoveCloser =  (touch1.deltaPosition.x * touch2.deltaPosition.x < 0 && touch1.deltaPosition.y * touch2.deltaPosition.y < 0);				
+			// A zoom needs the fingers to move in opposite directions, or not at all, on each axis.
+			bool deltaMoveCloser =  (touch1.deltaPosition.x * touch2.deltaPosition.x <= 0 && touch1.deltaPosition.y * touch2.deltaPosition.y <= 0);				
 			if(touchPointDis > touchZoomRange)
 			{
 				if(deltaMoveCloser && actioned == TouchAction.None)

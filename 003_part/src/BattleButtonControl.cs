@@ -97,7 +97,7 @@ public class BattleButtonControl : MonoBehaviour
 			else
 			{
 				quadScale += new Vector2 (1.0f, 1.0f) * changeSpeed;		
-				if (!(quadScale.x > 1.25f && quadScale.y > 1.25f))
+				if (quadScale.x >= 1.25f && quadScale.y >= 1.25f)
 				{
 					quadScale = new Vector2 (1.0f, 1.0f) * 1.25f;
 					scaleDown = true;

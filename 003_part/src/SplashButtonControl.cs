@@ -60,9 +60,8 @@ public class SplashButtonControl : MonoBehaviour {
                 }
             } else {
                 v2 += new Vector2(1, 1) * changeSpeed;
-                // When the scale is still at or below 1.25 it is set to 1.25 and the shrink
-                // starts, so the grow step ends within a single frame.
-                if (v2.x <= 1.25f || v2.y <= 1.25f) {
+                // Once the scale reaches 1.25 it is held there and the shrink starts.
+                if (v2.x >= 1.25f && v2.y >= 1.25f) {
                     v2 = new Vector2(1, 1) * 1.25f;
                     scaleDown = true;
                 }

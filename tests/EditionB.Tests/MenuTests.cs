@@ -35,7 +35,7 @@ public class MenuTests
 	public void SoundAnswerIsStoredAndTheMenuIsReached()
 	{
 		Start(0);
-		Player.RunScript("wait 120\ntap UI/SplashButton/SoundOff\nwait 8");
+		Player.RunScript("wait 120\ntap UI/SplashButton/SoundOff\nwait 13");
 		Assert.Contains("\"Loading\"", Player.ScreenText());
 		var scenes = new List<int> { Player.LoadedScene };
 		for (int i = 0; i < 30; i++) { Player.Step(); if (scenes[scenes.Count - 1] != Player.LoadedScene) scenes.Add(Player.LoadedScene); }

@@ -413,8 +413,8 @@ public class InGamePanel : MonoBehaviour
                     else if(barIndex == 2) tmpBar = barSen;
 
                     value = tmpBar.Width; 
-                    // Stored as a 0..1 fraction of the full bar width, while RestoreSetting
-                    // divides by 100, so the two sides use different scales.
+                    // Passed as a 0..1 fraction of the full bar width; SetGameSetting stores it
+                    // as 0..100, the scale that RestoreSetting divides by 100.
                     playerProfile.SetGameSetting(barIndex,value/bar[0].Width);
                 }
             }
@@ -492,9 +492,9 @@ public class InGamePanel : MonoBehaviour
             case 22:
             case 23:
             case 24:
-                // The bar grabbed on touch-down stays the target for later Moved events, even once
-                // the finger leaves that bar's button area (case -1).
-                if(lastTouch.phase == TouchPhase.Began)	
+                // The bar grabbed on touch-down (or first reached, if none was) stays the target for
+                // later Moved events, even once the finger leaves that bar's button area (case -1).
+                if(lastTouch.phase == TouchPhase.Began || lastAdjustBar == -1)	
                     lastAdjustBar = buttonIndex;
 
                 AdjustBar(lastAdjustBar,lastTouch);

@@ -117,14 +117,13 @@ public class TouchController : MonoBehaviour
 		if( !scriptEnable )
 			return;
 		
-		// Pause handling does not return early; the option or in-game handling below still runs in
-		// the same frame.
+		// While paused, touches go to the pause handling only, not to the options or the game.
 		if( inGamePanel.GetPause() )
 		{
 			UpdatePause();
 		}
 	
-		if( inGamePanel.GetOptionEnable() != 0 )
+		else if( inGamePanel.GetOptionEnable() != 0 )
 		{
 			UpdateOption();
 		} 
@@ -315,7 +314,7 @@ public class TouchController : MonoBehaviour
 		}  
 		else if( currentState == GameState.InputName )
 		{
-        	TouchOnKeyboard(touch.position);
+        	// The key was typed when the touch began; a finger that moves on it types nothing more.
 		}             	
 	}   
 		     
@@ -456,8 +455,8 @@ public class TouchController : MonoBehaviour
 		}
 		else 
 		{
-			// A zoom needs the fingers to move in opposite directions on both axes.
-			bool deltaMoveCloser =  (touch1.deltaPosition.x * touch2.deltaPosition.x < 0 && touch1.deltaPosition.y * touch2.deltaPosition.y < 0);				
+			// A zoom needs the fingers to move in opposite directions, or not at all, on each axis.
+			bool deltaMoveCloser =  (touch1.deltaPosition.x * touch2.deltaPosition.x <= 0 && touch1.deltaPosition.y * touch2.deltaPosition.y <= 0);				
 			if(touchPointDis > touchZoomRange)
 			{
 				if(deltaMoveCloser && actioned == TouchAction.None)

@@ -59,7 +59,7 @@ public class BattleTests
 		string end = Player.ScreenText();
 		Assert.Contains("\"You WIN!\"", end);
 		Assert.Contains("\"CONGRATULATIONS!\\nYou have won new medals.\"", end);
-		Player.RunScript("tap GUI/StartButton\nwait 10\ntouch 120 115\nwait 3\ntouch 78 115\nwait 3\ntouch 360 80\nwait 3");
+		Player.RunScript("tap GUI/StartButton\nwait 10\ntouch 120 115\nwait 3\ndrag InGameUI/Loading_Option/NameBox 78 115 80 115 2\nwait 3\ntouch 360 80\nwait 3");
 		Assert.Contains("text Font/Name (240, 80) \"SAM\"", Player.ScreenText());
 		Player.RunScript("tap GUI/StartButton\nwait 10");
 		Assert.Contains("\"SAM\\nErnie\\n", Player.ScreenText());
@@ -69,6 +69,21 @@ public class BattleTests
 		Assert.Equal(1, PlayerPrefs.GetInt("Medal001"));
 		Player.RunScript("tap GUI/StartButton\nwait 40");
 		Assert.Equal(1, Player.LoadedScene);
+	}
+
+	// Job B3, the computer's turns: it keeps firing at a ship it has hit until that ship sinks, so
+	// a player who only ends turns loses the fleet within ten of them.
+	[Fact]
+	public void ComputerSinksTheShipsItHits()
+	{
+		Start(0, 20);
+		Player.RunScript("wait 110\ntap GUI/EndTurn\nwait 20\ntap GUI/StartButton\nwait 60");
+		for (int turn = 0; turn < 10 && !Player.ScreenText().Contains("LOSE"); turn++)
+		{
+			Player.RunScript("wait 40\ntap GUI/EndTurn\nwait 20\ntap GUI/StartButton");
+			Until("\"Your turn\"", "LOSE");
+		}
+		Assert.Contains("\"You LOSE!\"", Player.ScreenText());
 	}
 
 	// Job B4: head to head, each player sets up and passes the device; player 1 scores a hit, player 2

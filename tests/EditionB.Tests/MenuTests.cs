@@ -35,7 +35,7 @@ public class MenuTests
 	public void SoundAnswerIsStoredAndTheMenuIsReached()
 	{
 		Start(0);
-		Player.RunScript("wait 120\ntap UI/SplashButton/SoundOff\nwait 8");
+		Player.RunScript("wait 120\ntap UI/SplashButton/SoundOff\nwait 13");
 		Assert.Contains("\"Loading\"", Player.ScreenText());
 		var scenes = new List<int> { Player.LoadedScene };
 		for (int i = 0; i < 30; i++) { Player.Step(); if (scenes[scenes.Count - 1] != Player.LoadedScene) scenes.Add(Player.LoadedScene); }
@@ -68,6 +68,10 @@ public class MenuTests
 		Assert.Equal(-1, bomb.GetBombState());
 		Player.RunScript("tap Resource/watersurface_01");
 		Assert.NotEqual(-1, bomb.GetBombState());
+		// It lands on the water at launch scale.
+		for (int i = 0; i < 100 && bomb.GetBombState() != 3; i++) Player.Step();
+		Assert.Equal(0, bomb.transform.position.y);
+		Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), bomb.transform.localScale);
 	}
 
 	// Job B4: head to head, the third zone, 25 rounds; Go goes through scene 6 to that level's scene.
@@ -158,7 +162,11 @@ public class MenuTests
 		Open("menub4_options/menub_options");
 		Player.RunScript("tap UI/MainMenu/BarSFX 403 150\nwait 2\ntap UI/MainMenu/ResetButton\nwait 2");
 		Assert.Contains("\"Are you sure you want to reset the volumes?\"", Player.ScreenText());
-		Player.RunScript("tap UI/MainMenu/ResetButton\nwait 2");
+		// Back closes the question and stays in the options.
+		Player.RunScript("tap UI/MainMenu/BackButton\nwait 20");
+		Assert.DoesNotContain("Are you sure", Player.ScreenText());
+		Assert.Contains("\"SFX\\n\\nMusic\\n\\nSensitivity\"", Player.ScreenText());
+		Player.RunScript("tap UI/MainMenu/ResetButton\nwait 2\ntap UI/MainMenu/ResetButton\nwait 2");
 		Assert.Contains("quad UI/MainMenu/Bar01 (203, 320) 100x0", Player.ScreenText());
 	}
 

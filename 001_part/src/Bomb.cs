@@ -557,8 +557,7 @@ public class Bomb : MonoBehaviour
         case Bomb.BombState.Fly:
 
             // Fly ends on whichever comes first: flyToWaitTime has passed (2.2 s, or 1.0 s for
-            // child bombs in Battle mode) or the bomb is within 1 unit of the target. The rest of
-            // this case still runs in the same frame.
+            // child bombs in Battle mode) or the bomb is within 1 unit of the target.
             if (currentTime > flyToWaitTime ||
 	          Mathf.Abs((bomb.transform.position - targetPos).magnitude) < 1.0f)
             {
@@ -566,6 +565,7 @@ public class Bomb : MonoBehaviour
 	                soundManager.StopBombTrack(SoundManager.BombSound.Rocke_Whoosh);
 	            bombState = Bomb.BombState.ToTarget;
 	            ToTarget();
+	            break;
             }
 
             if (bombExplosion)

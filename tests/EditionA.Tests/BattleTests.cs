@@ -148,6 +148,18 @@ public class BattleTests
 		Assert.Equal((int)SceneManager.GridColor.Miss, (int)((GridInfo)GridInfo.Find("Grid3-16").GetComponent(typeof(GridInfo))).GetIndicatorType());
 	}
 
+	// A shot that reaches its target lies on the water at launch scale.
+	[Fact]
+	public void ShotLandsOnTheWaterAtLaunchScale()
+	{
+		Battle();
+		Player.RunScript("tap GUI/EndTurn\nwait 20\ntap GUI/StartButton\nwait 60\ntap ship1_player1_0\nwait 40\ntap GUI/AttackButton\nwait 40\ntap GUI/FireButton");
+		Bomb bomb = GameObject.Find("Bomb").GetComponent<Bomb>();
+		for (int i = 0; i < 300 && bomb.GetBombState() != Bomb.BombState.ToTarget; i++) Player.Step();
+		Assert.Equal(0, bomb.transform.position.y);
+		Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), bomb.transform.localScale);
+	}
+
 	// A turn has 5 points: moving in play costs 1 within the ship's range, weapon 2 costs the ship's size and is
 	// refused without enough points; with none left the computer's turn is offered.
 	[Fact]

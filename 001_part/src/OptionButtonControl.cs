@@ -110,7 +110,7 @@ public class OptionButtonControl : MonoBehaviour
             quadObject.Scale = spriteScale;
 
             // The pulse has finished only after the shrink returns to the original scale. Looping
-            // restarts it, and a Back hit then returns to the main menu.
+            // restarts it, and a Back hit is then handed to the panel as a back press.
             if (!scaleChange)
             {
                 if (scaleLoop) scaleChange = true;
@@ -118,7 +118,7 @@ public class OptionButtonControl : MonoBehaviour
                 switch (hitIndex)
                 {
                     case OptionPanel.Option.Back:
-                        inGamePanel.SetUI(MainMenuPanel.UI.MainMenu);
+                        inGamePanel.TouchOnOption(OptionPanel.Option.Back, lastTouch);
                         break;
                     default:
                         break;

@@ -84,8 +84,8 @@ public class PanelTests
 	}
 
 	// Job A9: a tap or drag on a bar sets it from the touch's x (a touch left of the bar empties it)
-	// and changes the volume at once; Back stores the three settings; Reset asks, and a second tap
-	// restores the stored bars.
+	// and changes the volume at once; Back stores the three settings; Reset asks (Back then only
+	// closes the question), and a second tap restores the stored bars.
 	[Fact]
 	public void OptionBarsChangeAndStoreTheVolumes()
 	{
@@ -104,6 +104,11 @@ public class PanelTests
 		Menu.Screen("tap Resource/Button/menub4_options/menub_options\nwait 30\ntap UI/MainMenu/BarSFX 403 204\nwait 10");
 		Assert.Equal(1f, Menu.Audio("Sound/UI/Splash01").volume);
 		Assert.Contains("\"Are you sure you want to reset the volumes?\"", Menu.Screen("tap UI/MainMenu/ResetButton\nwait 10"));
+		// Back closes the question and stays in the options.
+		screen = Menu.Screen("tap UI/MainMenu/BackButton\nwait 30");
+		Assert.DoesNotContain("Are you sure", screen);
+		Assert.Contains("\"OPTIONS\"", screen);
+		Menu.Screen("tap UI/MainMenu/ResetButton\nwait 10");
 		screen = Menu.Screen("tap UI/MainMenu/ResetButton\nwait 10");
 		Assert.DoesNotContain("Are you sure", screen);
 		Assert.Equal(0.5f, Menu.Audio("Sound/UI/Splash01").volume);

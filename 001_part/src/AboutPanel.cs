@@ -138,10 +138,10 @@ public class AboutPanel : MonoBehaviour
 
 		allButton = new ArrayList();
 
-        if (Version.BestFitResolution == SupportedResolution.IPAD_8_3INCH ||
-            Version.BestFitResolution == SupportedResolution.IPAD_HD ||
-            Version.BestFitResolution == SupportedResolution.IPAD_RETINA ||
-            Version.BestFitResolution == SupportedResolution.RESOLUTION_2048) {
+        if (Version.BestFitResolution == SupportedResolution.Resolution1024x600 ||
+            Version.BestFitResolution == SupportedResolution.Resolution800x480 ||
+            Version.BestFitResolution == SupportedResolution.Resolution1024x768 ||
+            Version.BestFitResolution == SupportedResolution.Resolution320x240) {
             // The position of every entry here matters: allButton[i] and the About enum share the
             // same index. Large-screen iPad resolutions take MoreGame from a separate texture
             // folder.
@@ -179,10 +179,10 @@ public class AboutPanel : MonoBehaviour
 		}
 
 
-        if (Version.BestFitResolution == SupportedResolution.IPAD_8_3INCH ||
-            Version.BestFitResolution == SupportedResolution.IPAD_HD ||
-            Version.BestFitResolution == SupportedResolution.IPAD_RETINA ||
-            Version.BestFitResolution == SupportedResolution.RESOLUTION_2048) {
+        if (Version.BestFitResolution == SupportedResolution.Resolution1024x600 ||
+            Version.BestFitResolution == SupportedResolution.Resolution800x480 ||
+            Version.BestFitResolution == SupportedResolution.Resolution1024x768 ||
+            Version.BestFitResolution == SupportedResolution.Resolution320x240) {
             moreGame = GameObject.Find("UI/_ipad_Texture3/MoreGame").GetComponent(typeof(GUIQuadObj)) as GUIQuadObj; 
         }else
         {
@@ -201,10 +201,10 @@ public class AboutPanel : MonoBehaviour
 		fleetAttack = new GUIQuadObj[5];
 		for(int o = 1; o <= 5; o++)
 		{
-            if (Version.BestFitResolution == SupportedResolution.IPAD_8_3INCH ||
-                Version.BestFitResolution == SupportedResolution.IPAD_HD ||
-                Version.BestFitResolution == SupportedResolution.IPAD_RETINA ||
-                Version.BestFitResolution == SupportedResolution.RESOLUTION_2048) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution1024x600 ||
+                Version.BestFitResolution == SupportedResolution.Resolution800x480 ||
+                Version.BestFitResolution == SupportedResolution.Resolution1024x768 ||
+                Version.BestFitResolution == SupportedResolution.Resolution320x240) {
                 fleet[o-1] = GameObject.Find("UI/_ipad_Texture3/Fleet0"+(o)).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
             }else
             {
@@ -295,10 +295,10 @@ public class AboutPanel : MonoBehaviour
 		bgObjectUpper.Visible = true;
 		bgObjectUpperMirror.Visible = true;
 
-        if (Version.BestFitResolution == SupportedResolution.IPAD_8_3INCH ||
-            Version.BestFitResolution == SupportedResolution.IPAD_HD ||
-            Version.BestFitResolution == SupportedResolution.IPAD_RETINA ||
-            Version.BestFitResolution == SupportedResolution.RESOLUTION_2048) {
+        if (Version.BestFitResolution == SupportedResolution.Resolution1024x600 ||
+            Version.BestFitResolution == SupportedResolution.Resolution800x480 ||
+            Version.BestFitResolution == SupportedResolution.Resolution1024x768 ||
+            Version.BestFitResolution == SupportedResolution.Resolution320x240) {
             bgGrey3.Visible = true;
         }
 
@@ -748,10 +748,10 @@ public class AboutPanel : MonoBehaviour
 				}
                 // The large iPad layouts keep the scene positions for items 2-5, and only the
                 // other resolutions move them to the positions from InterfaceBuilder.
-                if (Version.BestFitResolution == SupportedResolution.IPAD_8_3INCH ||
-                    Version.BestFitResolution == SupportedResolution.IPAD_HD ||
-                    Version.BestFitResolution == SupportedResolution.IPAD_RETINA ||
-                    Version.BestFitResolution == SupportedResolution.RESOLUTION_2048) {
+                if (Version.BestFitResolution == SupportedResolution.Resolution1024x600 ||
+                    Version.BestFitResolution == SupportedResolution.Resolution800x480 ||
+                    Version.BestFitResolution == SupportedResolution.Resolution1024x768 ||
+                    Version.BestFitResolution == SupportedResolution.Resolution320x240) {
                     
                 }else
                 {

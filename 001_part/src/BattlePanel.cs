@@ -123,15 +123,15 @@ public class BattlePanel : MonoBehaviour
 		}
 		
 		if(!menuTheme2){
-			if(Version.BestFitResolution == SupportedResolution.res1024x768){			 
+			if(Version.BestFitResolution == SupportedResolution.Resolution1024x768){			 
 				menuTheme2 = GameObject.Find("UI/_ipad_Texture2");
-			}else if(Version.BestFitResolution == SupportedResolution.res960x540){
+			}else if(Version.BestFitResolution == SupportedResolution.Resolution800x480){
 				menuTheme2 = GameObject.Find("UI/_ipad_Texture2");
-			}else if(Version.BestFitResolution == SupportedResolution.res480x320){
+			}else if(Version.BestFitResolution == SupportedResolution.Resolution320x240){
 				menuTheme2 = GameObject.Find("UI/_ipad_Texture2");
-			}else if(Version.BestFitResolution == SupportedResolution.res2048x1536 || Version.BestFitResolution == SupportedResolution.res2048x1536withShadow){
+			}else if(Version.BestFitResolution == SupportedResolution.Resolution480x320 || Version.BestFitResolution == SupportedResolution.Resolution960x640){
 				menuTheme2 = GameObject.Find("UI/Theme2");
-			}else if(Version.BestFitResolution == SupportedResolution.res1136x640){
+			}else if(Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource){
 				menuTheme2 = GameObject.Find("UI/Theme2");
 			}else{
 				menuTheme2 = GameObject.Find("UI/_ipad_Texture2");
@@ -139,15 +139,15 @@ public class BattlePanel : MonoBehaviour
 		}
 		
 		if(!menuTheme3){
-			if(Version.BestFitResolution == SupportedResolution.res1024x768){
+			if(Version.BestFitResolution == SupportedResolution.Resolution1024x768){
 				menuTheme3 = GameObject.Find("UI/_ipad_Texture3");
-			}else if(Version.BestFitResolution == SupportedResolution.res960x540){
+			}else if(Version.BestFitResolution == SupportedResolution.Resolution800x480){
 				menuTheme3 = GameObject.Find("UI/_ipad_Texture3");
-			}else if(Version.BestFitResolution == SupportedResolution.res480x320){
+			}else if(Version.BestFitResolution == SupportedResolution.Resolution320x240){
 				menuTheme3 = GameObject.Find("UI/_ipad_Texture3");
-			}else if(Version.BestFitResolution == SupportedResolution.res2048x1536 || Version.BestFitResolution == SupportedResolution.res2048x1536withShadow){
+			}else if(Version.BestFitResolution == SupportedResolution.Resolution480x320 || Version.BestFitResolution == SupportedResolution.Resolution960x640){
 				menuTheme3 = GameObject.Find("UI/Theme3");
-			}else if(Version.BestFitResolution == SupportedResolution.res1136x640){
+			}else if(Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource){
 				menuTheme3 = GameObject.Find("UI/Theme3");
 			}else{
 				menuTheme3 = GameObject.Find("UI/_ipad_Texture3");
@@ -161,16 +161,16 @@ public class BattlePanel : MonoBehaviour
 		// The theme roots activated here depend on resolution; the first three branches enable
 		// only Theme2.
 		menuFontBattle.SetActiveRecursively(enable);
-		if(Version.BestFitResolution == SupportedResolution.res1024x768){
+		if(Version.BestFitResolution == SupportedResolution.Resolution1024x768){
 			menuTheme2.SetActiveRecursively(enable);
-		}else if(Version.BestFitResolution == SupportedResolution.res960x540){
+		}else if(Version.BestFitResolution == SupportedResolution.Resolution800x480){
 			menuTheme2.SetActiveRecursively(enable);
-		}else if(Version.BestFitResolution == SupportedResolution.res480x320){
+		}else if(Version.BestFitResolution == SupportedResolution.Resolution320x240){
 			menuTheme2.SetActiveRecursively(enable);
-		}else if(Version.BestFitResolution == SupportedResolution.res2048x1536 || Version.BestFitResolution == SupportedResolution.res2048x1536withShadow){
+		}else if(Version.BestFitResolution == SupportedResolution.Resolution480x320 || Version.BestFitResolution == SupportedResolution.Resolution960x640){
 			menuTheme2.SetActiveRecursively(enable);
 			menuTheme3.SetActiveRecursively(enable);
-		}else if(Version.BestFitResolution == SupportedResolution.res1136x640){
+		}else if(Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource){
 			menuTheme2.SetActiveRecursively(enable);
 			menuTheme3.SetActiveRecursively(enable);
 		}else{
@@ -238,7 +238,7 @@ public class BattlePanel : MonoBehaviour
 		// 18 and 19.
 		topView = new GUIQuadObj[20];
 		
-		if(Version.BestFitResolution == SupportedResolution.res1024x768 || Version.BestFitResolution == SupportedResolution.res960x640){			 
+		if(Version.BestFitResolution == SupportedResolution.Resolution1024x768 || Version.BestFitResolution == SupportedResolution.Resolution1024x600){			 
 			for(int i = 0; i < 3; i++){
 				for(int j = 0; j < 3; j++){
 					string path = string.Empty;
@@ -258,7 +258,7 @@ public class BattlePanel : MonoBehaviour
 			topView[18] = (GameObject.Find("UI/_ipad_Texture3/T4_Top0" + (1)).GetComponent(typeof(GUIQuadObj))) as GUIQuadObj;
 			topView[19] = (GameObject.Find("UI/_ipad_Texture3/T4_Top0" + (1) + "Top").GetComponent(typeof(GUIQuadObj))) as GUIQuadObj;
 			topViewLock = (GameObject.Find("UI/Head2Head/Top04Lock").GetComponent(typeof(GUIQuadObj))) as GUIQuadObj;
-		}else if(Version.BestFitResolution == SupportedResolution.res960x540){
+		}else if(Version.BestFitResolution == SupportedResolution.Resolution800x480){
 			for(int i = 0; i < 3; i++){
 				for(int j = 0; j < 3; j++){
 					string path = string.Empty;
@@ -276,7 +276,7 @@ public class BattlePanel : MonoBehaviour
 			topView[18] = (GameObject.Find("UI/_ipad_Texture3/T4_Top0" + (1)).GetComponent(typeof(GUIQuadObj))) as GUIQuadObj;
 			topView[19] = (GameObject.Find("UI/_ipad_Texture3/T4_Top0" + (1) + "Top").GetComponent(typeof(GUIQuadObj))) as GUIQuadObj;
 			topViewLock = (GameObject.Find("UI/Head2Head/Top04Lock").GetComponent(typeof(GUIQuadObj))) as GUIQuadObj;
-		}else if(Version.BestFitResolution == SupportedResolution.res480x320){
+		}else if(Version.BestFitResolution == SupportedResolution.Resolution320x240){
 			for(int i = 0; i < 3; i++){
 				for(int j = 0; j < 3; j++){
 					string path = string.Empty;

@@ -24,19 +24,19 @@ public class FontControl : MonoBehaviour {
 	/// gets 22/14.
 	/// </summary>
 	public static int GetFontSize (FontType type) {
-		if (Version.BestFitResolution == SupportedResolution.Width_480) {
+		if (Version.BestFitResolution == SupportedResolution.Resolution1024x600) {
 			return (type == FontType.Title) ? 38 : 23;
 		}
-		else if (Version.BestFitResolution == SupportedResolution.Width_768) {
+		else if (Version.BestFitResolution == SupportedResolution.Resolution1024x768) {
 			return (type == FontType.Title) ? 38 : 23;
 		}
-		else if (Version.BestFitResolution == SupportedResolution.Width_960) {
+		else if (Version.BestFitResolution == SupportedResolution.Resolution800x480) {
 			return (type == FontType.Title) ? 33 : 20;
 		}
-		else if (Version.BestFitResolution == SupportedResolution.Width_1280) {
+		else if (Version.BestFitResolution == SupportedResolution.Resolution480x320) {
 			return (type == FontType.Title) ? 27 : 17;
 		}
-		else if (Version.BestFitResolution == SupportedResolution.Width_1536) {
+		else if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource) {
 			return (type == FontType.Title) ? 27 : 17;
 		}
 		else {
@@ -52,7 +52,7 @@ public class FontControl : MonoBehaviour {
 		
 		GUIText textBox = fontObject.GetComponent(typeof(GUIText)) as GUIText;
 
-		if (Version.BestFitResolution == SupportedResolution.Width_480) {
+		if (Version.BestFitResolution == SupportedResolution.Resolution1024x600) {
 			// Only fonts whose name contains BRLNSDB_17 or BRLNSDB_27 are replaced, so other fonts
 			// stay as assigned. For example, at 960 the 17 becomes 20 and the 27 becomes 33.
 			if (textBox.font.name.IndexOf("BRLNSDB_17") > -1) {
@@ -67,7 +67,7 @@ public class FontControl : MonoBehaviour {
 				textBox.lineSpacing = lineSpace_ipad;
 			}
 		}
-		else if (Version.BestFitResolution == SupportedResolution.Width_768) {
+		else if (Version.BestFitResolution == SupportedResolution.Resolution1024x768) {
 			if (textBox.font.name.IndexOf("BRLNSDB_17") > -1) {
 				Font tmpFont = Resources.Load("Font/BRLNSDB_23") as Font;
 				textBox.font = tmpFont;
@@ -81,7 +81,7 @@ public class FontControl : MonoBehaviour {
 			}
 	
 		}
-		else if (Version.BestFitResolution == SupportedResolution.Width_960) {
+		else if (Version.BestFitResolution == SupportedResolution.Resolution800x480) {
 			if (textBox.font.name.IndexOf("BRLNSDB_17") > -1) {
 				Font tmpFont = Resources.Load("Font/BRLNSDB_20") as Font;
 				textBox.font = tmpFont;
@@ -95,7 +95,7 @@ public class FontControl : MonoBehaviour {
 			}
 	
 		}
-		else if (Version.BestFitResolution == SupportedResolution.Width_1080) {
+		else if (Version.BestFitResolution == SupportedResolution.Resolution960x640) {
 			if (textBox.font.name.IndexOf("BRLNSDB_17") > -1) {
 				Font tmpFont = Resources.Load("Font/BRLNSDB_34") as Font;
 				textBox.font = tmpFont;
@@ -109,14 +109,14 @@ public class FontControl : MonoBehaviour {
 			}
 	
 		}
-		else if (Version.BestFitResolution == SupportedResolution.Width_1280) {
+		else if (Version.BestFitResolution == SupportedResolution.Resolution480x320) {
 			// At 1280 the assigned fonts are kept, and only the line spacing may change.
 			if (updateLineSpace) {
 				textBox.lineSpacing = lineSpace_ipad;
 			}
 	
 		}
-		else if (Version.BestFitResolution == SupportedResolution.Width_1536) {
+		else if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource) {
 			// At 1536 the fonts shrink, and the line spacing is left unchanged even when
 			// updateLineSpace is set.
 			if (textBox.font.name.IndexOf("BRLNSDB_17") > -1) {

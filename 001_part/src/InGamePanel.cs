@@ -1200,19 +1200,19 @@ public class InGamePanel : MonoBehaviour {
 			digiObject = turn[digi];
 		}
 
-		if (Version.BestFitResolution == SupportedResolution.iPhone3GS) {
+		if (Version.BestFitResolution == SupportedResolution.Resolution320x240) {
 			Vector2 UV = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_DIGIT_CHAR_INIT_UV);
 			UV.x = UV.x+(digiObject.Width*number);
 			digiObject.UV = UV;
-		} else if (Version.BestFitResolution == SupportedResolution.iPhone4) {
+		} else if (Version.BestFitResolution == SupportedResolution.Resolution800x480) {
 			Vector2 UV2 = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_DIGIT_CHAR_INIT_UV);
 			UV2.x = UV2.x+(digiObject.Width*number);
 			digiObject.UV = UV2;
-		} else if (Version.BestFitResolution == SupportedResolution.iPhone5) {
+		} else if (Version.BestFitResolution == SupportedResolution.Resolution1024x600) {
 			Vector2 UV3 = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_DIGIT_CHAR_INIT_UV);
 			UV3.x = UV3.x+(digiObject.Width*number);
 			digiObject.UV = UV3;
-		} else if (Version.BestFitResolution == SupportedResolution.Android800 || Version.BestFitResolution == SupportedResolution.NormalDevice) {
+		} else if (Version.BestFitResolution == SupportedResolution.Resolution960x640 || Version.BestFitResolution == SupportedResolution.Resolution480x320) {
 			switch(number) {
 			case 0:
 				digiObject.UV = new Vector2(251, 396);
@@ -1265,7 +1265,7 @@ public class InGamePanel : MonoBehaviour {
 				digiObject.Height = 17;
 				break;
 			}
-		} else if (Version.BestFitResolution == SupportedResolution.iPad2) {
+		} else if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource) {
 			switch(number) {
 			case 0:
 				digiObject.UV = new Vector2(251, 396);
@@ -1318,7 +1318,7 @@ public class InGamePanel : MonoBehaviour {
 				digiObject.Height = 17;
 				break;
 			}
-		} else if (Version.BestFitResolution == SupportedResolution.iPadMini) {
+		} else if (Version.BestFitResolution == SupportedResolution.Resolution1024x768) {
 			Vector2 UV3 = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_DIGIT_CHAR_INIT_UV);
 			UV3.x = UV3.x+(digiObject.Width*number);
 			digiObject.UV = UV3;

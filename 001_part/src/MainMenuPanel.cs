@@ -118,10 +118,10 @@ public class MainMenuPanel : MonoBehaviour
 		// group and stays null otherwise, which SetLogoVisible checks.
 		switch( Version.BestFitResolution )
 		{
-		case SupportedResolution.iPad_Retina :
-		case SupportedResolution.iPad :
-		case SupportedResolution.iPhone :
-		case SupportedResolution.HD :
+		case SupportedResolution.Resolution1024x600 :
+		case SupportedResolution.Resolution1024x768 :
+		case SupportedResolution.Resolution320x240 :
+		case SupportedResolution.Resolution800x480 :
 			loading = (GUIQuadObj)GameObject.Find("UI/_ipad_Loading/Loading").GetComponent(typeof(GUIQuadObj));
 			logo = (GUIQuadObj)GameObject.Find("UI/_ipad_Texture3/Logo").GetComponent(typeof(GUIQuadObj));
 			// The parent of this logo is switched on explicitly here.
@@ -133,7 +133,7 @@ public class MainMenuPanel : MonoBehaviour
 			splashLogo = (GUIQuadObj)GameObject.Find("UI/_ipad_SplashLogo/MainLogo").GetComponent(typeof(GUIQuadObj));
 			tapToStart = (GUIQuadObj)GameObject.Find("UI/_ipad_Texture2/TapStart").GetComponent(typeof(GUIQuadObj));
 			break;
-		case SupportedResolution.iPad_Low :
+		case SupportedResolution.Resolution320x240_480320Resource :
 			loading = (GUIQuadObj)GameObject.Find("UI/MainMenu/Loading").GetComponent(typeof(GUIQuadObj));
 			logo = (GUIQuadObj)GameObject.Find("UI/MainMenu/Logo").GetComponent(typeof(GUIQuadObj));
 			logoHD = null;
@@ -343,9 +343,9 @@ public class MainMenuPanel : MonoBehaviour
 				SetLogoVisible(true);
 				menuCamera.SlideCamera( UI.MainMenu );
 				// The options menu is turned off only for these three resolutions.
-				if( Version.BestFitResolution == SupportedResolution.iPad_Retina 
-					|| Version.BestFitResolution == SupportedResolution.iPad 
-					|| Version.BestFitResolution == SupportedResolution.iPhone )
+				if( Version.BestFitResolution == SupportedResolution.Resolution1024x600 
+					|| Version.BestFitResolution == SupportedResolution.Resolution1024x768 
+					|| Version.BestFitResolution == SupportedResolution.Resolution320x240 )
 						menuOption.activeMenu(false);
 				break;
 			}

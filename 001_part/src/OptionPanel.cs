@@ -135,10 +135,10 @@ public class OptionPanel : MonoBehaviour
         // The 1024-wide layouts keep their slider objects under a separate texture root, so the
         // slider paths and fill bars are chosen per resolution.
         if( (// 1024 x 768
-            Version.BestFitResolution == SupportedResolution.Size1024 ||
-            Version.BestFitResolution == SupportedResolution.Size1024_ASPECT ||
-            Version.BestFitResolution == SupportedResolution.Size1024_AUTO ||
-            Version.BestFitResolution == SupportedResolution.SizeIpad ) )
+            Version.BestFitResolution == SupportedResolution.Resolution1024x768 ||
+            Version.BestFitResolution == SupportedResolution.Resolution1024x600 ||
+            Version.BestFitResolution == SupportedResolution.Resolution800x480 ||
+            Version.BestFitResolution == SupportedResolution.Resolution320x240 ) )
         {
             buttonName = new string[]
             {

@@ -121,10 +121,10 @@ public class RankingPanel : MonoBehaviour
 
 		// These resolutions use the large texture atlas, so the background, line and medals are
 		// looked up under another parent. The buttons and BG are always taken from UI/Ranking.
-		if(Version.BestFitResolution == SupportedResolution.IPAD || 
-		   Version.BestFitResolution == SupportedResolution.IPAD_HD || 
-		   Version.BestFitResolution == SupportedResolution.NORMAL ||
-		   Version.BestFitResolution == SupportedResolution.TABLET)
+		if(Version.BestFitResolution == SupportedResolution.Resolution1024x600 || 
+		   Version.BestFitResolution == SupportedResolution.Resolution800x480 || 
+		   Version.BestFitResolution == SupportedResolution.Resolution1024x768 ||
+		   Version.BestFitResolution == SupportedResolution.Resolution320x240)
 		{
 			rankingBG = GameObject.Find("UI/_ipad_Texture4/RankingBG").GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
 			rankingLine = GameObject.Find("UI/_ipad_Texture4/RankingLine").GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;

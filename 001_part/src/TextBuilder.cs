@@ -371,34 +371,34 @@ public class TextBuilder : MonoBehaviour
         textList[(int)TEXT_STRING.SPLASH_COPYRIGHT] = "© 2010 Example Studio, Inc. All Rights Reserved.";
         switch (Version.BestFitResolution)
         {
-            case SupportedResolution.IPHONE:
+            case SupportedResolution.Resolution1024x768:
                 textList[(int)TEXT_STRING.POPUP_COPYRIGHT] = "Your game is not licensed.  " +
                 "Please make sure you have added your account to the system accounts.  " +
                 "If you have further problems, please contact cs@studio.example";
                 break;
-            case SupportedResolution.IPAD:
+            case SupportedResolution.Resolution1024x600:
                 textList[(int)TEXT_STRING.POPUP_COPYRIGHT] = "Your game is not licensed.  " +
                 "Please make sure you have added your account to the system accounts.  " +
                 "If you have further problems, please contact cs@studio.example";
                 break;
-            case SupportedResolution.IPAD_2:
+            case SupportedResolution.Resolution800x480:
                 textList[(int)TEXT_STRING.POPUP_COPYRIGHT] = "Your game is not licensed. " +
                     "Please make sure you have added your\naccount to the system accounts. " +
                     "If you have further problems,\n please contact cs@studio.example";
                 break;
 
-            case SupportedResolution.STANDARD:
-            case SupportedResolution.IPHONE_4:
+            case SupportedResolution.Resolution480x320:
+            case SupportedResolution.Resolution960x640:
                 textList[(int)TEXT_STRING.POPUP_COPYRIGHT] = "Your game is not licensed. " + 
                     "Please make sure you\nhave added your account to the system accounts.\n" + 
                     "If you have further problems, please contact\ncs@studio.example";
                 break;            
-            case SupportedResolution.IPAD_RETA:
+            case SupportedResolution.Resolution320x240_480320Resource:
                 textList[(int)TEXT_STRING.POPUP_COPYRIGHT] = "Your game is not licensed. " +
                     "Please\nmake sure you have added your\naccount to the system accounts.\n" +
                     "If you have further problems,\nplease contact cs@studio.example";
                 break;
-            case SupportedResolution.IPHONE_RETA:
+            case SupportedResolution.Resolution320x240:
                 textList[(int)TEXT_STRING.POPUP_COPYRIGHT] = "Your game is not licensed.  " +
                 "Please make sure you have added your account to the system accounts.  " +
                 "If you have further problems, please contact cs@studio.example";
@@ -543,10 +543,10 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.INGAME_PLAYER1_NAME] = ConvertToOriginalFormat(new Vector2(78, 14));
         }
 
-        // The IPAD_2 layout is derived from the background size and the font sizes, not from fixed
+        // The Resolution800x480 layout is derived from the background size and the font sizes, not from fixed
         // pixels, so it follows font and background changes. Example: with a Content font size of
         // 20, INGAME_YOUR_TURN sits 20 * 8 / 2 = 80 px left of center.
-        if (Version.BestFitResolution == SupportedResolution.IPAD_2)
+        if (Version.BestFitResolution == SupportedResolution.Resolution800x480)
         {
             int fontsize = FontControl.GetFontSize(FontControl.FontType.Content);
             int headsize = FontControl.GetFontSize(FontControl.FontType.Title);
@@ -624,7 +624,7 @@ public class TextBuilder : MonoBehaviour
             // this line must stay after that assignment.
             textPosList[(int)TEXT_STRING.POPUP_YES] = new Vector2(center.x, textPosList[(int)TEXT_STRING.OPTION_RETURN_BUTTON].y + 24);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPHONE_4)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution960x640)
         {
             textPosList[(int)TEXT_STRING.OPTION_CHOICES] = new Vector2(170, 230);
             textPosList[(int)TEXT_STRING.OPTION_RETURN_BUTTON] = new Vector2(205, 48);
@@ -670,7 +670,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.KEYBOARD_LOWER_ROW3] = new Vector2(70, 130);
             textPosList[(int)TEXT_STRING.KEYBOARD_LOWER_ROW4] = new Vector2(100, 95);
 
-            // On IPHONE_4 only the touch rows are doubled while the drawn rows are not. Example:
+            // On Resolution960x640 only the touch rows are doubled while the drawn rows are not. Example:
             // (70, 200) becomes (140, 400). Touch coordinates here are expected in twice the
             // drawing scale.
             textPosList[(int)TEXT_STRING.KEYBOARD_LOWER_ROW1_TOUCH] = new Vector2(70, 200) * 2f;
@@ -683,7 +683,7 @@ public class TextBuilder : MonoBehaviour
             // The yes button sits 32 px above the return-button y set earlier in this branch.
             textPosList[(int)TEXT_STRING.POPUP_YES] = new Vector2(center.x, textPosList[(int)TEXT_STRING.OPTION_RETURN_BUTTON].y + 32);
         }
-        else if (Version.BestFitResolution == SupportedResolution.STANDARD)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution480x320)
         {
             textPosList[(int)TEXT_STRING.OPTION_CHOICES] = new Vector2(170, 230);
             textPosList[(int)TEXT_STRING.OPTION_RETURN_BUTTON] = new Vector2(205, 48);
@@ -738,7 +738,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.POPUP_COPYRIGHT] = new Vector2(center.x, center.y + 70);
             textPosList[(int)TEXT_STRING.POPUP_YES] = new Vector2(center.x, textPosList[(int)TEXT_STRING.OPTION_RETURN_BUTTON].y + 32);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource)
         {
             textPosList[(int)TEXT_STRING.OPTION_CHOICES] = new Vector2(center.x - 60, center.y + 35);
             textPosList[(int)TEXT_STRING.OPTION_RETURN_BUTTON] = new Vector2(center.x - 25, center.y - 77);
@@ -798,11 +798,11 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.KEYBOARD_LOWER_ROW4_TOUCH] = new Vector2(center.x - 74, center.y - 46);
 
             textPosList[(int)TEXT_STRING.POPUP_COPYRIGHT] = new Vector2(center.x, center.y + 50);
-            // The offset is 13 px here, compared with 24 on IPAD_2 and 32 on IPHONE_4 and
-            // STANDARD, because each device has its own return-button y.
+            // The offset is 13 px here, compared with 24 on Resolution800x480 and 32 on Resolution960x640 and
+            // Resolution480x320, because each device has its own return-button y.
             textPosList[(int)TEXT_STRING.POPUP_YES] = new Vector2(center.x, textPosList[(int)TEXT_STRING.OPTION_RETURN_BUTTON].y + 13);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPHONE_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240)
         {
             textPosList[(int)TEXT_STRING.OPTION_CHOICES] = new Vector2(center.x - 43, center.y + 6);
             textPosList[(int)TEXT_STRING.OPTION_RETURN_BUTTON] = new Vector2(center.x - 17, center.y - 93);
@@ -843,13 +843,13 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.INGAME_BATTLE_PLAYER2_SCORE] = new Vector2(center.x - 32, center.y - 120);
             textPosList[(int)TEXT_STRING.INGAME_INPUT_BUTTON] = new Vector2(center.x, center.y - 95);
             textPosList[(int)TEXT_STRING.POPUP_COPYRIGHT] = new Vector2(center.x, center.y);
-            // On IPHONE_RETA the yes button is given no offset and shares the return button's y.
+            // On Resolution320x240 the yes button is given no offset and shares the return button's y.
             textPosList[(int)TEXT_STRING.POPUP_YES] = new Vector2(center.x, textPosList[(int)TEXT_STRING.OPTION_RETURN_BUTTON].y);
         }
 
         // This is the second resolution chain, for the MORE screens. It runs after the base pass,
         // so a key set in both takes this value.
-        if (Version.BestFitResolution == SupportedResolution.IPHONE)
+        if (Version.BestFitResolution == SupportedResolution.Resolution1024x768)
         {
             //---------------------------------------------------------------
             //TEXT_STRING
@@ -914,7 +914,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.MORE_TUT_P6_MSG2] = ConvertToOriginalFormat(new Vector2(567, 309 + tsize * 2));
             //--------------------------------------------------------------
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution1024x600)
         {
             int fontsize = FontControl.GetFontSize(FontControl.FontType.Content);
             int headsize = FontControl.GetFontSize(FontControl.FontType.Title);
@@ -935,7 +935,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.MORE_FLEET_WEAPON] = ConvertToOriginalFormat(new Vector2(549, 292) + new Vector2(0, ssize * 3));
             textPosList[(int)TEXT_STRING.MORE_FLEET_PATTERN] = ConvertToOriginalFormat(new Vector2(549, 292) + new Vector2(0, ssize * 4));
 
-            // On IPAD, MORE_SKIP uses the same panel-relative formula as the IPAD_2 turn button
+            // On Resolution1024x600, MORE_SKIP uses the same panel-relative formula as the Resolution800x480 turn button
             // instead of the flipped layout point.
             textPosList[(int)TEXT_STRING.MORE_SKIP] = new Vector2(center.x + InterfaceBuilder.GetSizeBackground.x - 80f - 30f, center.y - InterfaceBuilder.GetSizeBackground.y + 23 + headsize * 0.5f + 10);
             textPosList[(int)TEXT_STRING.MORE_LEAVE_MSG] = ConvertToOriginalFormat(new Vector2(516, 332));
@@ -972,7 +972,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.MORE_TUT_P6_MSG1] = ConvertToOriginalFormat(new Vector2(567, 309));
             textPosList[(int)TEXT_STRING.MORE_TUT_P6_MSG2] = ConvertToOriginalFormat(new Vector2(567, 309 + tsize * 2));
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD_2)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution800x480)
         {
             int fontsize = FontControl.GetFontSize(FontControl.FontType.Content);
             int headsize = FontControl.GetFontSize(FontControl.FontType.Title);
@@ -1033,7 +1033,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.MORE_TUT_P6_MSG1] = new Vector2(center.x + 90, center.y + InterfaceBuilder.GetSizeBackground.y - 20 - 40);
             textPosList[(int)TEXT_STRING.MORE_TUT_P6_MSG2] = new Vector2(center.x + 90, center.y + InterfaceBuilder.GetSizeBackground.y - 20 - 40 - tsize * 2);
         }
-        else if (Version.BestFitResolution == SupportedResolution.STANDARD || Version.BestFitResolution == SupportedResolution.IPHONE_4)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution480x320 || Version.BestFitResolution == SupportedResolution.Resolution960x640)
         {
             //---------------------------------------------------------------
             //TEXT_STRING
@@ -1058,7 +1058,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.MORE_CONFIRM] = new Vector2(390, 55);
             textPosList[(int)TEXT_STRING.MORE_TUT_PAGE] = new Vector2(230, 35);
 
-            // STANDARD and IPHONE_4 use a 20 px pitch for the page-1 tutorial and 25 px for the
+            // Resolution480x320 and Resolution960x640 use a 20 px pitch for the page-1 tutorial and 25 px for the
             // other pages.
             int tsize = 20;
             textPosList[(int)TEXT_STRING.MORE_TUT_P1_MSG1] = new Vector2(270, 210);
@@ -1088,7 +1088,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.MORE_TUT_P6_MSG1] = new Vector2(270, 210);
             textPosList[(int)TEXT_STRING.MORE_TUT_P6_MSG2] = new Vector2(270, 210 - tsize * 2);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource)
         {
             //---------------------------------------------------------------
             //TEXT_STRING
@@ -1144,7 +1144,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.MORE_TUT_P6_MSG1] = new Vector2(center.x + 17, center.y + 29);
             textPosList[(int)TEXT_STRING.MORE_TUT_P6_MSG2] = new Vector2(center.x + 17, center.y + 29 - tsize * 2);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPHONE_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240)
         {
             //---------------------------------------------------------------
             //TEXT_STRING
@@ -1162,7 +1162,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.MORE_FLEET_WEAPON] = new Vector2(center.x + 12, center.y - 35);
             textPosList[(int)TEXT_STRING.MORE_FLEET_PATTERN] = new Vector2(center.x + 12, center.y - 46);
 
-            // This is the only IPHONE_RETA entry passed through ConvertToOriginalFormat. For this
+            // This is the only Resolution320x240 entry passed through ConvertToOriginalFormat. For this
             // resolution that call flips y against SCREEN_HEIGHT.
             textPosList[(int)TEXT_STRING.MORE_SKIP] = ConvertToOriginalFormat(new Vector2(783, 592));
             textPosList[(int)TEXT_STRING.MORE_LEAVE_MSG] = new Vector2(center.x, center.y - 9);
@@ -1170,7 +1170,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.MORE_TUT_PAGE] = new Vector2(center.x, center.y - 95);
             textPosList[(int)TEXT_STRING.MORE_TUT_P1_TITLE] = new Vector2(center.x + 15, center.y + 26);
 
-            // tsize is 12 on every IPHONE_RETA page, so the line spacing multipliers match the
+            // tsize is 12 on every Resolution320x240 page, so the line spacing multipliers match the
             // iPhone layouts.
             int tsize = 12;
             textPosList[(int)TEXT_STRING.MORE_TUT_P1_MSG1] = new Vector2(center.x + 17, center.y - 2);
@@ -1200,7 +1200,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.MORE_TUT_P6_MSG1] = new Vector2(center.x + 17, center.y - 2);
             textPosList[(int)TEXT_STRING.MORE_TUT_P6_MSG2] = new Vector2(center.x + 17, center.y - 2 - tsize * 2);
 
-            // IPHONE_RETA keyboard rows step down about 25 px and are indented in the same
+            // Resolution320x240 keyboard rows step down about 25 px and are indented in the same
             // staggered pattern. Touch rows are not set here, so they keep the base-pass values.
             textPosList[(int)TEXT_STRING.KEYBOARD_LOWER_ROW1] = new Vector2(center.x - 78, center.y + 9);
             textPosList[(int)TEXT_STRING.KEYBOARD_LOWER_ROW2] = new Vector2(center.x - 85, center.y - 15);
@@ -1213,7 +1213,7 @@ public class TextBuilder : MonoBehaviour
 
 
         // This is the third chain, for battle-select labels.
-        if (Version.BestFitResolution == SupportedResolution.IPHONE)
+        if (Version.BestFitResolution == SupportedResolution.Resolution1024x768)
         {
             textPosList[(int)TEXT_STRING.BATTLE_THEME_NAME1] = ConvertToOriginalFormat(new Vector2(305, 212));
             textPosList[(int)TEXT_STRING.BATTLE_THEME_NAME2] = ConvertToOriginalFormat(new Vector2(305, 295));
@@ -1224,7 +1224,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.BATTLE_SINGLE_PLAYER] = ConvertToOriginalFormat(new Vector2(332, 93));
             textPosList[(int)TEXT_STRING.BATTLE_CONFIRM_BUTTON] = ConvertToOriginalFormat(new Vector2(743, 592));
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution1024x600)
         {
             textPosList[(int)TEXT_STRING.BATTLE_THEME_NAME1] = ConvertToOriginalFormat(new Vector2(305, 212));
             textPosList[(int)TEXT_STRING.BATTLE_THEME_NAME2] = ConvertToOriginalFormat(new Vector2(305, 295));
@@ -1235,7 +1235,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.BATTLE_SINGLE_PLAYER] = ConvertToOriginalFormat(new Vector2(332, 93));
             textPosList[(int)TEXT_STRING.BATTLE_CONFIRM_BUTTON] = ConvertToOriginalFormat(new Vector2(743, 592));
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD_2)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution800x480)
         {
             int fontsize = FontControl.GetFontSize(FontControl.FontType.Content);
             int headsize = FontControl.GetFontSize(FontControl.FontType.Title);
@@ -1250,7 +1250,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.BATTLE_SINGLE_PLAYER] = new Vector2(center.x - 140, center.y + 175 + 52);
             textPosList[(int)TEXT_STRING.BATTLE_CONFIRM_BUTTON] = new Vector2(center.x + InterfaceBuilder.GetSizeBackground.x - 30 - 80 - 30, center.y - InterfaceBuilder.GetSizeBackground.y + 30 + 15 + fontsize / 2);
         }
-        else if (Version.BestFitResolution == SupportedResolution.STANDARD || Version.BestFitResolution == SupportedResolution.IPHONE_4)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution480x320 || Version.BestFitResolution == SupportedResolution.Resolution960x640)
         {
             textPosList[(int)TEXT_STRING.BATTLE_THEME_NAME1] = new Vector2(125, 235);
             textPosList[(int)TEXT_STRING.BATTLE_THEME_NAME2] = new Vector2(125, 190);
@@ -1261,7 +1261,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.BATTLE_SINGLE_PLAYER] = new Vector2(160, 285);
             textPosList[(int)TEXT_STRING.BATTLE_CONFIRM_BUTTON] = new Vector2(360, 55);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource)
         {
             textPosList[(int)TEXT_STRING.BATTLE_THEME_NAME1] = new Vector2(center.x - 77, center.y + 45);
             textPosList[(int)TEXT_STRING.BATTLE_THEME_NAME2] = new Vector2(center.x - 77, center.y + 15);
@@ -1272,7 +1272,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.BATTLE_SINGLE_PLAYER] = new Vector2(center.x - 59, center.y + 78);
             textPosList[(int)TEXT_STRING.BATTLE_CONFIRM_BUTTON] = new Vector2(center.x + 82, center.y - 73);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPHONE_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240)
         {
             textPosList[(int)TEXT_STRING.BATTLE_THEME_NAME1] = new Vector2(center.x - 65, center.y + 28);
             textPosList[(int)TEXT_STRING.BATTLE_THEME_NAME2] = new Vector2(center.x - 65, center.y + 3);
@@ -1286,41 +1286,41 @@ public class TextBuilder : MonoBehaviour
 
 
         // This chain handles option-screen labels. OPTION_RESTORE is only positioned for
-        // IPAD_RETA. It stays at zero elsewhere.
-        if (Version.BestFitResolution == SupportedResolution.IPHONE)
+        // Resolution320x240_480320Resource. It stays at zero elsewhere.
+        if (Version.BestFitResolution == SupportedResolution.Resolution1024x768)
         {
             textPosList[(int)TEXT_STRING.OPTION] = ConvertToOriginalFormat(new Vector2(210, 90));
-            // These are raw pixels, not flipped, on all devices except IPAD_RETA.
+            // These are raw pixels, not flipped, on all devices except Resolution320x240_480320Resource.
             textPosList[(int)TEXT_STRING.OPTION_BACK_BUTTON] = new Vector2(245, 170);
             textPosList[(int)TEXT_STRING.OPTION_BACK_MSG] = new Vector2(390, 55);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution1024x600)
         {
             textPosList[(int)TEXT_STRING.OPTION] = ConvertToOriginalFormat(new Vector2(210, 90));
             textPosList[(int)TEXT_STRING.OPTION_BACK_BUTTON] = new Vector2(245, 170);
             textPosList[(int)TEXT_STRING.OPTION_BACK_MSG] = new Vector2(390, 55);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD_2)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution800x480)
         {
             int headsize = FontControl.GetFontSize(FontControl.FontType.Title);
             textPosList[(int)TEXT_STRING.OPTION] = new Vector2(center.x - InterfaceBuilder.GetSizeBackground.x + 122, center.y + 175 + 52);
             textPosList[(int)TEXT_STRING.OPTION_BACK_BUTTON] = new Vector2(245, 170);
             textPosList[(int)TEXT_STRING.OPTION_BACK_MSG] = new Vector2(390, 55);
         }
-        else if (Version.BestFitResolution == SupportedResolution.STANDARD || Version.BestFitResolution == SupportedResolution.IPHONE_4)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution480x320 || Version.BestFitResolution == SupportedResolution.Resolution960x640)
         {
             textPosList[(int)TEXT_STRING.OPTION] = new Vector2(85, 285);
             textPosList[(int)TEXT_STRING.OPTION_BACK_BUTTON] = new Vector2(245, 170);
             textPosList[(int)TEXT_STRING.OPTION_BACK_MSG] = new Vector2(390, 55);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource)
         {
             textPosList[(int)TEXT_STRING.OPTION] = new Vector2(center.x - 107, center.y + 78);
             textPosList[(int)TEXT_STRING.OPTION_BACK_BUTTON] = new Vector2(center.x + 1, center.y + 2);
             textPosList[(int)TEXT_STRING.OPTION_BACK_MSG] = new Vector2(center.x + 97, center.y - 73);
             textPosList[(int)TEXT_STRING.OPTION_RESTORE] = new Vector2(center.x - 160, center.y - 120);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPHONE_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240)
         {
             textPosList[(int)TEXT_STRING.OPTION] = new Vector2(center.x - 95, center.y + 65);
             textPosList[(int)TEXT_STRING.OPTION_BACK_BUTTON] = new Vector2(245, 170);
@@ -1330,21 +1330,21 @@ public class TextBuilder : MonoBehaviour
 
         // This chain handles the ranking screen. Only medal 1 has a position, so medals 2 and 3
         // sit at zero unless placed by the caller.
-        if (Version.BestFitResolution == SupportedResolution.IPHONE)
+        if (Version.BestFitResolution == SupportedResolution.Resolution1024x768)
         {
             textPosList[(int)TEXT_STRING.RANK] = ConvertToOriginalFormat(new Vector2(210, 93));
             textPosList[(int)TEXT_STRING.RANK_MEDAL] = ConvertToOriginalFormat(new Vector2(453, 93));
             textPosList[(int)TEXT_STRING.RANK_MEDAL_NAME1] = ConvertToOriginalFormat(new Vector2(686, 228));
             textPosList[(int)TEXT_STRING.RANK_MEDAL_DESC1] = ConvertToOriginalFormat(new Vector2(578, 298));
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution1024x600)
         {
             textPosList[(int)TEXT_STRING.RANK] = ConvertToOriginalFormat(new Vector2(210, 93));
             textPosList[(int)TEXT_STRING.RANK_MEDAL] = ConvertToOriginalFormat(new Vector2(453, 93));
             textPosList[(int)TEXT_STRING.RANK_MEDAL_NAME1] = ConvertToOriginalFormat(new Vector2(686, 228));
             textPosList[(int)TEXT_STRING.RANK_MEDAL_DESC1] = ConvertToOriginalFormat(new Vector2(578, 298));
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD_2)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution800x480)
         {
             int fontsize = FontControl.GetFontSize(FontControl.FontType.Content);
             int headsize = FontControl.GetFontSize(FontControl.FontType.Title);
@@ -1353,21 +1353,21 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.RANK_MEDAL_NAME1] = new Vector2(center.x + 170, center.y + InterfaceBuilder.GetSizeBackground.y - 70 + fontsize + 15);
             textPosList[(int)TEXT_STRING.RANK_MEDAL_DESC1] = new Vector2(center.x + 70, center.y + InterfaceBuilder.GetSizeBackground.y - 110);
         }
-        else if (Version.BestFitResolution == SupportedResolution.STANDARD || Version.BestFitResolution == SupportedResolution.IPHONE_4)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution480x320 || Version.BestFitResolution == SupportedResolution.Resolution960x640)
         {
             textPosList[(int)TEXT_STRING.RANK] = new Vector2(85, 287);
             textPosList[(int)TEXT_STRING.RANK_MEDAL] = new Vector2(225, 287);
             textPosList[(int)TEXT_STRING.RANK_MEDAL_NAME1] = new Vector2(340, 225);
             textPosList[(int)TEXT_STRING.RANK_MEDAL_DESC1] = new Vector2(240, 190);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource)
         {
             textPosList[(int)TEXT_STRING.RANK] = new Vector2(center.x - 104, center.y + 78);
             textPosList[(int)TEXT_STRING.RANK_MEDAL] = new Vector2(center.x - 11, center.y + 78);
             textPosList[(int)TEXT_STRING.RANK_MEDAL_NAME1] = new Vector2(64 + center.x, center.y + 38);
             textPosList[(int)TEXT_STRING.RANK_MEDAL_DESC1] = new Vector2(center.x + 13, center.y + 15);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPHONE_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240)
         {
             textPosList[(int)TEXT_STRING.RANK] = new Vector2(center.x - 94, center.y + 65);
             textPosList[(int)TEXT_STRING.RANK_MEDAL] = new Vector2(center.x - 18, center.y + 65);
@@ -1376,7 +1376,7 @@ public class TextBuilder : MonoBehaviour
         }
         // This chain handles splash, loading and keyboard metrics. The KEY_* entries hold sizes
         // and spacings, not label positions.
-        if (Version.BestFitResolution == SupportedResolution.IPHONE)
+        if (Version.BestFitResolution == SupportedResolution.Resolution1024x768)
         {
             textPosList[(int)TEXT_STRING.SPLASH_ENABLE_SOUND] = ConvertToOriginalFormat(new Vector2(512, 218));
             textPosList[(int)TEXT_STRING.SPLASH_LOADING] = ConvertToOriginalFormat(new Vector2(512, 680));
@@ -1396,9 +1396,9 @@ public class TextBuilder : MonoBehaviour
             // half a pixel.
             textPosList[(int)TEXT_STRING.SPLASH_COPYRIGHT] = new Vector2(Screen.width / 2, 25);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution1024x600)
         {
-            // On IPAD, LOADING is not given a position and stays at zero. The other loading keys
+            // On Resolution1024x600, LOADING is not given a position and stays at zero. The other loading keys
             // are placed 50 px above the bottom.
             textPosList[(int)TEXT_STRING.SPLASH_ENABLE_SOUND] = new Vector2(Screen.width / 2, Screen.height / 2 + 120);
             textPosList[(int)TEXT_STRING.SPLASH_LOADING] = new Vector2(Screen.width / 2, 50);
@@ -1412,7 +1412,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.KEY_NAME] = ConvertToOriginalFormat(new Vector2(512, 190));
             textPosList[(int)TEXT_STRING.SPLASH_COPYRIGHT] = new Vector2(Screen.width / 2, 25);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD_2)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution800x480)
         {
             textPosList[(int)TEXT_STRING.SPLASH_ENABLE_SOUND] = new Vector2(Screen.width / 2, Screen.height / 2 + 120);
 
@@ -1428,7 +1428,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.KEY_NAME] = new Vector2(center.x, center.y + 127);
             textPosList[(int)TEXT_STRING.SPLASH_COPYRIGHT] = new Vector2(Screen.width / 2, 25);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPHONE_4)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution960x640)
         {
             textPosList[(int)TEXT_STRING.SPLASH_ENABLE_SOUND] = new Vector2(240, 230);
             textPosList[(int)TEXT_STRING.SPLASH_LOADING] = new Vector2(245, 50);
@@ -1445,7 +1445,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.KEY_NAME] = new Vector2(240, 240);
             textPosList[(int)TEXT_STRING.SPLASH_COPYRIGHT] = new Vector2(245, 25);
         }
-        else if (Version.BestFitResolution == SupportedResolution.STANDARD)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution480x320)
         {
             textPosList[(int)TEXT_STRING.SPLASH_ENABLE_SOUND] = new Vector2(240, 230);
             textPosList[(int)TEXT_STRING.SPLASH_LOADING] = new Vector2(245, 50);
@@ -1460,7 +1460,7 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.KEY_NAME] = new Vector2(240, 240);
             textPosList[(int)TEXT_STRING.SPLASH_COPYRIGHT] = new Vector2(245, 25);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPAD_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource)
         {
             textPosList[(int)TEXT_STRING.SPLASH_ENABLE_SOUND] = new Vector2(Screen.width / 2, Screen.height / 2 + 50);
             textPosList[(int)TEXT_STRING.SPLASH_LOADING] = new Vector2(Screen.width / 2, center.y - 100);
@@ -1475,14 +1475,14 @@ public class TextBuilder : MonoBehaviour
             textPosList[(int)TEXT_STRING.KEY_NAME] = new Vector2(center.x, center.y + 48);
             textPosList[(int)TEXT_STRING.SPLASH_COPYRIGHT] = new Vector2(Screen.width / 2, 25);
         }
-        else if (Version.BestFitResolution == SupportedResolution.IPHONE_RETA)
+        else if (Version.BestFitResolution == SupportedResolution.Resolution320x240)
         {
             textPosList[(int)TEXT_STRING.SPLASH_ENABLE_SOUND] = new Vector2(Screen.width / 2, Screen.height / 2 + 40);
             textPosList[(int)TEXT_STRING.SPLASH_LOADING] = new Vector2(center.x, center.y - 115);
             textPosList[(int)TEXT_STRING.LOADING] = new Vector2(center.x, center.y - 115);
             textPosList[(int)TEXT_STRING.LOADING_SPLASH] = new Vector2(center.x, center.y - 115);
             textPosList[(int)TEXT_STRING.LOADING_MAINMENU] = new Vector2(center.x, center.y - 115);
-            // IPHONE_RETA keys are square, at 14.0625 px per side.
+            // Resolution320x240 keys are square, at 14.0625 px per side.
             textPosList[(int)TEXT_STRING.KEY_SIZE] = new Vector2(14.0625f, 14.0625f);
             textPosList[(int)TEXT_STRING.KEY_OFFSET_AND_SEPARTOR1] = new Vector2(3, 15);
             textPosList[(int)TEXT_STRING.KEY_OFFSET_AND_SEPARTOR2] = new Vector2(0, 18);
@@ -1494,7 +1494,7 @@ public class TextBuilder : MonoBehaviour
     }
     /// <summary>
     /// Maps a position given in a top-left origin layout into the bottom-up screen space the labels
-    /// use, by flipping y against Version.SCREEN_HEIGHT. IPAD_RETA, STANDARD and IPHONE_4 return
+    /// use, by flipping y against Version.SCREEN_HEIGHT. Resolution320x240_480320Resource, Resolution480x320 and Resolution960x640 return
     /// the input unchanged, so their callers must already pass bottom-up values. With a
     /// SCREEN_HEIGHT of H, (206, 95) becomes (206, H - 95).
     /// </summary>
@@ -1502,11 +1502,11 @@ public class TextBuilder : MonoBehaviour
     {
         switch (Version.BestFitResolution)
         {
-            case SupportedResolution.IPAD_RETA:
+            case SupportedResolution.Resolution320x240_480320Resource:
                 break;
 
-            case SupportedResolution.STANDARD:
-            case SupportedResolution.IPHONE_4:
+            case SupportedResolution.Resolution480x320:
+            case SupportedResolution.Resolution960x640:
                 break;
             default:
                 // Only y is mirrored and x is left alone. Because src is a struct copy, this write

@@ -7,19 +7,17 @@ public class SceneManager : MonoBehaviour
     // The int codes the fields below keep, by name. Phase and Mode are also what the profile and
     // GameCanvas store; GridColor picks the indicator prefab and CheckAction the CheckGridCell action.
     public enum Phase { UnknownPlayer = -1, Player1 = 0, Player2 = 1 }
-    public enum Mode { Single = 0, OnePlayer = 0, Battle = 1, PlayerToPlayer = 1 }
-    public enum PlayMode { SinglePlayer = 0 }
+    public enum Mode { Single = 0, Battle = 1 }
     public enum GridColor { Nil = -1, Red, Green, Blue, Hit, Miss, Aim }
     public enum CheckAction { CheckGrid, AddGrid, RemoveGrid }
     // BackGeneralView tells a return from AttackShip (8) apart from one from ShipSinkEnd (10).
     // Both editions' GetPauseEndValid take a range of this order: SwapPlayer to AttackShip, and
     // PlayingMsg to AIPhase, each without MoveShip and PlayingMsg.
-    // PreInit is the newer edition's name for WaitLoading, the wait for the tap that starts a game.
     public enum GameState
     {
         WaitSwapPlayer, SwapPlayer, PlayingMsg, SetUp, Playing, TargetShipMove, TargetShipFull, MoveShip,
         AttackShip, ShipSinking, ShipSinkEnd, BombFlying, SelectWeapon, AIPhase, WaitSetUp, GameEnd,
-        InputName, ShowRanking, FirstPlaying, WaitLoading, PreInit = WaitLoading
+        InputName, ShowRanking, FirstPlaying, WaitLoading
     }
 
     private static SceneManager instance;

@@ -926,7 +926,7 @@ public class Bomb : MonoBehaviour
                                             SceneManager.GridColor.Hit,
                                             0, targetPos - Vector3.one / 2);
                 }
-                else if ((SceneManager.Mode)scene.GetPlayMode() != SceneManager.Mode.PlayerToPlayer)
+                else if ((SceneManager.Mode)scene.GetPlayMode() != SceneManager.Mode.Battle)
                 {
                     scene.Create3DIndicator(GridInfo.GridIndex.AttackGrid,
                                             SceneManager.GridColor.Miss,

@@ -226,7 +226,7 @@ public class ButtonControl : MonoBehaviour {
 					inGamePanel.TouchOnOption((InGamePanel.ButtonIndex)this.hitIndex, lastTouch);
 				}
 			}
-			else if (scene.inGameState == SceneManager.GameState.PreInit) { //Start game
+			else if (scene.inGameState == SceneManager.GameState.WaitLoading) { //Start game
 				inGamePanel.TapLoading();
 			}
 			else if (scene.inGameState == SceneManager.GameState.InputName) {

@@ -957,7 +957,7 @@ public class InGamePanel : MonoBehaviour {
 				SetFontColor(FontIndex.Text27, new Color(1.0f, 0.82f, 0.0f, 1.0f));
 				int playerWin = (int)scene.GetWinPlayer();
 				int playerWin2 = playerWin + 1;
-				if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.OnePlayer) {
+				if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.Single) {
 					if (playerWin < 2 && playerWin >= 0) {
 						int[] medalList = scene.GetMedalList();
 						int medalCount = scene.GetMedalCount();

@@ -548,7 +548,7 @@ public class ShipController : MonoBehaviour
     
     public bool IsAIPhase() 
     {
-        if ((SceneManager.PlayMode)scene.GetPlayMode() == SceneManager.PlayMode.SinglePlayer) 
+        if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.Single) 
         {
             if ((SceneManager.Phase)scene.GetCurrentPhase() == SceneManager.Phase.Player1) return true;
             else return scene.GetBombFinish();

@@ -451,7 +451,7 @@ public class AboutPanel : MonoBehaviour
 		{
 			for(int j = 0; j < (tutPage[i] as ArrayList).Count; j++)
 			{
-				((((tutPage[i] as ArrayList)[j] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj) as GUIQuadObj).Visible = enable;
+				(((tutPage[i] as ArrayList)[j] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Visible = enable;
 			}
 		}
 
@@ -717,7 +717,7 @@ public class AboutPanel : MonoBehaviour
 	{
 		for(int j = 0; j < (tutPage[currentPage] as ArrayList).Count; j++)
 		{
-			((((tutPage[currentPage] as ArrayList)[j] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj) as GUIQuadObj).Visible = true;
+			(((tutPage[currentPage] as ArrayList)[j] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Visible = true;
 		}
 
 		// The page counter is 1-based: on page index 2 it reads "3 / 6".
@@ -744,7 +744,7 @@ public class AboutPanel : MonoBehaviour
 			{
 				for(int j = 0; j < 2; j++)
 				{
-					((((tutPage[currentPage] as ArrayList)[j] as GameObject).GetComponent(typeof(AboutButtonControl)) as AboutButtonControl) as AboutButtonControl).SetScaleChange(true, currentPage);
+					(((tutPage[currentPage] as ArrayList)[j] as GameObject).GetComponent(typeof(AboutButtonControl)) as AboutButtonControl).SetScaleChange(true, currentPage);
 				}
                 // The large iPad layouts keep the scene positions for items 2-5, and only the
                 // other resolutions move them to the positions from InterfaceBuilder.
@@ -755,10 +755,10 @@ public class AboutPanel : MonoBehaviour
                     
                 }else
                 {
-    					((((tutPage[currentPage] as ArrayList)[2] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj) as GUIQuadObj).Location = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM3);
-    					((((tutPage[currentPage] as ArrayList)[3] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj) as GUIQuadObj).Location = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM4);
-    					((((tutPage[currentPage] as ArrayList)[4] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj) as GUIQuadObj).Location = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM5);
-    					((((tutPage[currentPage] as ArrayList)[5] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj) as GUIQuadObj).Location = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM6);
+    					(((tutPage[currentPage] as ArrayList)[2] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Location = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM3);
+    					(((tutPage[currentPage] as ArrayList)[3] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Location = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM4);
+    					(((tutPage[currentPage] as ArrayList)[4] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Location = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM5);
+    					(((tutPage[currentPage] as ArrayList)[5] as GameObject).GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Location = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM6);
                 }
 
 				SetText(AboutFont.TutName, TextBuilder.GetText(TextBuilder.TEXT_STRING.MORE_TUT_P2_TITLE));
@@ -775,7 +775,7 @@ public class AboutPanel : MonoBehaviour
 			break;
 			case 2:
 			{
-				((((tutPage[currentPage] as ArrayList)[0] as GameObject).GetComponent(typeof(AboutButtonControl)) as AboutButtonControl) as AboutButtonControl).SetScaleChange(true, currentPage);
+				(((tutPage[currentPage] as ArrayList)[0] as GameObject).GetComponent(typeof(AboutButtonControl)) as AboutButtonControl).SetScaleChange(true, currentPage);
 				
 				SetText(AboutFont.TutName, TextBuilder.GetText(TextBuilder.TEXT_STRING.MORE_TUT_P3_TITLE));
 				SetPos(AboutFont.Text17_1, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.MORE_TUT_P3_MSG1));
@@ -786,8 +786,8 @@ public class AboutPanel : MonoBehaviour
 			break;
 			case 3:
 			{
-				((((tutPage[currentPage] as ArrayList)[0] as GameObject).GetComponent(typeof(AboutButtonControl)) as AboutButtonControl) as AboutButtonControl).SetScaleChange(true, currentPage);
-				((((tutPage[currentPage] as ArrayList)[1] as GameObject).GetComponent(typeof(AboutButtonControl)) as AboutButtonControl) as AboutButtonControl).SetScaleChange(true, currentPage);
+				(((tutPage[currentPage] as ArrayList)[0] as GameObject).GetComponent(typeof(AboutButtonControl)) as AboutButtonControl).SetScaleChange(true, currentPage);
+				(((tutPage[currentPage] as ArrayList)[1] as GameObject).GetComponent(typeof(AboutButtonControl)) as AboutButtonControl).SetScaleChange(true, currentPage);
 
 				SetText(AboutFont.TutName, TextBuilder.GetText(TextBuilder.TEXT_STRING.MORE_TUT_P4_TITLE));
 				SetPos(AboutFont.Text17_1, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.MORE_TUT_P4_MSG1));
@@ -809,7 +809,7 @@ public class AboutPanel : MonoBehaviour
 			break;
 			case 5:
 			{
-				((((tutPage[currentPage] as ArrayList)[0] as GameObject).GetComponent(typeof(AboutButtonControl)) as AboutButtonControl) as AboutButtonControl).SetScaleChange(true, currentPage);
+				(((tutPage[currentPage] as ArrayList)[0] as GameObject).GetComponent(typeof(AboutButtonControl)) as AboutButtonControl).SetScaleChange(true, currentPage);
 				
 				SetText(AboutFont.TutName, TextBuilder.GetText(TextBuilder.TEXT_STRING.MORE_TUT_P6_TITLE));
 				SetPos(AboutFont.Text17_1, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.MORE_TUT_P6_MSG1));
@@ -832,7 +832,7 @@ public class AboutPanel : MonoBehaviour
 		{	
 			for(int i=0; i<actionList.Count; i++)
 			{
-				(((actionList[i] as InGamePanel.ActionButton).actionButton.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj) as GUIQuadObj).Visible = enable;
+				((actionList[i] as InGamePanel.ActionButton).actionButton.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Visible = enable;
 			}
 		}
 	}

@@ -116,7 +116,7 @@ public class InGamePanel : MonoBehaviour {
 		
 		scene = SceneManager.GetInstance();
 		scene.SetPseudoRandomSeedWithCurrentTime();
-		scene.inGameState = global::SceneManager.GameState.WaitLoading;
+		scene.inGameState = SceneManager.GameState.WaitLoading;
 
 		shipData = (ShipData)GameObject.Find("ShipData").GetComponent(typeof(ShipData));
 		touchController = (TouchController)GameObject.Find("GameScript").GetComponent(typeof(TouchController));
@@ -245,7 +245,7 @@ public class InGamePanel : MonoBehaviour {
 			SetFontPos(FontIndex.Loading, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.LOADING_MAINMENU));
 
 			if (start) {
-				scene.SetGameState(global::SceneManager.GameState.WaitLoading);
+				scene.SetGameState(SceneManager.GameState.WaitLoading);
 				SetText(FontIndex.Loading, string.Empty);
 				SetFontEnabled(FontIndex.Loading, false);
 				((GUIQuadObj)tapToStart.GetComponent(typeof(GUIQuadObj))).Visible = true;
@@ -641,10 +641,10 @@ public class InGamePanel : MonoBehaviour {
 		}
 
 		switch (scene.inGameState) {
-			case global::SceneManager.GameState.WaitSwapPlayer:
+			case SceneManager.GameState.WaitSwapPlayer:
 			break;
-			case global::SceneManager.GameState.WaitSetUp:
-			case global::SceneManager.GameState.PlayingMsg:
+			case SceneManager.GameState.WaitSetUp:
+			case SceneManager.GameState.PlayingMsg:
 				float timePassed = Time.time - lastTime;
 
 				if (timePassed > fadeOutTime) {
@@ -654,18 +654,18 @@ public class InGamePanel : MonoBehaviour {
 					Color newColor = ((ActionButton)allButton[(int)ButtonIndex.PopupEndTurn]).quadObj.Tint;
 					((ActionButton)allButton[(int)ButtonIndex.PopupEndTurn]).quadObj.Tint = new Color(newColor.r, newColor.g, newColor.b, 1.0f);
 					if (scene.inGameState == SceneManager.GameState.PlayingMsg) {
-						scene.SetGameState(global::SceneManager.GameState.Playing);
+						scene.SetGameState(SceneManager.GameState.Playing);
 						if (!isShown) {
 							_ShowAds();
 						}
 					} else {
 						if (scene.GetFinishSetup()) {
-							scene.SetGameState(global::SceneManager.GameState.Playing);
+							scene.SetGameState(SceneManager.GameState.Playing);
 							if (!isShown) {
 								_ShowAds();
 							}
 						} else {
-							scene.SetGameState(global::SceneManager.GameState.SetUp);
+							scene.SetGameState(SceneManager.GameState.SetUp);
 							if (!isShown) {
 								_ShowAds();
 							}
@@ -697,7 +697,7 @@ public class InGamePanel : MonoBehaviour {
 		ShowTurnName(true);
 		switch(inGameState) {
 			
-			case global::SceneManager.GameState.WaitSwapPlayer:
+			case SceneManager.GameState.WaitSwapPlayer:
 				Debug.Log ("WaitSwapPlayer");
 				uiState = InGameUI.WaitSwapPlayer;
 				actionList = new ArrayList();
@@ -713,8 +713,8 @@ public class InGamePanel : MonoBehaviour {
 				((GUIQuadObj)underBox.GetComponent(typeof(GUIQuadObj))).Visible = false;
 				blackLayer.color = new Color(0.0f, 0.0f, 0.0f, 0.4f);
 
-				int currentPhaseNumber = (int)scene.GetCurrentPhase()+1;
-				int winPhaseNumber = ((int)scene.GetCurrentPhase()+1) % 2 + 1;
+				int currentPhaseNumber = scene.GetCurrentPhase()+1;
+				int winPhaseNumber = (scene.GetCurrentPhase()+1) % 2 + 1;
 				if (scene.GetFinishSetup()) {
 					if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.Battle) {
 						string completeMessage = TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_TURN_OVER_MSG);
@@ -731,7 +731,7 @@ public class InGamePanel : MonoBehaviour {
 					}
 				} else {
 					if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.Battle) {
-						if (((int)scene.GetCurrentPhase()) == 0) {
+						if (scene.GetCurrentPhase() == 0) {
 							SetText(FontIndex.Text16, TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_BATTLE_PLAYER2_TURN));
 							SetFontPos(FontIndex.Text16, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_BATTLE_PLAYER2_TURN));
 						} else {
@@ -742,7 +742,7 @@ public class InGamePanel : MonoBehaviour {
 						SetText(FontIndex.Text16, TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_SETUP_END_MSG));
 						SetFontPos(FontIndex.Text16, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_SETUP_END_MSG));
 
-						((GUIQuadObj)GetQuadObj((int)ButtonIndex.AttackButton)).Tint = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+						GetQuadObj((int)ButtonIndex.AttackButton).Tint = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 					}
 				}
 
@@ -751,8 +751,8 @@ public class InGamePanel : MonoBehaviour {
 
 				lastTime = Time.time;
 				break;
-			case global::SceneManager.GameState.FirstPlaying:
-			case global::SceneManager.GameState.SwapPlayer:
+			case SceneManager.GameState.FirstPlaying:
+			case SceneManager.GameState.SwapPlayer:
 				Debug.Log ("FirstPlaying||SwapPlayer");
 				if (isShown) {
 					_HideAds();
@@ -777,7 +777,7 @@ public class InGamePanel : MonoBehaviour {
 				SetText(FontIndex.Text16_2, string.Empty);
 				SetText(FontIndex.Button, string.Empty);
 			break;
-			case global::SceneManager.GameState.WaitSetUp:
+			case SceneManager.GameState.WaitSetUp:
 				Debug.Log ("WaitSetUp");
 				uiState = InGameUI.WaitSetUp;
 				actionList = new ArrayList();
@@ -794,7 +794,7 @@ public class InGamePanel : MonoBehaviour {
 					if (!scene.GetFinishSetup()) {
 						((ActionButton)allButton[(int)ButtonIndex.PopupEndTurn]).quadObj.SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_END_TURN));
 				        ((ActionButton)allButton[(int)ButtonIndex.PopupEndTurn]).quadObj.Visible = true;
-				        currentPhaseNumber = (int)scene.GetCurrentPhase()+1;
+				        currentPhaseNumber = scene.GetCurrentPhase()+1;
 				        string setupMessage = TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_BATTLE_SETUP_BEGIN_MSG1);
 				        setupMessage = setupMessage.Replace("%1", string.Empty + currentPhaseNumber);
 				        SetText(FontIndex.Text16, setupMessage);
@@ -820,7 +820,7 @@ public class InGamePanel : MonoBehaviour {
 				}
 				lastTime = Time.time;
 			break;
-			case global::SceneManager.GameState.SetUp:
+			case SceneManager.GameState.SetUp:
 				Debug.Log ("Setup");
 				uiState = InGameUI.SetUp;
 				SetText(FontIndex.Text16_2, string.Empty);
@@ -839,14 +839,14 @@ public class InGamePanel : MonoBehaviour {
 					((GUIQuadObj)underBox.GetComponent(typeof(GUIQuadObj))).Visible = false;
 				}
 			break;
-			case global::SceneManager.GameState.PlayingMsg:
+			case SceneManager.GameState.PlayingMsg:
 				blackLayer.color = new Color(0.0f, 0.0f, 0.0f, 0.4f);
 				SetText(FontIndex.Text27, TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_YOUR_TURN));
 				SetFontPos(FontIndex.Text27, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_YOUR_TURN));
 				lastTime = Time.time;
 				fadeOutTime = 1.0f;
 			break;
-			case global::SceneManager.GameState.Playing:
+			case SceneManager.GameState.Playing:
 				Debug.Log ("Playing");
 				uiState = InGameUI.Normal;
 				SetText(FontIndex.Text16, string.Empty);
@@ -863,7 +863,7 @@ public class InGamePanel : MonoBehaviour {
 				}
 				blackLayer.color = new Color(0.0f, 0.0f, 0.0f, 0.0f);
 			break;
-			case global::SceneManager.GameState.TargetShipMove:
+			case SceneManager.GameState.TargetShipMove:
 				uiState = InGameUI.TargetShipMove;
 				((GUIQuadObj)underBox.GetComponent(typeof(GUIQuadObj))).Visible = true;
 				actionList = new ArrayList();
@@ -876,7 +876,7 @@ public class InGamePanel : MonoBehaviour {
 				
 				SetText(FontIndex.Button, string.Empty);
 			break;
-			case global::SceneManager.GameState.TargetShipFull:
+			case SceneManager.GameState.TargetShipFull:
 				uiState = InGameUI.TargetShipFull;
 				((GUIQuadObj)underBox.GetComponent(typeof(GUIQuadObj))).Visible = true;
 				actionList = new ArrayList();
@@ -890,7 +890,7 @@ public class InGamePanel : MonoBehaviour {
 					((ActionButton)actionList[2]).quadObj.Tint = new Color(1, 1, 1, 0.5f);
 				}
 				break;
-			case global::SceneManager.GameState.MoveShip:
+			case SceneManager.GameState.MoveShip:
 				uiState = InGameUI.MoveShip;
 				actionList = new ArrayList();
 				actionList.Add(allButton[(int)ButtonIndex.BackButton]);
@@ -899,7 +899,7 @@ public class InGamePanel : MonoBehaviour {
 				actionList.Add(allButton[(int)ButtonIndex.RotateLeft]);
 				((GUIQuadObj)underBox.GetComponent(typeof(GUIQuadObj))).Visible = true;
 			break;
-			case global::SceneManager.GameState.SelectWeapon:
+			case SceneManager.GameState.SelectWeapon:
 				uiState = InGameUI.SelectWeapon;
 				actionList = new ArrayList();
 				actionList.Add(allButton[(int)ButtonIndex.BackButton]);
@@ -908,7 +908,7 @@ public class InGamePanel : MonoBehaviour {
 				actionList.Add(allButton[(int)ButtonIndex.Weapon02]);
 				((GUIQuadObj)underBox.GetComponent(typeof(GUIQuadObj))).Visible = true;
 			break;
-			case global::SceneManager.GameState.AttackShip:
+			case SceneManager.GameState.AttackShip:
 				uiState = InGameUI.AttackShip;
 				shipType = ((ShipController)scene.GetTargetShip().GetComponent(typeof(ShipController))).shipType;
 				actionList = new ArrayList();
@@ -919,12 +919,12 @@ public class InGamePanel : MonoBehaviour {
 				actionList.Add(allButton[(int)ButtonIndex.Weapon02]);
 				((GUIQuadObj)underBox.GetComponent(typeof(GUIQuadObj))).Visible = true;
 			break;
-			case global::SceneManager.GameState.BombFlying:
+			case SceneManager.GameState.BombFlying:
 				uiState = InGameUI.BombFlying;
 				actionList = new ArrayList();
 				((GUIQuadObj)underBox.GetComponent(typeof(GUIQuadObj))).Visible = false;
 			break;
-			case global::SceneManager.GameState.AIPhase:
+			case SceneManager.GameState.AIPhase:
 				if (isShown) {
 					_HideAds();
 				}
@@ -938,7 +938,7 @@ public class InGamePanel : MonoBehaviour {
 				SetText(FontIndex.Text16, string.Empty);
 				SetText(FontIndex.Button, string.Empty);
 			break;
-			case global::SceneManager.GameState.GameEnd:
+			case SceneManager.GameState.GameEnd:
 				string winnerString = string.Empty;
 				uiState = InGameUI.GameEnd;
 				actionList = new ArrayList();
@@ -955,7 +955,7 @@ public class InGamePanel : MonoBehaviour {
 				SetText(FontIndex.Button, TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_END_GAME_BUTTON));
 				SetFontPos(FontIndex.Button, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_END_GAME_BUTTON));
 				SetFontColor(FontIndex.Text27, new Color(1.0f, 0.82f, 0.0f, 1.0f));
-				int playerWin = (int)scene.GetWinPlayer();
+				int playerWin = scene.GetWinPlayer();
 				int playerWin2 = playerWin + 1;
 				if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.Single) {
 					if (playerWin < 2 && playerWin >= 0) {
@@ -1032,7 +1032,7 @@ public class InGamePanel : MonoBehaviour {
 					SetFontPos(FontIndex.Player2Score, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_BATTLE_PLAYER2_SCORE));
 				}
 	        break;
-			case global::SceneManager.GameState.InputName:
+			case SceneManager.GameState.InputName:
 				SetText(FontIndex.Text16, string.Empty);
 				SetText(FontIndex.Text27, string.Empty);
 				SetText(FontIndex.Player1Score, string.Empty);
@@ -1052,10 +1052,10 @@ public class InGamePanel : MonoBehaviour {
 	            SetText(FontIndex.Button, TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_INPUT_BUTTON));
 	            SetFontPos(FontIndex.Button, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_INPUT_BUTTON));
 	            nameBox.Visible = true;
-	            ((GUIQuadObj)GetQuadObj((int)ButtonIndex.StartButton)).Visible = true;
-	            ((GUIQuadObj)GetQuadObj((int)ButtonIndex.StartButton)).SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_INPUT_BUTTON));
-	            ((GUIQuadObj)GetQuadObj((int)ButtonIndex.DeleteButton)).Visible = true;
-	            ((GUIQuadObj)GetQuadObj((int)ButtonIndex.ShiftButton)).Visible = true;
+	            GetQuadObj((int)ButtonIndex.StartButton).Visible = true;
+	            GetQuadObj((int)ButtonIndex.StartButton).SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_INPUT_BUTTON));
+	            GetQuadObj((int)ButtonIndex.DeleteButton).Visible = true;
+	            GetQuadObj((int)ButtonIndex.ShiftButton).Visible = true;
                 if (cap) {
                     SetText(FontIndex.KeyBoard01, TextBuilder.GetText(TextBuilder.TEXT_STRING.KEYBOARD_UPPER_ROW1));
 	                SetText(FontIndex.KeyBoard02, TextBuilder.GetText(TextBuilder.TEXT_STRING.KEYBOARD_UPPER_ROW2));
@@ -1072,17 +1072,17 @@ public class InGamePanel : MonoBehaviour {
 		        SetFontPos(FontIndex.KeyBoard03, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.KEYBOARD_LOWER_ROW3));
 				SetFontPos(FontIndex.KeyBoard04, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.KEYBOARD_LOWER_ROW4));
 			break;
-			case global::SceneManager.GameState.ShowRanking:
+			case SceneManager.GameState.ShowRanking:
 				SetText(FontIndex.Name, string.Empty);
 				SetText(FontIndex.KeyBoard01, string.Empty);
 				SetText(FontIndex.KeyBoard02, string.Empty);
 				SetText(FontIndex.KeyBoard03, string.Empty);
 				SetText(FontIndex.KeyBoard04, string.Empty);
 				
-				((GUIQuadObj)GetQuadObj((int)ButtonIndex.StartButton)).Visible = false;
-				((GUIQuadObj)GetQuadObj((int)ButtonIndex.StartButton)).SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_INPUT_BUTTON));
-                ((GUIQuadObj)GetQuadObj((int)ButtonIndex.DeleteButton)).Visible = false;
-                ((GUIQuadObj)GetQuadObj((int)ButtonIndex.ShiftButton)).Visible = false;
+				GetQuadObj((int)ButtonIndex.StartButton).Visible = false;
+				GetQuadObj((int)ButtonIndex.StartButton).SetPos(InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.INGAME_INPUT_BUTTON));
+                GetQuadObj((int)ButtonIndex.DeleteButton).Visible = false;
+                GetQuadObj((int)ButtonIndex.ShiftButton).Visible = false;
 				nameBox.Visible= false;
 				DrawRank(true);
 			break;
@@ -1093,11 +1093,11 @@ public class InGamePanel : MonoBehaviour {
 		}
 		
 		if (!GetPauseEndValid()) {
-		   	((GUIQuadObj)GetQuadObj((int)ButtonIndex.Pause)).Tint = new Color(1, 1, 1, 0.5f);
-		   	((GUIQuadObj)GetQuadObj((int)ButtonIndex.EndTurn)).Tint = new Color(1, 1, 1, 0.5f);
+		   	GetQuadObj((int)ButtonIndex.Pause).Tint = new Color(1, 1, 1, 0.5f);
+		   	GetQuadObj((int)ButtonIndex.EndTurn).Tint = new Color(1, 1, 1, 0.5f);
 		} else {
-		   	((GUIQuadObj)GetQuadObj((int)ButtonIndex.Pause)).Tint = new Color(1, 1, 1, 1);
-		   	((GUIQuadObj)GetQuadObj((int)ButtonIndex.EndTurn)).Tint = new Color(1, 1, 1, 1);
+		   	GetQuadObj((int)ButtonIndex.Pause).Tint = new Color(1, 1, 1, 1);
+		   	GetQuadObj((int)ButtonIndex.EndTurn).Tint = new Color(1, 1, 1, 1);
 		}
 
 		ActiveButton(true);
@@ -1341,7 +1341,7 @@ public class InGamePanel : MonoBehaviour {
 		if (enable) {
 			SetFontPos(FontIndex.TurnName, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_PLAYER1_NAME));
 			if ((SceneManager.Mode)scene.GetPlayMode() == SceneManager.Mode.Battle) {
-				if (((int)scene.GetCurrentPhase()) == 0) {
+				if (scene.GetCurrentPhase() == 0) {
 					SetText(FontIndex.TurnName, TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_PLAYER1_NAME));
 					SetFontColor(FontIndex.TurnName, new Color(35.0f/255.0f, 186.0f/255.0f, 249.0f/255.0f, 1.0f));
 	            } else {
@@ -1349,7 +1349,7 @@ public class InGamePanel : MonoBehaviour {
 	                SetText(FontIndex.TurnName, TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_PLAYER2_NAME));
 	            }
 	        } else {
-	        	if (((int)scene.GetCurrentPhase()) == 0) {
+	        	if (scene.GetCurrentPhase() == 0) {
 	                SetText(FontIndex.TurnName, TextBuilder.GetText(TextBuilder.TEXT_STRING.INGAME_PLAYER1_NAME));
 					SetFontColor(FontIndex.TurnName, new Color(35.0f/255.0f, 186.0f/255.0f, 249.0f/255.0f, 1.0f));
 	            } else {
@@ -1363,7 +1363,7 @@ public class InGamePanel : MonoBehaviour {
 	}
 	
 	public bool GetPauseEndValid() {
-		return (scene.inGameState >= global::SceneManager.GameState.PlayingMsg && scene.inGameState <= global::SceneManager.GameState.AIPhase
+		return (scene.inGameState >= SceneManager.GameState.PlayingMsg && scene.inGameState <= SceneManager.GameState.AIPhase
 		        && scene.inGameState != SceneManager.GameState.MoveShip && scene.inGameState != SceneManager.GameState.PlayingMsg);
     }
 

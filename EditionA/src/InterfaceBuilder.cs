@@ -60,8 +60,8 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
         /// shifts the values twice.
         /// </summary>
         public InterfaceBuilder.GUIQuadObjectData ConvertToOriginalFormat() {
-            // Resolution 5 is returned unchanged.
-            if (Version.BestFitResolution == (SupportedResolution)5) {
+            // Resolution320x240_480320Resource is returned unchanged.
+            if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource) {
             } else {
                 // Example: x 10, width 20 gives x 20.
                 this.x += this.width / 2f;
@@ -130,22 +130,22 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
     /// </summary>
     public static UnityEngine.Vector2 GetSizeBackground {
         get {
-            if (Version.BestFitResolution == (SupportedResolution)0) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution1024x768) {
                 return new UnityEngine.Vector2(0f, 0f);
             }
-            if (Version.BestFitResolution == (SupportedResolution)1) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution1024x600) {
                 return new UnityEngine.Vector2(0f, 0f);
             }
-            if (Version.BestFitResolution == (SupportedResolution)2) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution800x480) {
                 return new UnityEngine.Vector2(376f, 175f);
             }
-            if (Version.BestFitResolution == (SupportedResolution)3) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution480x320) {
                 return new UnityEngine.Vector2(0f, 0f);
             }
-            if (Version.BestFitResolution == (SupportedResolution)6) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution960x640) {
                 return new UnityEngine.Vector2(0f, 0f);
             }
-            if (Version.BestFitResolution == (SupportedResolution)4) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution320x240) {
                 // Integer halves of the live screen size. For example, 1024x768 gives (512, 384),
                 // and 1023 wide gives 511.
                 return new UnityEngine.Vector2(((float)(UnityEngine.Screen.width / 2)), ((float)(UnityEngine.Screen.height / 2)));
@@ -154,26 +154,26 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
         }
     }
     /// <summary>
-    /// Only resolution 2 has a non-zero ranking background size, (310, 125).
+    /// Only Resolution800x480 has a non-zero ranking background size, (310, 125).
     /// </summary>
     public static UnityEngine.Vector2 GetSizeRankingBackground {
         get {
-            if (Version.BestFitResolution == (SupportedResolution)0) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution1024x768) {
                 return new UnityEngine.Vector2(0f, 0f);
             }
-            if (Version.BestFitResolution == (SupportedResolution)1) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution1024x600) {
                 return new UnityEngine.Vector2(0f, 0f);
             }
-            if (Version.BestFitResolution == (SupportedResolution)2) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution800x480) {
                 return new UnityEngine.Vector2(310f, 125f);
             }
-            if (Version.BestFitResolution == (SupportedResolution)3) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution480x320) {
                 return new UnityEngine.Vector2(0f, 0f);
             }
-            if (Version.BestFitResolution == (SupportedResolution)6) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution960x640) {
                 return new UnityEngine.Vector2(0f, 0f);
             }
-            if (Version.BestFitResolution == (SupportedResolution)4) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution320x240) {
                 return new UnityEngine.Vector2(0f, 0f);
             }
             return new UnityEngine.Vector2(0f, 0f);
@@ -207,12 +207,8 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
     private void EnableGameObjectWithChildren(bool enabled) {
         this.gameObject.active = enabled;
         UnityEngine.Component[] components = this.gameObject.GetComponentsInChildren(typeof(GUIQuadObj), true);
-        {
-            UnityEngine.Component[] tempVar = components;
-            for (int iter_0 = 0; iter_0 < tempVar.Length; iter_0++) {
-                UnityEngine.Component component = (UnityEngine.Component)tempVar[iter_0];
-                (((GUIQuadObj)((UnityEngine.Component)component))).gameObject.active = enabled;
-            }
+        for (int i = 0; i < components.Length; i++) {
+            ((GUIQuadObj)components[i]).gameObject.active = enabled;
         }
     }
     /// <summary>
@@ -221,36 +217,36 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
     /// present, quadMgr is null and the assignment throws.
     /// </summary>
     private void ImportQuadMgrMaterial() {
-        GUIQuadMgr quadMgr = (GUIQuadMgr)(((UnityEngine.Component)this).gameObject.GetComponent(typeof(GUIQuadMgr)) as GUIQuadMgr);
-        if (Version.BestFitResolution == (SupportedResolution)0) {
+        GUIQuadMgr quadMgr = this.gameObject.GetComponent(typeof(GUIQuadMgr)) as GUIQuadMgr;
+        if (Version.BestFitResolution == SupportedResolution.Resolution1024x768) {
             if (0 < this.material1024x768.Length) {
                 // Only the first loaded Material is used. If nothing is found under that name,
                 // LoadAll returns an empty array and [0] throws IndexOutOfRangeException.
-                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material1024x768, typeof(UnityEngine.Material))[0] as UnityEngine.Material;
+                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material1024x768, typeof(UnityEngine.Material))[0];
             }
-        } else if (Version.BestFitResolution == (SupportedResolution)1) {
+        } else if (Version.BestFitResolution == SupportedResolution.Resolution1024x600) {
             if (0 < this.material1024x600.Length) {
-                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material1024x600, typeof(UnityEngine.Material))[0] as UnityEngine.Material;
+                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material1024x600, typeof(UnityEngine.Material))[0];
             }
-        } else if (Version.BestFitResolution == (SupportedResolution)2) {
+        } else if (Version.BestFitResolution == SupportedResolution.Resolution800x480) {
             if (0 < this.material800x480.Length) {
-                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material800x480, typeof(UnityEngine.Material))[0] as UnityEngine.Material;
+                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material800x480, typeof(UnityEngine.Material))[0];
             }
-        } else if (Version.BestFitResolution == (SupportedResolution)3) {
+        } else if (Version.BestFitResolution == SupportedResolution.Resolution480x320) {
             if (0 < this.material480x320.Length) {
-                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material480x320, typeof(UnityEngine.Material))[0] as UnityEngine.Material;
+                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material480x320, typeof(UnityEngine.Material))[0];
             }
-        } else if (Version.BestFitResolution == (SupportedResolution)5) {
+        } else if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource) {
             if (0 < this.material320x240.Length) {
-                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material320x240, typeof(UnityEngine.Material))[0] as UnityEngine.Material;
+                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material320x240, typeof(UnityEngine.Material))[0];
             }
-        } else if (Version.BestFitResolution == (SupportedResolution)6) {
+        } else if (Version.BestFitResolution == SupportedResolution.Resolution960x640) {
             if (0 < this.material480x320.Length) {
-                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material480x320, typeof(UnityEngine.Material))[0] as UnityEngine.Material;
+                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material480x320, typeof(UnityEngine.Material))[0];
             }
-        } else if (Version.BestFitResolution == (SupportedResolution)4) {
+        } else if (Version.BestFitResolution == SupportedResolution.Resolution320x240) {
             if (0 < this.material1024x768.Length) {
-                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material1024x768, typeof(UnityEngine.Material))[0] as UnityEngine.Material;
+                quadMgr.material = (UnityEngine.Material)UnityEngine.Resources.LoadAll(this.material1024x768, typeof(UnityEngine.Material))[0];
             }
         }
     }
@@ -261,25 +257,22 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
     private void ExportGUIQuadObj() {
         UnityEngine.Component[] list = this.gameObject.GetComponentsInChildren(typeof(GUIQuadObj));
         UnityEngine.Debug.Log("[InterfaceBuilder]ExportGUIQuadObj - list.Length:" + list.Length);
-        {
-            UnityEngine.Component[] tempVar = list;
-            for (int iter_0 = 0; iter_0 < tempVar.Length; iter_0++) {
-                UnityEngine.Component uiComp = (UnityEngine.Component)tempVar[iter_0];
-                // The values are separated by ", " in the same order as the GUIQuadObjectData
-                // constructor arguments.
-                UnityEngine.Debug.Log(uiComp.gameObject.name + ": " + ((GUIQuadObj)uiComp).mLocation.x + ", " + ((GUIQuadObj)uiComp).mLocation.y + ", " + ((GUIQuadObj)uiComp).mWidth + ", " + ((GUIQuadObj)uiComp).mHeight + ", " + ((GUIQuadObj)uiComp).mUV.x + ", " + ((GUIQuadObj)uiComp).mUV.y + ", " + ((GUIQuadObj)uiComp).mColliderSize.x + ", " + ((GUIQuadObj)uiComp).mColliderSize.y);
-            }
+        for (int i = 0; i < list.Length; i++) {
+            UnityEngine.Component uiComp = list[i];
+            // The values are separated by ", " in the same order as the GUIQuadObjectData
+            // constructor arguments.
+            UnityEngine.Debug.Log(uiComp.gameObject.name + ": " + ((GUIQuadObj)uiComp).mLocation.x + ", " + ((GUIQuadObj)uiComp).mLocation.y + ", " + ((GUIQuadObj)uiComp).mWidth + ", " + ((GUIQuadObj)uiComp).mHeight + ", " + ((GUIQuadObj)uiComp).mUV.x + ", " + ((GUIQuadObj)uiComp).mUV.y + ", " + ((GUIQuadObj)uiComp).mColliderSize.x + ", " + ((GUIQuadObj)uiComp).mColliderSize.y);
         }
     }
     /// <summary>
-    /// Converts a layout point into screen space. For resolution 5 it scales the point around (240,
+    /// Converts a layout point into screen space. For Resolution320x240_480320Resource it scales the point around (240,
     /// 160) by 0.66 and re-centers it on the real screen. For every other resolution it only flips
     /// y against Version.SCREEN_HEIGHT. It returns a modified copy; the caller's vector is not
     /// changed.
     /// </summary>
     private static UnityEngine.Vector2 ConvertFromBottomLeftAlignment(UnityEngine.Vector2 src) {
-        if (Version.BestFitResolution == (SupportedResolution)5) {
-            UnityEngine.Vector2 _src = (UnityEngine.Vector2)default(UnityEngine.Vector2);
+        if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource) {
+            UnityEngine.Vector2 _src = default(UnityEngine.Vector2);
             // Take the distance from (240, 160) before scaling. Example: (368, 41) gives (-128,
             // 119), which becomes (-84.48, 78.54) after the 0.66 factor.
             _src.x = 240f - src.x;
@@ -320,7 +313,7 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
             // The table size comes from TOTAL_COUNT. A new UI_INDEX value must be placed before
             // TOTAL_COUNT, or GetUIPos will index past the end.
             InterfaceBuilder.uiPosList = new UnityEngine.Vector2[(int)InterfaceBuilder.UI_INDEX.TOTAL_COUNT];
-            if (Version.BestFitResolution == (SupportedResolution)0) {
+            if (Version.BestFitResolution == SupportedResolution.Resolution1024x768) {
                 // In branches 0 and 1 most positions are layout coordinates passed through
                 // ConvertFromBottomLeftAlignment. Sizes, UV origins and popup entries are stored
                 // as written.
@@ -377,7 +370,7 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                 InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_ON)] = new UnityEngine.Vector2(423f, 244f);
                 InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_OFF)] = new UnityEngine.Vector2(666f, 244f);
             } else {
-                if (Version.BestFitResolution == (SupportedResolution)1) {
+                if (Version.BestFitResolution == SupportedResolution.Resolution1024x600) {
                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST1)] = InterfaceBuilder.ConvertFromBottomLeftAlignment(new UnityEngine.Vector2(368f, 41f));
                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST2)] = InterfaceBuilder.ConvertFromBottomLeftAlignment(new UnityEngine.Vector2(427f, 41f));
                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST3)] = InterfaceBuilder.ConvertFromBottomLeftAlignment(new UnityEngine.Vector2(486f, 41f));
@@ -409,9 +402,9 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                     // CreateUIPosList returns at once and does not rebuild the list. Moving this
                     // read above the MORE_BG write would give (0, 0).
                     UnityEngine.Vector2 bgPos = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.MORE_BG);
-                    // For resolution 1 GetSizeBackground returns (0, 0), so this becomes x =
+                    // For Resolution1024x600 GetSizeBackground returns (0, 0), so this becomes x =
                     // Screen.width/2 - 75 and y = bgPos.y - 50. On a 1024x600 screen bgPos is
-                    // (512, 275), which gives (437, 225). Unlike the resolution 0 branch, these
+                    // (512, 275), which gives (437, 225). Unlike the Resolution1024x768 branch, these
                     // arrows are not passed through ConvertFromBottomLeftAlignment.
                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_LEFT_ARROW)] = new UnityEngine.Vector2(((UnityEngine.Screen.width / 2) + (InterfaceBuilder.GetSizeBackground.x / 2f) - 75f), ((bgPos.y + InterfaceBuilder.GetSizeBackground.y) - 20f - 30f));
                     // The right arrow mirrors the left arrow at +75 but sits 20 higher: y =
@@ -435,9 +428,9 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_ON)] = new UnityEngine.Vector2(423f, 244f);
                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_OFF)] = new UnityEngine.Vector2(666f, 244f);
                 } else {
-                    if (Version.BestFitResolution == (SupportedResolution)2) {
+                    if (Version.BestFitResolution == SupportedResolution.Resolution800x480) {
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_BG)] = new UnityEngine.Vector2(((float)(UnityEngine.Screen.width / 2)), ((float)((UnityEngine.Screen.height / 2) - 25)));
-                        // Same read-back rule as the resolution 1 branch. MORE_BG must be stored
+                        // Same read-back rule as the Resolution1024x600 branch. MORE_BG must be stored
                         // before this line, or every position below is built from (0, 0).
                         UnityEngine.Vector2 bgPos = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.MORE_BG);
                         // All point-list entries share the base x = bgPos.x - 144 (-357 + 213) and
@@ -456,7 +449,7 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE4)] = new UnityEngine.Vector2(((float)((bgPos.x + 195) + 60)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN1)] = new UnityEngine.Vector2(((float)(bgPos.x - 238)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN2)] = new UnityEngine.Vector2(((float)((bgPos.x - 238) + 20)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
-                        // GetSizeBackground is (376, 175) for resolution 2. Here y = bgPos.y - 175
+                        // GetSizeBackground is (376, 175) for Resolution800x480. Here y = bgPos.y - 175
                         // + 10, which is 50 on 800x480, and x = 400 - 109 = 291.
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_RETURN_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 109)), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 10)));
                         // x = bgPos.x - 107. y = bgPos.y + 175 - 100 + 2 - 16 - 4. On 800x480 that
@@ -467,7 +460,7 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_SEN_TOUCH)] = new UnityEngine.Vector2(((float)((bgPos.x + 70) - 177)), ((float)((((bgPos.y + InterfaceBuilder.GetSizeBackground.y) - 240) + 2) - 16 - 4)));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_RANK_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 75)), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 7)));
                         // x = bgPos.x - 376 + 47. On 800x480 that gives (71, 50). This is the only
-                        // resolution 2 entry that uses the full background width rather than half
+                        // Resolution800x480 entry that uses the full background width rather than half
                         // of it.
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_BACK_BUTTON)] = new UnityEngine.Vector2((((float)(bgPos.x - InterfaceBuilder.GetSizeBackground.x)) + 37 + 10), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 10)));
                         // bgPos.y is already a float here, so no cast is needed. On 800x480 this
@@ -507,8 +500,8 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_ON)] = new UnityEngine.Vector2(423f, 244f);
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_OFF)] = new UnityEngine.Vector2(666f, 244f);
                     } else {
-                        if (Version.BestFitResolution == (SupportedResolution)6) {
-                            // Resolutions 6 and 3 use fixed absolute values. They do not depend on
+                        if (Version.BestFitResolution == SupportedResolution.Resolution960x640) {
+                            // Resolution960x640 and Resolution480x320 use fixed absolute values. They do not depend on
                             // screen size and are not converted, so they match only the screen
                             // size they were laid out for.
                             InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST1)] = new UnityEngine.Vector2(140.5f, 289f);
@@ -553,7 +546,7 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                             InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_BG)] = new UnityEngine.Vector2(((float)(UnityEngine.Screen.width / 2)), ((float)((UnityEngine.Screen.height / 2) - 25)));
                             InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_LEFT_ARROW)] = new UnityEngine.Vector2(240f, 200f);
                             InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_RIGHT_ARROW)] = new UnityEngine.Vector2(410f, 200f);
-                            // Resolution 6 uses whole popup y values, while resolutions 3 and 5
+                            // Resolution960x640 uses whole popup y values, while Resolution480x320 and Resolution320x240_480320Resource
                             // use 976.5 and 1019.5. Keep these apart when merging branches.
                             InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_RED_ON)] = new UnityEngine.Vector2(0f, 977f);
                             InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_RED_OFF)] = new UnityEngine.Vector2(0f, 1020f);
@@ -562,9 +555,9 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                             InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_ON)] = new UnityEngine.Vector2(278f, 977f);
                             InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_OFF)] = new UnityEngine.Vector2(278f, 1020f);
                         } else {
-                            // This branch matches resolution 6 except for the popup y values. The
+                            // This branch matches Resolution960x640 except for the popup y values. The
                             // digit UV entry is never set here, so it stays (0, 0).
-                            if (Version.BestFitResolution == (SupportedResolution)3) {
+                            if (Version.BestFitResolution == SupportedResolution.Resolution480x320) {
                                 InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST1)] = new UnityEngine.Vector2(140.5f, 289f);
                                 InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST2)] = new UnityEngine.Vector2(180.5f, 289f);
                                 InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST3)] = new UnityEngine.Vector2(220.5f, 289f);
@@ -610,8 +603,8 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                                 InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_ON)] = new UnityEngine.Vector2(278f, 976.5f);
                                 InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_OFF)] = new UnityEngine.Vector2(278f, 1019.5f);
                             } else {
-                                if (Version.BestFitResolution == (SupportedResolution)5) {
-                                    // Resolution 5 places the background at the screen center
+                                if (Version.BestFitResolution == SupportedResolution.Resolution320x240_480320Resource) {
+                                    // Resolution320x240_480320Resource places the background at the screen center
                                     // shifted by (+5, +10). On 320x240 that is (165, 130).
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_BG)] = new UnityEngine.Vector2(((float)((UnityEngine.Screen.width / 2) + 5)), ((float)((UnityEngine.Screen.height / 2) + 10)));
                                     // Same read-back rule: this must come after the MORE_BG write
@@ -644,7 +637,7 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_WEAPON)] = new UnityEngine.Vector2(((float)(bgPos.x - 35)), 10f);
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_INPUT_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 38)), ((float)(bgPos.y - 93)));
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_BAR_SIZE)] = new UnityEngine.Vector2(0f, 40f);
-                                    // Resolution 5 stores (0, 0) for the digit UV origin, while
+                                    // Resolution320x240_480320Resource stores (0, 0) for the digit UV origin, while
                                     // resolutions 0, 1, 2 and 4 store (716, 280).
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_DIGIT_CHAR_INIT_UV)] = new UnityEngine.Vector2(0f, 0f);
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_LEFT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x - 48)), ((float)(bgPos.y - 86)));
@@ -667,8 +660,8 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_LEFT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x - 2)), ((float)(bgPos.y + 22)));
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_RIGHT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x + 110)), ((float)(bgPos.y + 22)));
                                     // The popup entries are stored raw, not screen-converted.
-                                    // Resolutions 3 and 5 use the .5 y values (976.5, 1019.5),
-                                    // while resolution 6 uses whole values (977, 1020).
+                                    // Resolution480x320 and Resolution320x240_480320Resource use the .5 y values (976.5, 1019.5),
+                                    // while Resolution960x640 uses whole values (977, 1020).
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_RED_ON)] = new UnityEngine.Vector2(0f, 976.5f);
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_RED_OFF)] = new UnityEngine.Vector2(0f, 1019.5f);
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_YELLOW_ON)] = new UnityEngine.Vector2(137f, 976.5f);
@@ -676,8 +669,8 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_ON)] = new UnityEngine.Vector2(278f, 976.5f);
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_BLUE_OFF)] = new UnityEngine.Vector2(278f, 1019.5f);
                                 } else {
-                                    if (Version.BestFitResolution == (SupportedResolution)4) {
-                                        // Resolution 4 offsets the background center upward by 25,
+                                    if (Version.BestFitResolution == SupportedResolution.Resolution320x240) {
+                                        // Resolution320x240 offsets the background center upward by 25,
                                         // where resolutions 0, 1, 2, 3 and 6 offset it by -25. On
                                         // 1024x768 bgPos becomes (512, 409).
                                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_BG)] = new UnityEngine.Vector2(((float)(UnityEngine.Screen.width / 2)), ((float)((UnityEngine.Screen.height / 2) + 25)));

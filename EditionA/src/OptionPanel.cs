@@ -521,12 +521,12 @@ public class OptionPanel : MonoBehaviour
 
     public void SetPos(OptionFont fontIndex, Vector2 pos)
     {
-        ((allFont[(int)fontIndex] as FontControl).GetTextObject() as GUITextObj).Position = pos;
+        (allFont[(int)fontIndex] as FontControl).GetTextObject().Position = pos;
     }
 
     public void SetFontColor(OptionFont fontIndex, Color colorValue)
     {
-        ((allFont[(int)fontIndex] as FontControl).GetTextObject() as GUITextObj).FontColor = colorValue;
+        (allFont[(int)fontIndex] as FontControl).GetTextObject().FontColor = colorValue;
     }
 
     #endregion

@@ -280,7 +280,7 @@ public class RankingPanel : MonoBehaviour
 		if(unlockMedal[(int)currentMedal])
 			medal[(int)currentMedal].Visible = true;
 		
-		switch((PlayerProfile.MEDAL_FIELD)currentMedal)
+		switch(currentMedal)
 		{
 		case PlayerProfile.MEDAL_FIELD.UNTOUCHABLE:
 			SetText(RankingFont.MedalName, TextBuilder.GetText(TextBuilder.TEXT_STRING.RANK_MEDAL_NAME1));

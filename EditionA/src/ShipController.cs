@@ -329,13 +329,13 @@ public class ShipController : MonoBehaviour
 		{
 			// The enemy phase is (current phase + 1) % 2, so this only holds while there are
 			// exactly two phases.
-			result = scene.CheckGridCell((SceneManager.Phase)(( ((int)scene.GetCurrentPhase() + 1) % 2)),new Vector2(Mathf.RoundToInt(pos.x),Mathf.RoundToInt(pos.y)),SceneManager.CheckAction.CheckGrid);
+			result = scene.CheckGridCell((SceneManager.Phase)(( (scene.GetCurrentPhase() + 1) % 2)),new Vector2(Mathf.RoundToInt(pos.x),Mathf.RoundToInt(pos.y)),SceneManager.CheckAction.CheckGrid);
 			if(result>=0) 
 			{
 				valid = true;
 				// A cell whose result is a ship index from 1 to 5 is reported as 6 once that ship
 				// has sunk, so the caller can tell it from a live ship.
-				if(result > 0 && result < 6 && scene.GetShipState((SceneManager.Phase)(( ((int)scene.GetCurrentPhase() + 1) % 2)), result) == ShipState.ShipSink) result = 6;
+				if(result > 0 && result < 6 && scene.GetShipState((SceneManager.Phase)(( (scene.GetCurrentPhase() + 1) % 2)), result) == ShipState.ShipSink) result = 6;
 			}
 			boom.Add(result);
 		}
@@ -345,11 +345,11 @@ public class ShipController : MonoBehaviour
 			for(int i=0;i<attackRange.Count;i++)
 			{
 				weapon = (Vector2)attackRange[i];
-				result = scene.CheckGridCell((SceneManager.Phase)(( ((int)scene.GetCurrentPhase() + 1) % 2)),new Vector2(Mathf.RoundToInt(pos.x+weapon.x),Mathf.RoundToInt(pos.y+weapon.y)),SceneManager.CheckAction.CheckGrid);
+				result = scene.CheckGridCell((SceneManager.Phase)(( (scene.GetCurrentPhase() + 1) % 2)),new Vector2(Mathf.RoundToInt(pos.x+weapon.x),Mathf.RoundToInt(pos.y+weapon.y)),SceneManager.CheckAction.CheckGrid);
 				// A multi-cell weapon is valid if any cell of its pattern is on the board (not
 				// -1), even when the other cells fall outside.
 				if(result != -1 && valid == false) valid = true;
-				if(result > 0 && result < 6 && scene.GetShipState((SceneManager.Phase)(( ((int)scene.GetCurrentPhase() + 1) % 2)), result) == ShipState.ShipSink) result = 6;
+				if(result > 0 && result < 6 && scene.GetShipState((SceneManager.Phase)(( (scene.GetCurrentPhase() + 1) % 2)), result) == ShipState.ShipSink) result = 6;
 				boom.Add(result);
 			}
 		}

@@ -66,7 +66,7 @@ public class ShipMovement : MonoBehaviour
 				if (Mathf.RoundToInt(target.position.x) != Mathf.RoundToInt(lerpPosition.x) || 
 					Mathf.RoundToInt(target.position.z) != Mathf.RoundToInt(lerpPosition.z))
 				{
-					((AudioSource)seMove.GetComponent(typeof(AudioSource)) as AudioSource).Play();
+					((AudioSource)seMove.GetComponent(typeof(AudioSource))).Play();
 				}
 				target.position = lerpPosition;
 				// Grid occupancy is refreshed during movement only for intermediate moves.

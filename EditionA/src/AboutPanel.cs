@@ -126,8 +126,7 @@ public class AboutPanel : MonoBehaviour
 		menuTutorial.SetActiveRecursively(enable);
         setMoreGameVisible(enable);
 
-		InterfaceBuilder script = gameObject.GetComponent(typeof(InterfaceBuilder)) as InterfaceBuilder;
-		script.ForceStart();
+		(gameObject.GetComponent(typeof(InterfaceBuilder)) as InterfaceBuilder).ForceStart();
 
 	}
 

@@ -162,8 +162,7 @@ public class BattleButtonControl : MonoBehaviour
 				break;
 			case BattlePanel.Battle.TurnRight:
 				currentPanel.SetTurn(true);
-				int nt = currentPanel.GetTurn();
-				currentPanel.SetText(BattlePanel.BattleFont.Turn, nt+ TextBuilder.GetText(TextBuilder.TEXT_STRING.BATTLE_ROUNDS));
+				currentPanel.SetText(BattlePanel.BattleFont.Turn, currentPanel.GetTurn() + TextBuilder.GetText(TextBuilder.TEXT_STRING.BATTLE_ROUNDS));
 				break;
 			case BattlePanel.Battle.Start:
 				// On first play a valid stage sends the player to the About screen instead of

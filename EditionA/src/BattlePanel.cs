@@ -330,8 +330,8 @@ public class BattlePanel : MonoBehaviour
 		//stage name	
 		for(int i=1;i<=4;i++){
 			
-			// Zone labels take consecutive text ids starting at 102, one per zone.
-			SetPos((BattlePanel.BattleFont)i, TextBuilder.GetTextPos((TextBuilder.TEXT_STRING)(102 + (i-1))));
+			// Zone labels take consecutive text ids starting at BATTLE_THEME_NAME1, one per zone.
+			SetPos((BattlePanel.BattleFont)i, TextBuilder.GetTextPos((TextBuilder.TEXT_STRING)((int)TextBuilder.TEXT_STRING.BATTLE_THEME_NAME1 + (i-1))));
 			SetText((BattlePanel.BattleFont)i, GetThemeName(i-1));
 			
 			if(i == 4){

@@ -56,12 +56,10 @@ public class FontControl : MonoBehaviour {
 			// Only fonts whose name contains BRLNSDB_17 or BRLNSDB_27 are replaced, so other fonts
 			// stay as assigned. For example, at 960 the 17 becomes 20 and the 27 becomes 33.
 			if (textBox.font.name.IndexOf("BRLNSDB_17") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_23") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_23") as Font;
 			}
 			else if (textBox.font.name.IndexOf("BRLNSDB_27") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_38") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_38") as Font;
 			}
 			if (updateLineSpace) {
 				textBox.lineSpacing = lineSpace_ipad;
@@ -69,12 +67,10 @@ public class FontControl : MonoBehaviour {
 		}
 		else if (Version.BestFitResolution == SupportedResolution.Resolution1024x768) {
 			if (textBox.font.name.IndexOf("BRLNSDB_17") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_23") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_23") as Font;
 			}
 			else if (textBox.font.name.IndexOf("BRLNSDB_27") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_38") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_38") as Font;
 			}
 			if (updateLineSpace) {
 				textBox.lineSpacing = lineSpace_ipad;
@@ -83,12 +79,10 @@ public class FontControl : MonoBehaviour {
 		}
 		else if (Version.BestFitResolution == SupportedResolution.Resolution800x480) {
 			if (textBox.font.name.IndexOf("BRLNSDB_17") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_20") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_20") as Font;
 			}
 			else if (textBox.font.name.IndexOf("BRLNSDB_27") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_33") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_33") as Font;
 			}
 			if (updateLineSpace) {
 				textBox.lineSpacing = lineSpace_ipad;
@@ -97,12 +91,10 @@ public class FontControl : MonoBehaviour {
 		}
 		else if (Version.BestFitResolution == SupportedResolution.Resolution960x640) {
 			if (textBox.font.name.IndexOf("BRLNSDB_17") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_34") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_34") as Font;
 			}
 			else if (textBox.font.name.IndexOf("BRLNSDB_27") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_54") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_54") as Font;
 			}
 			if (updateLineSpace) {
 				textBox.lineSpacing = lineSpace_ipad;
@@ -120,24 +112,20 @@ public class FontControl : MonoBehaviour {
 			// At 1536 the fonts shrink, and the line spacing is left unchanged even when
 			// updateLineSpace is set.
 			if (textBox.font.name.IndexOf("BRLNSDB_17") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_11") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_11") as Font;
 			}
 			else if (textBox.font.name.IndexOf("BRLNSDB_27") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_16") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_16") as Font;
 			}
 		}
 		else {
 			// The fallback branch is the only one that uses lineSpace_iphone. Every other branch
 			// uses lineSpace_ipad.
 			if (textBox.font.name.IndexOf("BRLNSDB_17") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_8") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_8") as Font;
 			}
 			else if (textBox.font.name.IndexOf("BRLNSDB_27") > -1) {
-				Font tmpFont = Resources.Load("Font/BRLNSDB_12") as Font;
-				textBox.font = tmpFont;
+				textBox.font = Resources.Load("Font/BRLNSDB_12") as Font;
 			}
 			if (updateLineSpace) {
 				textBox.lineSpacing = lineSpace_iphone;

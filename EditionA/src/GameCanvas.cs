@@ -68,8 +68,8 @@ public class GameCanvas : MonoBehaviour {
         // The bridge is called only on Android; on other platforms only the log line is written.
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_StartSingleLevel1();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_StartSingleLevel1();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
 
@@ -78,8 +78,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("StartSingleLevel2");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_StartSingleLevel2();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_StartSingleLevel2();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
 
@@ -88,8 +88,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("StartSingleLevel3");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_StartSingleLevel3();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_StartSingleLevel3();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
 
@@ -98,8 +98,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("StartSingleLevel4");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_StartSingleLevel4();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_StartSingleLevel4();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
 
@@ -108,8 +108,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("EndSingleLevel1");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_EndSingleLevel1();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_EndSingleLevel1();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
 
@@ -118,8 +118,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("EndSingleLevel2");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_EndSingleLevel2();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_EndSingleLevel2();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
 
@@ -128,8 +128,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("EndSingleLevel3");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_EndSingleLevel3();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_EndSingleLevel3();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
 
@@ -138,8 +138,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("EndSingleLevel4");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_EndSingleLevel4();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_EndSingleLevel4();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
 
@@ -148,8 +148,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("StartBattleLevel1");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_StartBattleLevel1();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_StartBattleLevel1();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
 
@@ -159,8 +159,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("StartBattleLevel2");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_StartBattleLevel2();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_StartBattleLevel2();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
    
@@ -169,8 +169,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("StartBattleLevel3");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_StartBattleLevel3();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_StartBattleLevel3();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
     private void _SendAppStatRequest_StartBattleLevel4()
@@ -178,8 +178,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("StartBattleLevel4");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_StartBattleLevel4();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_StartBattleLevel4();
+            String result = Marshal.PtrToStringAnsi(ptr);
         }
     }
 
@@ -188,8 +188,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("EndBattleLevel1");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_EndBattleLevel1();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_EndBattleLevel1();
+            String result = Marshal.PtrToStringAnsi(ptr);
 
         }
     }
@@ -199,8 +199,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("EndBattleLevel2");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_EndBattleLevel2();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_EndBattleLevel2();
+            String result = Marshal.PtrToStringAnsi(ptr);
 
         }
     }
@@ -210,8 +210,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("EndBattleLevel3");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_EndBattleLevel3();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_EndBattleLevel3();
+            String result = Marshal.PtrToStringAnsi(ptr);
 
         }
     }
@@ -221,8 +221,8 @@ public class GameCanvas : MonoBehaviour {
         Debug.Log("EndBattleLevel4");
         if (Application.platform == RuntimePlatform.Android)
         {
-            IntPtr abc = SendAppStatRequest_EndBattleLevel4();
-            String result = Marshal.PtrToStringAnsi(abc);
+            IntPtr ptr = SendAppStatRequest_EndBattleLevel4();
+            String result = Marshal.PtrToStringAnsi(ptr);
 
         }
     }
@@ -557,7 +557,7 @@ public class GameCanvas : MonoBehaviour {
     /// <summary>
     /// Passing true turns all renderers and GUITextures off; false turns them back on.
     /// </summary>
-    private void DisableAllRenderer(bool enable)
+    private void DisableAllRenderer(bool disable)
     {
         UnityEngine.Object[] objs = Resources.FindObjectsOfTypeAll(typeof(Renderer));
         int count = 0;
@@ -566,7 +566,7 @@ public class GameCanvas : MonoBehaviour {
             if (oj != null)
             {
                 count++;
-                ((Renderer)oj).enabled = !enable;
+                ((Renderer)oj).enabled = !disable;
             }
         }
 
@@ -577,7 +577,7 @@ public class GameCanvas : MonoBehaviour {
             if (oj != null)
             {
                 count++;
-                ((GUITexture)oj).enabled = !enable;
+                ((GUITexture)oj).enabled = !disable;
             }
         }
     }

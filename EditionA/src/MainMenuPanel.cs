@@ -59,8 +59,8 @@ public class MainMenuPanel : MonoBehaviour
         Debug.Log("Show Ads");
 		
 		if( Application.platform == RuntimePlatform.Android ) {
-			IntPtr prt = ShowAds();
-			string a = Marshal.PtrToStringAnsi(prt);
+			IntPtr ptr = ShowAds();
+			string result = Marshal.PtrToStringAnsi(ptr);
 		}
 		
 		// Start of the 20 second window that Update checks before hiding the ads again.
@@ -73,8 +73,8 @@ public class MainMenuPanel : MonoBehaviour
         Debug.Log("Hide Ads");
 		
 		if( Application.platform == RuntimePlatform.Android ) {
-			IntPtr prt = HideAds();
-			string a = Marshal.PtrToStringAnsi(prt);
+			IntPtr ptr = HideAds();
+			string result = Marshal.PtrToStringAnsi(ptr);
 		}
 		
 		isShown = false;
@@ -85,8 +85,8 @@ public class MainMenuPanel : MonoBehaviour
 		Debug.Log("ShowAdsAtBottomRight");
 		
 		if( Application.platform == RuntimePlatform.Android ) {
-		    IntPtr prt = UpdateViewBottomRight();
-		    String a = Marshal.PtrToStringAnsi(prt);
+		    IntPtr ptr = UpdateViewBottomRight();
+		    String result = Marshal.PtrToStringAnsi(ptr);
 		}
   	}
 	
@@ -227,8 +227,7 @@ public class MainMenuPanel : MonoBehaviour
 		if(buttonObject.transform.gameObject.tag == "PlayerShip")
 			return;
 		
-		string tmp = buttonObject.transform.parent.name;
-		buttonID = Convert.ToInt32(tmp.Substring(5,1));
+		buttonID = Convert.ToInt32(buttonObject.transform.parent.name.Substring(5,1));
 
 		ProcessMenuButton();
 		

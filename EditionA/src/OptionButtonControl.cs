@@ -8,7 +8,7 @@ public class OptionButtonControl : MonoBehaviour
 {
     private GUIQuadObj quadObject;
     private GameObject buttonObject;
-    private OptionPanel inGamePanel;
+    private OptionPanel optionPanel;
 
     private OptionPanel.Option index;
     private OptionPanel.Option hitIndex;
@@ -33,7 +33,7 @@ public class OptionButtonControl : MonoBehaviour
         quadObject = buttonObject.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
         // The panel is looked up by scene path, so this throws if "UI/MainMenu" has no OptionPanel
         // when this object wakes.
-        inGamePanel = GameObject.Find("UI/MainMenu").GetComponent(typeof(OptionPanel)) as OptionPanel;
+        optionPanel = GameObject.Find("UI/MainMenu").GetComponent(typeof(OptionPanel)) as OptionPanel;
     }
 
     // Use this for initialization
@@ -118,7 +118,7 @@ public class OptionButtonControl : MonoBehaviour
                 switch (hitIndex)
                 {
                     case OptionPanel.Option.Back:
-                        inGamePanel.TouchOnOption(OptionPanel.Option.Back, lastTouch);
+                        optionPanel.TouchOnOption(OptionPanel.Option.Back, lastTouch);
                         break;
                     default:
                         break;
@@ -175,7 +175,7 @@ public class OptionButtonControl : MonoBehaviour
             switch (index)
             {
                 case OptionPanel.Option.Back:
-                    inGamePanel.PlayTrack(SoundManager.Track.UIArrow);
+                    optionPanel.PlayTrack(SoundManager.Track.UIArrow);
                     return;
                 default:
                     break;
@@ -186,25 +186,25 @@ public class OptionButtonControl : MonoBehaviour
         {
             case OptionPanel.Option.Back:
                 scaleChange = true;
-                inGamePanel.TouchOnOption(index, pTouch);
+                optionPanel.TouchOnOption(index, pTouch);
                 break;
             // Sliders cancel the pulse so the bar does not scale while it is dragged.
             case OptionPanel.Option.BarSFX:
                 scaleChange = false;
-                inGamePanel.AdjustBar(OptionPanel.Option.BarSFX, lastTouch);
+                optionPanel.AdjustBar(OptionPanel.Option.BarSFX, lastTouch);
                 break;
             case OptionPanel.Option.BarMusic:
                 scaleChange = false;
-                inGamePanel.AdjustBar(OptionPanel.Option.BarMusic, lastTouch);
+                optionPanel.AdjustBar(OptionPanel.Option.BarMusic, lastTouch);
                 break;
 
             case OptionPanel.Option.BarSen:
                 scaleChange = false;
-                inGamePanel.AdjustBar(OptionPanel.Option.BarSen, lastTouch);
+                optionPanel.AdjustBar(OptionPanel.Option.BarSen, lastTouch);
                 break;
             case OptionPanel.Option.ResetButton:
-                inGamePanel.PlayTrack(SoundManager.Track.UIArrow);
-                inGamePanel.TouchOnOption(index, pTouch);
+                optionPanel.PlayTrack(SoundManager.Track.UIArrow);
+                optionPanel.TouchOnOption(index, pTouch);
                 scaleChange = true;
                 break;
             default:
@@ -215,6 +215,6 @@ public class OptionButtonControl : MonoBehaviour
 
     public void onGUIMoved(Touch pTouch)
     {
-        inGamePanel.TouchOnOption(index, pTouch);
+        optionPanel.TouchOnOption(index, pTouch);
     }
 }

@@ -116,8 +116,7 @@ public class OptionPanel : MonoBehaviour
 		
         barMusic.gameObject.transform.parent.gameObject.SetActiveRecursively(enable);
         // force resume
-        InterfaceBuilder tInterfaceBuilder = barMusic.gameObject.transform.parent.gameObject.GetComponent(typeof(InterfaceBuilder)) as InterfaceBuilder;
-        tInterfaceBuilder.ForceStart();
+        (barMusic.gameObject.transform.parent.gameObject.GetComponent(typeof(InterfaceBuilder)) as InterfaceBuilder).ForceStart();
     }
 
     public void InitUI()

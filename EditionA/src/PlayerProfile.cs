@@ -42,18 +42,18 @@ public class PlayerProfile
 
 	public bool GetNewPlayer()
 	{
-		string text = "NewPlayer";
-		int num = 0;
-		if (PlayerPrefs.HasKey(text))
+		string keyName = "NewPlayer";
+		int newPlayer = 0;
+		if (PlayerPrefs.HasKey(keyName))
 		{
-			num = this.LoadInt(text);
+			newPlayer = this.LoadInt(keyName);
 		}
-		return num == 0;
+		return newPlayer == 0;
 	}
 
 	public void LoadRMS()
 	{
-		string text = "PlayerName";
+		string keyName = "PlayerName";
 		this.medalRecord = new ArrayList();
 		for (int i = 0; i < 10; i++)
 		{
@@ -63,10 +63,10 @@ public class PlayerProfile
 			{
 				// Key is the two-digit stage plus the medal index, e.g. stage 3, medal 1 gives
 				// "Medal031".
-				text = "Medal" + i.ToString("d2") + j;
-				if (PlayerPrefs.HasKey(text))
+				keyName = "Medal" + i.ToString("d2") + j;
+				if (PlayerPrefs.HasKey(keyName))
 				{
-					arrayList.Add(this.LoadInt(text));
+					arrayList.Add(this.LoadInt(keyName));
 				}
 			}
 			this.medalRecord.Add(arrayList);
@@ -74,8 +74,8 @@ public class PlayerProfile
 		this.finishStage = new ArrayList();
 		for (int k = 0; k < 10; k++)
 		{
-			text = "FinishStage" + k.ToString("d2");
-			if (PlayerPrefs.HasKey(text))
+			keyName = "FinishStage" + k.ToString("d2");
+			if (PlayerPrefs.HasKey(keyName))
 			{
 				if (Setting.IS_DEBUG)
 				{
@@ -83,14 +83,14 @@ public class PlayerProfile
 				}
 				else
 				{
-					this.finishStage.Add(this.LoadInt(text));
+					this.finishStage.Add(this.LoadInt(keyName));
 				}
 			}
 		}
 		this.gameSetting = new int[3];
-		this.gameSetting[0] = this.LoadInt("SEVolume");
-		this.gameSetting[1] = this.LoadInt("BGVolume");
-		this.gameSetting[2] = this.LoadInt("Sensitivity");
+		this.gameSetting[(int)PlayerProfile.GAME_SETTING_FIELD.SE_VOLUME] = this.LoadInt("SEVolume");
+		this.gameSetting[(int)PlayerProfile.GAME_SETTING_FIELD.BG_VOLUME] = this.LoadInt("BGVolume");
+		this.gameSetting[(int)PlayerProfile.GAME_SETTING_FIELD.SENSITIVITY] = this.LoadInt("Sensitivity");
 		this.ranking = new PlayerProfile.Profile[10];
 		for (int l = 0; l < 10; l++)
 		{
@@ -141,7 +141,7 @@ public class PlayerProfile
 		{
 			this.gameSetting[l] = 100;
 		}
-		this.gameSetting[2] = 50;
+		this.gameSetting[(int)PlayerProfile.GAME_SETTING_FIELD.SENSITIVITY] = 50;
 		this.SaveInt("SEVolume", 100);
 		this.SaveInt("BGVolume", 100);
 		this.SaveInt("Sensitivity", 50);
@@ -149,7 +149,7 @@ public class PlayerProfile
 		for (int m = 0; m < 10; m++)
 		{
 			this.ranking[m] = new PlayerProfile.Profile();
-			this.ranking[m].name = TextBuilder.GetText((TextBuilder.TEXT_STRING)(0x7D + m));
+			this.ranking[m].name = TextBuilder.GetText((TextBuilder.TEXT_STRING)((int)TextBuilder.TEXT_STRING.PLAYER_1 + m));
 			// Default scores fall by 200 per rank, from 3500 at rank 0 down to 1700 at rank 9.
 			this.ranking[m].score = (10 - m) * 200 + 1500;
 			this.SaveString("PlayerName" + m, this.ranking[m].name);
@@ -258,15 +258,15 @@ public class PlayerProfile
 
 	public bool GetUnlockMedal(int medal)
 	{
-		int num = 0;
-		while (num < 10)
+		int stage = 0;
+		while (stage < 10)
 		{
-			ArrayList arrayList = (ArrayList)this.medalRecord[num];
+			ArrayList arrayList = (ArrayList)this.medalRecord[stage];
 			if ((int)arrayList[medal] == 1)
 			{
 				return true;
 			}
-			num++;
+			stage++;
 		}
 		return false;
 	}

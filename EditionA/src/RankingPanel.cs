@@ -232,41 +232,41 @@ public class RankingPanel : MonoBehaviour
 		SetText(RankingFont.Title, "");
 		
 		PlayerProfile.Profile item;
-		string names1 = "";
-		string names2 = "";
+		string ranks = "";
+		string names = "";
 		string scores = "";
 		
 		for(int i = 0;i<5;i++)
 		{
 			item = playerProfile.GetRanking(i);
-			names1 += (i+1)+".\n";
-			names2 += item.name+"\n";
+			ranks += (i+1)+".\n";
+			names += item.name+"\n";
 			scores += item.score+"\n";
 		}
 		
 		//font
-		SetText(RankingFont.Rank5, names1);
+		SetText(RankingFont.Rank5, ranks);
 		SetPos(RankingFont.Rank5, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_RANK_NUM1));
-		SetText(RankingFont.Rank5Name, names2);
+		SetText(RankingFont.Rank5Name, names);
 		SetPos(RankingFont.Rank5Name, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_RANK_NAME1));
 		SetText(RankingFont.Rank5Score, scores);
 		SetPos(RankingFont.Rank5Score, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_RANK_SCORE1));
 		
-		names1 = "";
-		names2 = "";
+		ranks = "";
+		names = "";
 		scores = "";
 		for(int i = 5; i < 10; i++)
 		{
 			item = playerProfile.GetRanking(i);
-			names1 += (i+1)+".\n";
-			names2 += item.name+"\n";
+			ranks += (i+1)+".\n";
+			names += item.name+"\n";
 			scores += item.score+"\n";
 		}
 		
 		//font
-		SetText(RankingFont.Rank10, names1);
+		SetText(RankingFont.Rank10, ranks);
 		SetPos(RankingFont.Rank10, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_RANK_NUM2));
-		SetText(RankingFont.Rank10Name, names2);
+		SetText(RankingFont.Rank10Name, names);
 		SetPos(RankingFont.Rank10Name, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_RANK_NAME2));
 		SetText(RankingFont.Rank10Score, scores);
 		SetPos(RankingFont.Rank10Score, TextBuilder.GetTextPos(TextBuilder.TEXT_STRING.INGAME_RANK_SCORE2));

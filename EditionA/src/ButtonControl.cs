@@ -113,7 +113,7 @@ public class ButtonControl : MonoBehaviour {
 				}
 				else {
 					if (this.hitIndex != 5) {
-						if (index == 8 || index == 11) {
+						if (index == (int)InGamePanel.ButtonIndex.Pause || index == (int)InGamePanel.ButtonIndex.StartButton) {
 							return; //No need translate
 						}
 						if (inGamePanel.GetOptionEnable() == 1 || this.hitIndex == 11
@@ -123,7 +123,7 @@ public class ButtonControl : MonoBehaviour {
 						else if (this.hitIndex == -1 && this.scene.GetActionPoint() <= 0) {
 							this.scaleChange = true;
 						}
-						else if (this.index != 25) {
+						else if (this.index != (int)InGamePanel.ButtonIndex.OptionBack) {
 							scene.DoActionCammond(this.hitIndex);
 						}
 					}
@@ -192,17 +192,17 @@ public class ButtonControl : MonoBehaviour {
 		// Option values 1 and 2 both route touches to the option handlers instead of the action
 		// buttons.
 		if (inGamePanel.GetOptionEnable() == 1 || inGamePanel.GetOptionEnable() == 2) {
-			if (this.index >= 22  && this.index <= 24) { //Option selection enable
+			if (this.index >= (int)InGamePanel.ButtonIndex.Bar01  && this.index <= (int)InGamePanel.ButtonIndex.Bar03) { //Option selection enable
 				inGamePanel.TouchOnOption((InGamePanel.ButtonIndex)index, pTouch);
 			}
-			else if (index == 21 || index == 11){
+			else if (index == (int)InGamePanel.ButtonIndex.OptionMain || index == (int)InGamePanel.ButtonIndex.StartButton){
 				this.SetScaleChange(true, false);
 				this.hitIndex = index;
-				if (index == 11) {
+				if (index == (int)InGamePanel.ButtonIndex.StartButton) {
 					inGamePanel.TouchOnOption((InGamePanel.ButtonIndex)this.hitIndex, lastTouch);
 				}
 			}
-			else if (this.index == 8 || this.index == 25) {
+			else if (this.index == (int)InGamePanel.ButtonIndex.Pause || this.index == (int)InGamePanel.ButtonIndex.OptionBack) {
 				this.SetScaleChange(true, false);
 				inGamePanel.TouchOnOption((InGamePanel.ButtonIndex)this.index, lastTouch);
 			}
@@ -219,10 +219,10 @@ public class ButtonControl : MonoBehaviour {
 				}
 			}
 			
-			if ((this.index == 5 || this.index == 8) && inGamePanel.GetPauseEndValid()) {
+			if ((this.index == (int)InGamePanel.ButtonIndex.EndTurn || this.index == (int)InGamePanel.ButtonIndex.Pause) && inGamePanel.GetPauseEndValid()) {
 				this.SetScaleChange(true, false);
 				this.hitIndex = this.index; 
-				if (this.index == 8) {
+				if (this.index == (int)InGamePanel.ButtonIndex.Pause) {
 					inGamePanel.TouchOnOption((InGamePanel.ButtonIndex)this.hitIndex, lastTouch);
 				}
 			}
@@ -238,7 +238,7 @@ public class ButtonControl : MonoBehaviour {
 				inGamePanel.TouchRank(this.index, lastTouch);
 			}
 			
-			if (this.index == 11) {
+			if (this.index == (int)InGamePanel.ButtonIndex.StartButton) {
 				scene.DoActionCammond(this.hitIndex);
 			}
 		}

@@ -437,46 +437,46 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                         // the row y = Screen.height - 40. On 800x480, bgPos is (400, 215), so
                         // POINTLIST1 is (256, 440). The later entries step by 59: 315, 374, 433,
                         // 492.
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST1)] = new UnityEngine.Vector2(((float)(bgPos.x - 357 + 213)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST1)] = new UnityEngine.Vector2((bgPos.x - 357 + 213), ((float)(((UnityEngine.Screen.height - 4) - 36))));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST2)] = new UnityEngine.Vector2(((float)((bgPos.x - 357 + 213) + 59)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST3)] = new UnityEngine.Vector2(((float)((bgPos.x - 357 + 213) + 118)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST4)] = new UnityEngine.Vector2(((float)((bgPos.x - 357 + 213) + 177)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST5)] = new UnityEngine.Vector2(((float)((bgPos.x - 357 + 213) + 236)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_PT)] = new UnityEngine.Vector2(((float)(bgPos.x - 357 + 100)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE1)] = new UnityEngine.Vector2(((float)(bgPos.x + 195)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_PT)] = new UnityEngine.Vector2((bgPos.x - 357 + 100), ((float)(((UnityEngine.Screen.height - 4) - 36))));
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE1)] = new UnityEngine.Vector2((bgPos.x + 195), ((float)(((UnityEngine.Screen.height - 4) - 36))));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE2)] = new UnityEngine.Vector2(((float)((bgPos.x + 195) + 20)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE3)] = new UnityEngine.Vector2(((float)((bgPos.x + 195) + 40)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE4)] = new UnityEngine.Vector2(((float)((bgPos.x + 195) + 60)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN1)] = new UnityEngine.Vector2(((float)(bgPos.x - 238)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN1)] = new UnityEngine.Vector2((bgPos.x - 238), ((float)(((UnityEngine.Screen.height - 4) - 36))));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN2)] = new UnityEngine.Vector2(((float)((bgPos.x - 238) + 20)), ((float)(((UnityEngine.Screen.height - 4) - 36))));
                         // GetSizeBackground is (376, 175) for Resolution800x480. Here y = bgPos.y - 175
                         // + 10, which is 50 on 800x480, and x = 400 - 109 = 291.
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_RETURN_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 109)), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 10)));
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_RETURN_BUTTON)] = new UnityEngine.Vector2((bgPos.x - 109), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 10)));
                         // x = bgPos.x - 107. y = bgPos.y + 175 - 100 + 2 - 16 - 4. On 800x480 that
                         // gives (293, 272). MUSIC and SEN use the same formula 70 and 140 lower,
                         // at 202 and 132.
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_SFX_TOUCH)] = new UnityEngine.Vector2(((float)((bgPos.x + 70) - 177)), ((float)((((bgPos.y + InterfaceBuilder.GetSizeBackground.y) - 100) + 2) - 16 - 4)));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_MUSIC_TOUCH)] = new UnityEngine.Vector2(((float)((bgPos.x + 70) - 177)), ((float)((((bgPos.y + InterfaceBuilder.GetSizeBackground.y) - 170) + 2) - 16 - 4)));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_SEN_TOUCH)] = new UnityEngine.Vector2(((float)((bgPos.x + 70) - 177)), ((float)((((bgPos.y + InterfaceBuilder.GetSizeBackground.y) - 240) + 2) - 16 - 4)));
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_RANK_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 75)), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 7)));
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_RANK_BUTTON)] = new UnityEngine.Vector2((bgPos.x - 75), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 7)));
                         // x = bgPos.x - 376 + 47. On 800x480 that gives (71, 50). This is the only
                         // Resolution800x480 entry that uses the full background width rather than half
                         // of it.
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_BACK_BUTTON)] = new UnityEngine.Vector2((((float)(bgPos.x - InterfaceBuilder.GetSizeBackground.x)) + 37 + 10), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 10)));
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_BACK_BUTTON)] = new UnityEngine.Vector2(((bgPos.x - InterfaceBuilder.GetSizeBackground.x) + 37 + 10), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 10)));
                         // bgPos.y is already a float here, so no cast is needed. On 800x480 this
                         // is (355, 208).
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_END_TURN)] = new UnityEngine.Vector2(((float)(bgPos.x - 45)), ((bgPos.y + 5) - 12));
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_END_TURN)] = new UnityEngine.Vector2((bgPos.x - 45), ((bgPos.y + 5) - 12));
                         // The action-bar buttons follow bgPos horizontally but use fixed y values
                         // (29, 30, 44), so they stay pinned near the screen bottom whatever the
                         // height.
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_BACK)] = new UnityEngine.Vector2(((float)(bgPos.x - 330)), 29f);
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_MOVE)] = new UnityEngine.Vector2(((float)(bgPos.x - 215)), 30f);
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_WEAPON)] = new UnityEngine.Vector2(((float)(bgPos.x - 60)), 44f);
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_INPUT_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 80)), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 10)));
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_BACK)] = new UnityEngine.Vector2((bgPos.x - 330), 29f);
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_MOVE)] = new UnityEngine.Vector2((bgPos.x - 215), 30f);
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_WEAPON)] = new UnityEngine.Vector2((bgPos.x - 60), 44f);
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_INPUT_BUTTON)] = new UnityEngine.Vector2((bgPos.x - 80), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 10)));
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_BAR_SIZE)] = new UnityEngine.Vector2(0f, 61f);
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_DIGIT_CHAR_INIT_UV)] = new UnityEngine.Vector2(716f, 280f);
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_LEFT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x - 130)), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 30)));
-                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_RIGHT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x + 130)), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 30)));
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_LEFT_ARROW)] = new UnityEngine.Vector2((bgPos.x - 130), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 30)));
+                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_RIGHT_ARROW)] = new UnityEngine.Vector2((bgPos.x + 130), ((float)((bgPos.y - InterfaceBuilder.GetSizeBackground.y) + 30)));
                         // Half the background width (188) shifts the fleet arrows right of center.
                         // On 800x480: left arrow (458, 330), right arrow (718, 330).
                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_LEFT_ARROW)] = new UnityEngine.Vector2(((float)((bgPos.x + (InterfaceBuilder.GetSizeBackground.x / 2f)) - 130)), ((float)(((bgPos.y + InterfaceBuilder.GetSizeBackground.y) - 30) - 30)));
@@ -613,42 +613,42 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                                     // On 320x240, Screen.height - 21 is 219, so POINTLIST1 is (95,
                                     // 219). The x steps are uneven (25, 26, 26, 26) and must be
                                     // kept as listed.
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST1)] = new UnityEngine.Vector2(((float)(bgPos.x - 70)), ((float)(UnityEngine.Screen.height - 21)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST2)] = new UnityEngine.Vector2(((float)(bgPos.x - 45)), ((float)(UnityEngine.Screen.height - 21)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST3)] = new UnityEngine.Vector2(((float)(bgPos.x - 19)), ((float)(UnityEngine.Screen.height - 21)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST4)] = new UnityEngine.Vector2(((float)(bgPos.x + 7)), ((float)(UnityEngine.Screen.height - 21)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST5)] = new UnityEngine.Vector2(((float)(bgPos.x + 33)), ((float)(UnityEngine.Screen.height - 21)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_PT)] = new UnityEngine.Vector2(((float)(bgPos.x + 131)), ((float)(UnityEngine.Screen.height - 22)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE1)] = new UnityEngine.Vector2(((float)(bgPos.x + 69)), ((float)(UnityEngine.Screen.height - 26)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE2)] = new UnityEngine.Vector2(((float)(bgPos.x + 79)), ((float)(UnityEngine.Screen.height - 26)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE3)] = new UnityEngine.Vector2(((float)(bgPos.x + 89)), ((float)(UnityEngine.Screen.height - 26)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE4)] = new UnityEngine.Vector2(((float)(bgPos.x + 99)), ((float)(UnityEngine.Screen.height - 26)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN1)] = new UnityEngine.Vector2(((float)(bgPos.x - 121)), ((float)(UnityEngine.Screen.height - 26)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN2)] = new UnityEngine.Vector2(((float)(bgPos.x - 112)), ((float)(UnityEngine.Screen.height - 26)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_RETURN_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 35)), ((float)(bgPos.y - 95)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_SFX_TOUCH)] = new UnityEngine.Vector2(((float)(bgPos.x - 34)), ((float)(bgPos.y + 23)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_MUSIC_TOUCH)] = new UnityEngine.Vector2(((float)(bgPos.x - 34)), ((float)(bgPos.y - 14)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_SEN_TOUCH)] = new UnityEngine.Vector2(((float)(bgPos.x - 34)), ((float)(bgPos.y - 51)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_RANK_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 35)), ((float)(bgPos.y - 93)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_BACK_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 128)), ((float)(bgPos.y - 95)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_END_TURN)] = new UnityEngine.Vector2(((float)(bgPos.x - 14)), ((float)(bgPos.y - 29)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_BACK)] = new UnityEngine.Vector2(((float)(bgPos.x - 147)), 11f);
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_MOVE)] = new UnityEngine.Vector2(((float)(bgPos.x - 91)), 10f);
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_WEAPON)] = new UnityEngine.Vector2(((float)(bgPos.x - 35)), 10f);
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_INPUT_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 38)), ((float)(bgPos.y - 93)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST1)] = new UnityEngine.Vector2((bgPos.x - 70), ((float)(UnityEngine.Screen.height - 21)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST2)] = new UnityEngine.Vector2((bgPos.x - 45), ((float)(UnityEngine.Screen.height - 21)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST3)] = new UnityEngine.Vector2((bgPos.x - 19), ((float)(UnityEngine.Screen.height - 21)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST4)] = new UnityEngine.Vector2((bgPos.x + 7), ((float)(UnityEngine.Screen.height - 21)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST5)] = new UnityEngine.Vector2((bgPos.x + 33), ((float)(UnityEngine.Screen.height - 21)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_PT)] = new UnityEngine.Vector2((bgPos.x + 131), ((float)(UnityEngine.Screen.height - 22)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE1)] = new UnityEngine.Vector2((bgPos.x + 69), ((float)(UnityEngine.Screen.height - 26)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE2)] = new UnityEngine.Vector2((bgPos.x + 79), ((float)(UnityEngine.Screen.height - 26)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE3)] = new UnityEngine.Vector2((bgPos.x + 89), ((float)(UnityEngine.Screen.height - 26)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE4)] = new UnityEngine.Vector2((bgPos.x + 99), ((float)(UnityEngine.Screen.height - 26)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN1)] = new UnityEngine.Vector2((bgPos.x - 121), ((float)(UnityEngine.Screen.height - 26)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN2)] = new UnityEngine.Vector2((bgPos.x - 112), ((float)(UnityEngine.Screen.height - 26)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_RETURN_BUTTON)] = new UnityEngine.Vector2((bgPos.x - 35), (bgPos.y - 95));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_SFX_TOUCH)] = new UnityEngine.Vector2((bgPos.x - 34), (bgPos.y + 23));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_MUSIC_TOUCH)] = new UnityEngine.Vector2((bgPos.x - 34), (bgPos.y - 14));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_SEN_TOUCH)] = new UnityEngine.Vector2((bgPos.x - 34), (bgPos.y - 51));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_RANK_BUTTON)] = new UnityEngine.Vector2((bgPos.x - 35), (bgPos.y - 93));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_BACK_BUTTON)] = new UnityEngine.Vector2((bgPos.x - 128), (bgPos.y - 95));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_END_TURN)] = new UnityEngine.Vector2((bgPos.x - 14), (bgPos.y - 29));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_BACK)] = new UnityEngine.Vector2((bgPos.x - 147), 11f);
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_MOVE)] = new UnityEngine.Vector2((bgPos.x - 91), 10f);
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_WEAPON)] = new UnityEngine.Vector2((bgPos.x - 35), 10f);
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_INPUT_BUTTON)] = new UnityEngine.Vector2((bgPos.x - 38), (bgPos.y - 93));
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_BAR_SIZE)] = new UnityEngine.Vector2(0f, 40f);
                                     // Resolution320x240_480320Resource stores (0, 0) for the digit UV origin, while
                                     // resolutions 0, 1, 2 and 4 store (716, 280).
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_DIGIT_CHAR_INIT_UV)] = new UnityEngine.Vector2(0f, 0f);
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_LEFT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x - 48)), ((float)(bgPos.y - 86)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_RIGHT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x + 31)), ((float)(bgPos.y - 86)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_LEFT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x + 20)), ((float)(bgPos.y + 31)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_RIGHT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x + 120)), ((float)(bgPos.y + 31)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM3)] = new UnityEngine.Vector2(((float)(bgPos.x + 60)), ((float)(bgPos.y + 7)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM4)] = new UnityEngine.Vector2(((float)(bgPos.x + 60)), ((float)(bgPos.y - 28)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM5)] = new UnityEngine.Vector2(((float)(bgPos.x + 103)), ((float)(bgPos.y - 28)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM6)] = new UnityEngine.Vector2(((float)(bgPos.x + 64)), ((float)(bgPos.y - 60)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_STAR_INIT)] = new UnityEngine.Vector2(((float)(bgPos.x + 64)), ((float)(bgPos.y + 9)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_LEFT_ARROW)] = new UnityEngine.Vector2((bgPos.x - 48), (bgPos.y - 86));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_RIGHT_ARROW)] = new UnityEngine.Vector2((bgPos.x + 31), (bgPos.y - 86));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_LEFT_ARROW)] = new UnityEngine.Vector2((bgPos.x + 20), (bgPos.y + 31));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_RIGHT_ARROW)] = new UnityEngine.Vector2((bgPos.x + 120), (bgPos.y + 31));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM3)] = new UnityEngine.Vector2((bgPos.x + 60), (bgPos.y + 7));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM4)] = new UnityEngine.Vector2((bgPos.x + 60), (bgPos.y - 28));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM5)] = new UnityEngine.Vector2((bgPos.x + 103), (bgPos.y - 28));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM6)] = new UnityEngine.Vector2((bgPos.x + 64), (bgPos.y - 60));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_STAR_INIT)] = new UnityEngine.Vector2((bgPos.x + 64), (bgPos.y + 9));
                                     InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_STAR_SIZE)] = new UnityEngine.Vector2(11f, -15f);
                                     // This overwrites MORE_BG after every other entry has used the
                                     // earlier value. On 320x240 the other entries are based on
@@ -656,9 +656,9 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                                     // this line above any bgPos use has no effect, because bgPos
                                     // is a copy. Changing the first MORE_BG assignment, however,
                                     // moves everything.
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_BG)] = new UnityEngine.Vector2(((float)(bgPos.x - 2)), ((float)(bgPos.y + 1)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_LEFT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x - 2)), ((float)(bgPos.y + 22)));
-                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_RIGHT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x + 110)), ((float)(bgPos.y + 22)));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_BG)] = new UnityEngine.Vector2((bgPos.x - 2), (bgPos.y + 1));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_LEFT_ARROW)] = new UnityEngine.Vector2((bgPos.x - 2), (bgPos.y + 22));
+                                    InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_RIGHT_ARROW)] = new UnityEngine.Vector2((bgPos.x + 110), (bgPos.y + 22));
                                     // The popup entries are stored raw, not screen-converted.
                                     // Resolution480x320 and Resolution320x240_480320Resource use the .5 y values (976.5, 1019.5),
                                     // while Resolution960x640 uses whole values (977, 1020).
@@ -679,48 +679,48 @@ public partial class InterfaceBuilder : UnityEngine.MonoBehaviour {
                                         UnityEngine.Vector2 bgPos = InterfaceBuilder.GetUIPos(InterfaceBuilder.UI_INDEX.MORE_BG);
                                         // On 1024x768 POINTLIST1 is (468, 755). The five point
                                         // entries step by 18 in x.
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST1)] = new UnityEngine.Vector2(((float)(bgPos.x - 44)), ((float)(UnityEngine.Screen.height - 13)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST2)] = new UnityEngine.Vector2(((float)(bgPos.x - 26)), ((float)(UnityEngine.Screen.height - 13)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST3)] = new UnityEngine.Vector2(((float)(bgPos.x - 8)), ((float)(UnityEngine.Screen.height - 13)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST4)] = new UnityEngine.Vector2(((float)(bgPos.x + 10)), ((float)(UnityEngine.Screen.height - 13)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST5)] = new UnityEngine.Vector2(((float)(bgPos.x + 28)), ((float)(UnityEngine.Screen.height - 13)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_PT)] = new UnityEngine.Vector2(((float)(bgPos.x - 27)), ((float)(UnityEngine.Screen.height - 13)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE1)] = new UnityEngine.Vector2(((float)(bgPos.x + 62)), ((float)(UnityEngine.Screen.height - 12)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE2)] = new UnityEngine.Vector2(((float)(bgPos.x + 68)), ((float)(UnityEngine.Screen.height - 12)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE3)] = new UnityEngine.Vector2(((float)(bgPos.x + 74)), ((float)(UnityEngine.Screen.height - 12)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE4)] = new UnityEngine.Vector2(((float)(bgPos.x + 80)), ((float)(UnityEngine.Screen.height - 12)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN1)] = new UnityEngine.Vector2(((float)(bgPos.x - 75)), ((float)(UnityEngine.Screen.height - 12)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN2)] = new UnityEngine.Vector2(((float)(bgPos.x - 70)), ((float)(UnityEngine.Screen.height - 12)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST1)] = new UnityEngine.Vector2((bgPos.x - 44), ((float)(UnityEngine.Screen.height - 13)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST2)] = new UnityEngine.Vector2((bgPos.x - 26), ((float)(UnityEngine.Screen.height - 13)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST3)] = new UnityEngine.Vector2((bgPos.x - 8), ((float)(UnityEngine.Screen.height - 13)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST4)] = new UnityEngine.Vector2((bgPos.x + 10), ((float)(UnityEngine.Screen.height - 13)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_POINTLIST5)] = new UnityEngine.Vector2((bgPos.x + 28), ((float)(UnityEngine.Screen.height - 13)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_PT)] = new UnityEngine.Vector2((bgPos.x - 27), ((float)(UnityEngine.Screen.height - 13)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE1)] = new UnityEngine.Vector2((bgPos.x + 62), ((float)(UnityEngine.Screen.height - 12)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE2)] = new UnityEngine.Vector2((bgPos.x + 68), ((float)(UnityEngine.Screen.height - 12)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE3)] = new UnityEngine.Vector2((bgPos.x + 74), ((float)(UnityEngine.Screen.height - 12)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_SCORE4)] = new UnityEngine.Vector2((bgPos.x + 80), ((float)(UnityEngine.Screen.height - 12)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN1)] = new UnityEngine.Vector2((bgPos.x - 75), ((float)(UnityEngine.Screen.height - 12)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_STAT_TURN2)] = new UnityEngine.Vector2((bgPos.x - 70), ((float)(UnityEngine.Screen.height - 12)));
                                         // All the option and menu entries below are offsets from
                                         // bgPos. Changing the MORE_BG formula above moves them all
                                         // together.
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_RETURN_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 33)), ((float)(bgPos.y - 103)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_SFX_TOUCH)] = new UnityEngine.Vector2(((float)(bgPos.x - 22)), ((float)(bgPos.y - 6)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_MUSIC_TOUCH)] = new UnityEngine.Vector2(((float)(bgPos.x - 22)), ((float)(bgPos.y - 32)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_SEN_TOUCH)] = new UnityEngine.Vector2(((float)(bgPos.x - 22)), ((float)(bgPos.y - 60)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_RANK_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 25)), ((float)(bgPos.y - 104)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_BACK_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 111)), ((float)(bgPos.y - 102)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_END_TURN)] = new UnityEngine.Vector2(((float)(bgPos.x - 16)), ((float)(bgPos.y - 41)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_BACK)] = new UnityEngine.Vector2(((float)(bgPos.x - 150)), 8f);
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_MOVE)] = new UnityEngine.Vector2(((float)(bgPos.x - 115)), 6f);
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_WEAPON)] = new UnityEngine.Vector2(((float)(bgPos.x - 65)), 11f);
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_INPUT_BUTTON)] = new UnityEngine.Vector2(((float)(bgPos.x - 25)), ((float)(bgPos.y - 102)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_RETURN_BUTTON)] = new UnityEngine.Vector2((bgPos.x - 33), (bgPos.y - 103));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_SFX_TOUCH)] = new UnityEngine.Vector2((bgPos.x - 22), (bgPos.y - 6));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_MUSIC_TOUCH)] = new UnityEngine.Vector2((bgPos.x - 22), (bgPos.y - 32));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_OPTION_SEN_TOUCH)] = new UnityEngine.Vector2((bgPos.x - 22), (bgPos.y - 60));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_RANK_BUTTON)] = new UnityEngine.Vector2((bgPos.x - 25), (bgPos.y - 104));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_BACK_BUTTON)] = new UnityEngine.Vector2((bgPos.x - 111), (bgPos.y - 102));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_END_TURN)] = new UnityEngine.Vector2((bgPos.x - 16), (bgPos.y - 41));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_BACK)] = new UnityEngine.Vector2((bgPos.x - 150), 8f);
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_MOVE)] = new UnityEngine.Vector2((bgPos.x - 115), 6f);
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_WEAPON)] = new UnityEngine.Vector2((bgPos.x - 65), 11f);
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_INPUT_BUTTON)] = new UnityEngine.Vector2((bgPos.x - 25), (bgPos.y - 102));
                                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_ACTION_BAR_SIZE)] = new UnityEngine.Vector2(0f, 61f);
                                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.INGAME_DIGIT_CHAR_INIT_UV)] = new UnityEngine.Vector2(716f, 280f);
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_LEFT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x - 36)), ((float)(bgPos.y - 94)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_RIGHT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x + 33)), ((float)(bgPos.y - 94)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_LEFT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x + 16)), ((float)(bgPos.y + 27)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_RIGHT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x + 96)), ((float)(bgPos.y + 26)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_LEFT_ARROW)] = new UnityEngine.Vector2((bgPos.x - 36), (bgPos.y - 94));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_RIGHT_ARROW)] = new UnityEngine.Vector2((bgPos.x + 33), (bgPos.y - 94));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_LEFT_ARROW)] = new UnityEngine.Vector2((bgPos.x + 16), (bgPos.y + 27));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_RIGHT_ARROW)] = new UnityEngine.Vector2((bgPos.x + 96), (bgPos.y + 26));
                                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM3)] = new UnityEngine.Vector2(0f, 0f);
                                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM4)] = new UnityEngine.Vector2(0f, 0f);
                                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM5)] = new UnityEngine.Vector2(0f, 0f);
                                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_TUT_P2_ITEM6)] = new UnityEngine.Vector2(0f, 0f);
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_STAR_INIT)] = new UnityEngine.Vector2(((float)(bgPos.x + 46)), ((float)(bgPos.y - 10)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_STAR_INIT)] = new UnityEngine.Vector2((bgPos.x + 46), (bgPos.y - 10));
                                         // The star step (11, -11) is stored raw, unlike the
                                         // positions, which depend on bgPos.
                                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.MORE_FLEET_STAR_SIZE)] = new UnityEngine.Vector2(11f, -11f);
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_LEFT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x + 5)), ((float)(bgPos.y + 13)));
-                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_RIGHT_ARROW)] = new UnityEngine.Vector2(((float)(bgPos.x + 90)), ((float)(bgPos.y + 14)));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_LEFT_ARROW)] = new UnityEngine.Vector2((bgPos.x + 5), (bgPos.y + 13));
+                                        InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.RANK_RIGHT_ARROW)] = new UnityEngine.Vector2((bgPos.x + 90), (bgPos.y + 14));
                                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_RED_ON)] = new UnityEngine.Vector2(423f, 122f);
                                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_RED_OFF)] = new UnityEngine.Vector2(666f, 122f);
                                         InterfaceBuilder.uiPosList[((int)InterfaceBuilder.UI_INDEX.POPUP_TAP_YELLOW_ON)] = new UnityEngine.Vector2(423f, 183f);

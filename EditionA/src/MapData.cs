@@ -382,715 +382,715 @@ public class MapData : MonoBehaviour
             case ObjectIndex.Land01:
                 for(j=0; j<2; ++j)
                     for(i=0; i<3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y-2.0f));
                 break;
             // 3x2 block with three cells wrapping its lower left corner: 9 cells.
             case ObjectIndex.Land02:
                 for(j=0; j<2; ++j)
                     for(i=0; i<3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x-1.0f, (float)pos.y-1.0f));
-                tempMap.Add(new Vector2((float)pos.x-1.0f, (float)pos.y-2.0f));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x-1.0f, pos.y-1.0f));
+                tempMap.Add(new Vector2(pos.x-1.0f, pos.y-2.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y-2.0f));
                 break;
             // 2x2 block plus one cell below the left column: 5 cells.
             case ObjectIndex.Land03:
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y-2.0f));
                 break;
             // Two 2x2 blocks, the lower one shifted one column right: 8 cells.
             case ObjectIndex.Land04:
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+1.0f+(float)i, (float)pos.y-2.0f-(float)j));
+                        tempMap.Add(new Vector2(pos.x+1.0f+(float)i, pos.y-2.0f-(float)j));
                 break;
             // 2x2 block starting one column right of pos, plus pos itself and one cell below the
             // right column: 6 cells.
             case ObjectIndex.Land05:
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+1.0f+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+1.0f+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y-2.0f));
                 break;
             // Plain 3x2 block: 6 cells.
             case ObjectIndex.Land06:
                 for(j=0; j<2; ++j)
                     for(i=0; i<3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Pos plus a 2x2 block below it and to its left, covering x-2 to x-1 and y-1 to y-2: 5
             // cells.
             case ObjectIndex.Land07:
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y));
+                tempMap.Add(new Vector2(pos.x, pos.y));
                 for(j=0; j<2; ++j)
                     for(i=-2; i<0; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-1.0f-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-1.0f-(float)j));
                 break;
             // 2x2 block plus one cell to the right of the top row and one below the left column: 6
             // cells.
             case ObjectIndex.Land08:
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y));
+                tempMap.Add(new Vector2(pos.x, pos.y-2.0f));
                 break;
             // 2x2 block plus a 2x2 block two columns left and one row lower: 8 cells.
             case ObjectIndex.Land09:
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x-2.0f+(float)i, (float)pos.y-1.0f-(float)j));
+                        tempMap.Add(new Vector2(pos.x-2.0f+(float)i, pos.y-1.0f-(float)j));
                 break;
             // Plain 2x3 block, two wide and three tall: 6 cells.
             case ObjectIndex.Land10:
                 for(j=0; j<3; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // 2x3 block plus one cell right of its bottom row: 7 cells.
             case ObjectIndex.Land11:
                 for(j=0; j<3; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y-2.0f));
                 break;
             // 3x2 block anchored below and left of pos, plus pos, the cell right of pos and the
             // cell below that: 9 cells.
             case ObjectIndex.Land12:
                 for(j=0; j<2; ++j)
                     for(i=0; i<3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x-2.0f+(float)i, (float)pos.y-1.0f-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y));
-                tempMap.Add(new Vector2((float)pos.x+1.0f, (float)pos.y));
-                tempMap.Add(new Vector2((float)pos.x+1.0f, (float)pos.y-1.0f));
+                        tempMap.Add(new Vector2(pos.x-2.0f+(float)i, pos.y-1.0f-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y));
+                tempMap.Add(new Vector2(pos.x+1.0f, pos.y));
+                tempMap.Add(new Vector2(pos.x+1.0f, pos.y-1.0f));
                 break;
             // 2x2 block plus one cell right of its lower row: 5 cells.
             case ObjectIndex.Land13:
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y-1.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y-1.0f));
                 break;
             // 2x2 block one row below pos, plus pos and one cell at (x+2, y-2): 6 cells.
             case ObjectIndex.Land14:
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-1.0f-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-1.0f-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y-2.0f));
                 break;
             // 2x3 block plus the two cells left of its lower rows: 8 cells.
             case ObjectIndex.Land15:
                 for(j=0; j<3; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x-1.0f, (float)pos.y-1.0f));
-                tempMap.Add(new Vector2((float)pos.x-1.0f, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x-1.0f, pos.y-1.0f));
+                tempMap.Add(new Vector2(pos.x-1.0f, pos.y-2.0f));
                 break;
             // 2x2 block plus three cells wrapping its lower left: 7 cells.
             case ObjectIndex.Land16:
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x-1.0f, (float)pos.y-1.0f));
-                tempMap.Add(new Vector2((float)pos.x-1.0f, (float)pos.y-2.0f));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x-1.0f, pos.y-1.0f));
+                tempMap.Add(new Vector2(pos.x-1.0f, pos.y-2.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y-2.0f));
                 break;
             // Plain 3x3 block: 9 cells.
             case ObjectIndex.Land17:
                 for(j=0; j<3; ++j)
                     for(i=0; i<3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // 2x2 block at (x-1, y-1), plus pos: 5 cells.
             case ObjectIndex.Land18:
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x-1.0f+(float)i, (float)pos.y-1.0f-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y));
+                        tempMap.Add(new Vector2(pos.x-1.0f+(float)i, pos.y-1.0f-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y));
                 break;
             // 2x2 block plus three cells filling its lower right to make a 3x3 with two corners
             // missing: 7 cells.
             case ObjectIndex.Land19:
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y-1.0f));
-                tempMap.Add(new Vector2((float)pos.x+1.0f, (float)pos.y-2.0f));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y-1.0f));
+                tempMap.Add(new Vector2(pos.x+1.0f, pos.y-2.0f));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y-2.0f));
                 break;
             // 3x2 block plus two cells under its right two columns: 8 cells.
             case ObjectIndex.Land20:
                 for(j=0; j<2; ++j)
                     for(i=0; i<3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+1.0f, (float)pos.y-2.0f));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+1.0f, pos.y-2.0f));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y-2.0f));
                 break;
             // Plain 2x2 block: 4 cells.
             case ObjectIndex.Land21:
                 for(j=0; j<2; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Two cells stacked vertically.
             case ObjectIndex.Land22:
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-1.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y));
+                tempMap.Add(new Vector2(pos.x, pos.y-1.0f));
                 break;
             // Large piece built in bands from top to bottom. The 8-wide band spans x-2 to x+5 and
             // rows y-3 to y-6.
             case ObjectIndex.Land23:
                 for(j=0; j<3; ++j)
                     for(i=0; i<5; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x-1.0f, (float)pos.y-1.0f));
-                tempMap.Add(new Vector2((float)pos.x-1.0f, (float)pos.y-2.0f));
-                tempMap.Add(new Vector2((float)pos.x+4.0f, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x-1.0f, pos.y-1.0f));
+                tempMap.Add(new Vector2(pos.x-1.0f, pos.y-2.0f));
+                tempMap.Add(new Vector2(pos.x+4.0f, pos.y-2.0f));
                 for(j=0; j<4; ++j)
                     for(i=0; i<8; ++i)
-                        tempMap.Add(new Vector2((float)pos.x-2.0f+(float)i, (float)pos.y-3.0f-(float)j));
+                        tempMap.Add(new Vector2(pos.x-2.0f+(float)i, pos.y-3.0f-(float)j));
                 for(j=0; j<3; ++j)
                     for(i=0; i<5; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+1.0f+(float)i, (float)pos.y-7.0f-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-7.0f));
+                        tempMap.Add(new Vector2(pos.x+1.0f+(float)i, pos.y-7.0f-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y-7.0f));
                 break;
             // Rows narrow from the left as they go down. Each band starts its columns further
             // right, and rows y-6 to y-9 extend one column further, to x+12.
             case ObjectIndex.Land24:
                 for(j=0; j<2; ++j)
                     for(i=0; i<12; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=2; j<3; ++j)
                     for(i=1; i<12; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=3; j<4; ++j)
                     for(i=2; i<12; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=4; j<6; ++j)
                     for(i=5; i<12; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=6; j<7; ++j)
                     for(i=6; i<13; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=7; j<8; ++j)
                     for(i=7; i<13; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=8; j<10; ++j)
                     for(i=8; i<13; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=10; j<12; ++j)
                     for(i=9; i<12; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Pos, then a 2-wide column from y-1 to y-4, then two cells at x+2 on the last two
             // rows.
             case ObjectIndex.Land25:
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y));
+                tempMap.Add(new Vector2(pos.x, pos.y));
                 for(j=1; j<5; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y-3.0f));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y-4.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y-3.0f));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y-4.0f));
                 break;
             // 5x2 block plus one cell left of its lower row: 11 cells.
             case ObjectIndex.Land26:
                 for(j=0; j<2; ++j)
                     for(i=0; i<5; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x-1.0f, (float)pos.y-1.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x-1.0f, pos.y-1.0f));
                 break;
             // 2x5 block plus one cell under the left column: 11 cells.
             case ObjectIndex.Land27:
                 for(j=0; j<5; ++j)
                     for(i=0; i<2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-5.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y-5.0f));
                 break;
             // Top row of 10 cells, then 5 cells on the next row, then a 3-wide block on rows y-2
             // to y-4.
             case ObjectIndex.Land28:
                 for(j=0; j<1; ++j)
                     for(i=0; i<10; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(i=0; i<5; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-1.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-1.0f));
                 for(j=2; j<5; ++j)
                     for(i=0; i<3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+3.0f, (float)pos.y-2.0f));
-                tempMap.Add(new Vector2((float)pos.x+3.0f, (float)pos.y-3.0f));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-5.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+3.0f, pos.y-2.0f));
+                tempMap.Add(new Vector2(pos.x+3.0f, pos.y-3.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y-5.0f));
                 break;
             case ObjectIndex.Land29:
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y));
+                tempMap.Add(new Vector2(pos.x, pos.y));
                 for(i=0; i<5; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-1.0f-(float)j));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-1.0f-(float)j));
                 for(j=2; j<4; ++j)
                     for(i=0; i<6; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Three cells on the top row, then wider rows below. Row y-1 spans x-2 to x+5, and
             // rows y-2 to y-7 span x-3 to x+5.
             case ObjectIndex.Land30:
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y));
-                tempMap.Add(new Vector2((float)pos.x+1.0f, (float)pos.y));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y));
+                tempMap.Add(new Vector2(pos.x, pos.y));
+                tempMap.Add(new Vector2(pos.x+1.0f, pos.y));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y));
                 for(i=-2; i<6; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-1.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-1.0f));
                 for(j=2; j<8; ++j)
                     for(i=-3; i<6; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // 8-wide top row, three 9-wide rows, a row with a gap at x+4 to x+5, then cells
             // tapering down the left edge to y-8.
             case ObjectIndex.Land31:
                 for(i=0; i<8; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y));
                 for(j=1; j<4; ++j)
                     for(i=0; i<9; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(i=0; i<4; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-4.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-4.0f));
                 for(i=6; i<9; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-4.0f));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-5.0f));
-                tempMap.Add(new Vector2((float)pos.x+1.0f, (float)pos.y-5.0f));
-                tempMap.Add(new Vector2((float)pos.x+8.0f, (float)pos.y-5.0f));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-6.0f));
-                tempMap.Add(new Vector2((float)pos.x+1.0f, (float)pos.y-6.0f));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-7.0f));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-8.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-4.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y-5.0f));
+                tempMap.Add(new Vector2(pos.x+1.0f, pos.y-5.0f));
+                tempMap.Add(new Vector2(pos.x+8.0f, pos.y-5.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y-6.0f));
+                tempMap.Add(new Vector2(pos.x+1.0f, pos.y-6.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y-7.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y-8.0f));
                 break;
             // Shape hangs down and to the left of pos. Rows y-2 to y-8 cover x-2 to x, and the
             // rows below widen to x-3 and x-4.
             case ObjectIndex.Land32:
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y));
-                tempMap.Add(new Vector2((float)pos.x-1.0f, (float)pos.y-1.0f));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-1.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y));
+                tempMap.Add(new Vector2(pos.x-1.0f, pos.y-1.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y-1.0f));
                 for(j=2; j<9; ++j)
                     for(i=-2; i<=0; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(i=-3; i<=0; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-9.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-9.0f));
                 for(i=-4; i<=0; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-10.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-10.0f));
                 for(j=11; j<13; ++j)
                     for(i=-3; i<=0; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Four columns for three rows, five columns for two rows, then rows shrinking by one
             // each row: y-5 has 4 cells and y-8 has 1.
             case ObjectIndex.Land33:
                 for(j=0; j<3; ++j)
                     for(i=0; i<=3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=3; j<5; ++j)
                     for(i=0; i<=4; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=5; j<9; ++j)
                     for(i=0; i<=3-(j-5); ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Staircase. Row j starts at x+j and ends at x+3, so the rows hold 4, 3, 2 and 1
             // cells; (x+2, y-3) is added too.
             case ObjectIndex.Land34:
                 for(j=0; j<4; ++j)
                     for(i=0; i<=3-j; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i+(float)j, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y-3.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i+(float)j, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y-3.0f));
                 break;
             case ObjectIndex.Land35:
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y));
+                tempMap.Add(new Vector2(pos.x, pos.y));
                 for(i=-1; i<=1; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j-1.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j-1.0f));
                 for(i=-3; i<=1; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j-2.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j-2.0f));
                 // Rows y-3 to y-6 span x-5 to x+1, and rows y-7 to y-8 span x-8 to x+1.
                 for(j=3; j<7; ++j)
                     for(i=-5; i<=1; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=7; j<9; ++j)
                     for(i=-8; i<=1; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Two separate groups in one list. A piece on the left near x to x+9, and a strip on
             // the right at x+15 to x+19 running down to y-15.
             case ObjectIndex.Land36:
                 for(j=0; j<2; ++j)
                     for(i=0; i<=9; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(i=0; i<=4; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-2.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-2.0f));
                 for(i=0; i<=3; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-3.0f));
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y-4.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-3.0f));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y-4.0f));
                 for(j=7; j<=9; ++j)
-                    tempMap.Add(new Vector2((float)pos.x, (float)pos.y-(float)j));
+                    tempMap.Add(new Vector2(pos.x, pos.y-(float)j));
                 for(j=14; j<=17; ++j)
-                    tempMap.Add(new Vector2((float)pos.x, (float)pos.y-(float)j));
+                    tempMap.Add(new Vector2(pos.x, pos.y-(float)j));
                 for(i=17; i<20; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y));
                 for(j=1; j<=6; ++j)
                     for(i=18; i<20; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(i=15; i<20; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-7.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-7.0f));
                 for(j=8; j<=9; ++j)
                     for(i=16; i<20; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(i=16; i<20; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=10; j<=11; ++j)
                     for(i=17+(j-10); i<20; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=12; j<=15; ++j)
-                    tempMap.Add(new Vector2((float)pos.x+19.0f, (float)pos.y-(float)j));
+                    tempMap.Add(new Vector2(pos.x+19.0f, pos.y-(float)j));
                 break;
             // Left column cells, a lower left wedge, the full right column at x+19 from y to y-15,
             // and a widening lower right wedge from y-16 to y-19.
             case ObjectIndex.Land37:
                 for(j=4; j<=11; ++j)
-                    tempMap.Add(new Vector2((float)pos.x, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-15.0f));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-16.0f));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-17.0f));
-                tempMap.Add(new Vector2((float)pos.x+1.0f, (float)pos.y-17.0f));
+                    tempMap.Add(new Vector2(pos.x, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y-15.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y-16.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y-17.0f));
+                tempMap.Add(new Vector2(pos.x+1.0f, pos.y-17.0f));
                 for(i=0; i<4; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-18.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-18.0f));
                 for(i=0; i<9; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-19.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-19.0f));
                 for(j=0; j<=15; ++j)
-                    tempMap.Add(new Vector2((float)pos.x+19.0f, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+18.0f, (float)pos.y-2.0f));
-                tempMap.Add(new Vector2((float)pos.x+18.0f, (float)pos.y-3.0f));
+                    tempMap.Add(new Vector2(pos.x+19.0f, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+18.0f, pos.y-2.0f));
+                tempMap.Add(new Vector2(pos.x+18.0f, pos.y-3.0f));
                 for(j=16; j<=19; ++j)
                     for(i=16-(j-16); i<20; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+13.0f, (float)pos.y-18.0f));
-                tempMap.Add(new Vector2((float)pos.x+12.0f, (float)pos.y-19.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+13.0f, pos.y-18.0f));
+                tempMap.Add(new Vector2(pos.x+12.0f, pos.y-19.0f));
                 break;
             // 9-wide top row, then rows from y-1 down to y-6 shrinking from 6 cells to 1, plus the
             // cell at (x, y-7).
             case ObjectIndex.Land38:
                 for(i=0; i<=8; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y));
                 for(j=1; j<=6; ++j)
                     for(i=0; i<=5-(j-1); ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-7.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y-7.0f));
                 break;
             // Rows start one column further right per row down to y-2, then a 2-wide column at x+2
             // to x+3 runs to y-6, ending with (x+3, y-7).
             case ObjectIndex.Land39:
                 for(j=0; j<=2; ++j)
                     for(i=0+j; i<=3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=2; j<=6; ++j)
                     for(i=2; i<=3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+3.0f, (float)pos.y-7.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+3.0f, pos.y-7.0f));
                 break;
             // Plain 4x4 block: 16 cells.
             case ObjectIndex.Land40:
                 for(j=0; j<=3; ++j)
                     for(i=0; i<=3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Two 5-wide rows, then rows shrinking from 4 cells to 1 down to y-5, plus two single
             // cells.
             case ObjectIndex.Land41:
                 for(j=0; j<=1; ++j)
                     for(i=0; i<=4; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=2; j<=5; ++j)
                     for(i=0; i<=3-(j-2); ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+1.0f, (float)pos.y-5.0f));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-6.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+1.0f, pos.y-5.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y-6.0f));
                 break;
             // Rows widen leftward by one per row down to y-2. Rows y-3 to y-4 span x-4 to x+2,
             // then the rows narrow again from the left.
             case ObjectIndex.Land42:
                 for(j=0; j<=2; ++j)
                     for(i=0-j; i<=2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x-3.0f, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x-3.0f, pos.y-2.0f));
                 for(j=3; j<=4; ++j)
                     for(i=-4; i<=2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=5; j<=7; ++j)
                     for(i=-3+(j-5); i<=2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // One cell above pos at (x, y+1), then an 11x3 block from pos.
             case ObjectIndex.Land43:
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y+1.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y+1.0f));
                 for(j=0; j<=2; ++j)
                     for(i=0; i<=10; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // One cell above pos, then three rows trimmed by one cell on both ends per row: 12, 10
             // and 8 cells.
             case ObjectIndex.Land44:
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y+1.0f));
+                tempMap.Add(new Vector2(pos.x, pos.y+1.0f));
                 for(j=0; j<=2; ++j)
                     for(i=0+j; i<=11-j; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             case ObjectIndex.Land45:
                 for(i=0; i<=2; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Four rows ending at x+8, each starting one column further left, plus (x-4, y-3).
             case ObjectIndex.Land46:
                 for(j=0; j<=3; ++j)
                     for(i=0-j; i<=8; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x-4.0f, (float)pos.y-3.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x-4.0f, pos.y-3.0f));
                 break;
             // Two short runs on the top row and a 2-wide column at x+18 to x+19 down to y-2, with
             // one extra cell at (x+19, y-3).
             case ObjectIndex.Land47:
                 for(i=0; i<=4; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y));
                 for(i=7; i<=10; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y));
                 for(j=0; j<=2; ++j)
                     for(i=18; i<=19; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+19.0f, (float)pos.y-3.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+19.0f, pos.y-3.0f));
                 break;
             // 3 cells, two 7-wide rows, rows shrinking from 7 to 4 cells, then 2 cells at y-7.
             case ObjectIndex.Land48:
                 for(i=0; i<=2; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y));
                 for(j=1; j<=2; ++j)
                     for(i=0; i<=6; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=3; j<=6; ++j)
                     for(i=0; i<=6-(j-3); ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(i=0; i<=1; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-7.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-7.0f));
                 break;
             // Two cells down from pos, then rows widening leftward to x-3 by y-4, all ending at
             // x+1.
             case ObjectIndex.Land49:
                 for(j=0; j<=1; ++j)
-                    tempMap.Add(new Vector2((float)pos.x, (float)pos.y-(float)j));
+                    tempMap.Add(new Vector2(pos.x, pos.y-(float)j));
                 for(j=2; j<=4; ++j)
                     for(i=-1-(j-2); i<=1; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // 8x3 block, then rows shrinking from 3 cells to 1, then a single column from y-6 to
             // y-10.
             case ObjectIndex.Land50:
                 for(j=0; j<=2; ++j)
                     for(i=0; i<=7; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=3; j<=5; ++j)
                     for(i=0; i<=2-(j-3); ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=6; j<=10; ++j)
-                    tempMap.Add(new Vector2((float)pos.x, (float)pos.y-(float)j));
+                    tempMap.Add(new Vector2(pos.x, pos.y-(float)j));
                 break;
             // Triangle whose rows start one column further right each row: 3, 2 and 1 cells.
             case ObjectIndex.Land51:
                 for(j=0; j<=2; ++j)
                     for(i=0+j; i<=2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Rows widening leftward to x-3 by y-3, a 6-wide block from y-4 to y-6, plus (x+3,
             // y-4).
             case ObjectIndex.Land52:
                 for(j=0; j<=3; ++j)
                     for(i=0-j; i<=3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=4; j<=6; ++j)
                     for(i=-3; i<=2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+3.0f, (float)pos.y-4.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+3.0f, pos.y-4.0f));
                 break;
             // Rows of 3, 2 and 1 cells, plus the cell at (x, y-3).
             case ObjectIndex.Land53:
                 for(j=0; j<=2; ++j)
                     for(i=0; i<=2-j; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-3.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y-3.0f));
                 break;
             // Full 8-wide top, a notch in the middle rows, then a 10-wide base from x-2 to x+7 on
             // rows y-9 to y-12.
             case ObjectIndex.Land54:
                 for(j=0; j<=2; ++j)
                     for(i=0; i<=7; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=3; j<=6; ++j)
                     for(i=3+(j-3); i<=7; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=7; j<=8; ++j)
                     for(i=6-(j-7); i<=7; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=9; j<=12; ++j)
                     for(i=-2; i<=7; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Two 17-wide rows, a step down on the left, a 4-wide column from y-5 to y-13, then
             // rows shrinking to 1 cell by y-17.
             case ObjectIndex.Land55:
                 for(j=0; j<=1; ++j)
                     for(i=0; i<=16; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=2; j<=4; ++j)
                     for(i=0; i<=5-(j-2); ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+6.0f, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+6.0f, pos.y-2.0f));
                 for(j=5; j<=13; ++j)
                     for(i=0; i<=3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=14; j<=17; ++j)
                     for(i=0; i<=3-(j-14); ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Extends leftward from pos. Rows y-16 to y-17 start at x-16 and x-17 respectively and
             // run to x+1.
             case ObjectIndex.Land56:
                 for(j=0; j<=3; ++j)
                     for(i=0-j; i<=1; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=4; j<=13; ++j)
                     for(i=-3; i<=1; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+6.0f, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+6.0f, pos.y-2.0f));
                 for(j=14; j<=15; ++j)
                     for(i=-4-(j-14); i<=1; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=16; j<=17; ++j)
                     for(i=-16-(j-16); i<=1; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // 19-wide top row with short runs beneath, plus a separate 2x2 group at x-1 to x and
             // y-18 to y-19.
             case ObjectIndex.Land57:
                 for(i=0; i<=18; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y));
                 for(i=2; i<=8; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-1.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-1.0f));
                 for(i=16; i<=18; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-1.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-1.0f));
                 for(i=4; i<=6; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-2.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-2.0f));
                 for(i=18; i<=18; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-2.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-2.0f));
                 for(j=18; j<=19; ++j)
                     for(i=-1; i<=0; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Small top-left piece and a separate lower piece from y-12 to y-20 whose rows widen
             // downward to 8 cells.
             case ObjectIndex.Land58:
                 for(j=0; j<=1; ++j)
                     for(i=0; i<=1-j; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y-2.0f));
                 for(j=12; j<=14; ++j)
                     for(i=0; i<=3-(14-j); ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+3.0f, (float)pos.y-14.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+3.0f, pos.y-14.0f));
                 for(j=15; j<=17; ++j)
                     for(i=0; i<=5+(j-15); ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=18; j<=20; ++j)
                     for(i=0; i<=7; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Top triangle with rows of 7 down to 1 cell, a lower left triangle growing from 1 to
             // 7 cells, and a lower right block at x+13 to x+19.
             case ObjectIndex.Land59:
                 for(j=0; j<=6; ++j)
                     for(i=0; i<=6-j; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=13; j<=19; ++j)
                     for(i=0; i<=j-13; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(i=17; i<=19; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-16.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-16.0f));
                 for(i=15; i<=19; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-17.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-17.0f));
                 for(j=18; j<=19; ++j)
                     for(i=13; i<=19; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Two 7-wide rows, then rows of 4 and 3 cells.
             case ObjectIndex.Land60:
                 for(j=0; j<=1; ++j)
                     for(i=0; i<=6; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(i=0; i<=3; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-2.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-2.0f));
                 for(i=0; i<=2; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-3.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-3.0f));
                 break;
             // Upper triangle whose rows start one column further right each row down to y-7, plus
             // (x+1, y-2).
             case ObjectIndex.Land61:
                 for(j=0; j<=7; ++j)
                     for(i=0+j; i<=6; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x+1.0f, (float)pos.y-2.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x+1.0f, pos.y-2.0f));
                 for(j=13; j<=19; ++j)
                     for(i=6-(j-13); i<=6; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
             // Three top rows trimmed on the right by one per row, separate runs at rows y-3 and
             // y-4, and a left column 4 then 3 wide down to y-16, ending at (x, y-17).
             case ObjectIndex.Land62:
                 for(j=0; j<=2; ++j)
                     for(i=0; i<=19-j; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=3; j<=4; ++j)
                     for(i=0; i<=4-(j-3); ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(i=8; i<=17; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-3.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-3.0f));
                 for(i=10; i<=16; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-4.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-4.0f));
                 for(j=5; j<=14; ++j)
                     for(i=0; i<=3; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(j=15; j<=16; ++j)
                     for(i=0; i<=2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
-                tempMap.Add(new Vector2((float)pos.x, (float)pos.y-17.0f));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
+                tempMap.Add(new Vector2(pos.x, pos.y-17.0f));
                 break;
             // One cell right of pos, a 3-cell row, a 4-wide column from y-2 to y-12, then bottom
             // rows reaching left to x-17 by y-16.
             case ObjectIndex.Land63:
-                tempMap.Add(new Vector2((float)pos.x+2.0f, (float)pos.y));
+                tempMap.Add(new Vector2(pos.x+2.0f, pos.y));
                 for(i=0; i<=2; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-1.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-1.0f));
                 for(j=2; j<=12; ++j)
                     for(i=-1; i<=2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 for(i=-13; i<=-8; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-12.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-12.0f));
                 for(i=-15; i<=-6; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-13.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-13.0f));
                 for(i=-2; i<=2; ++i)
-                    tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-13.0f));
+                    tempMap.Add(new Vector2(pos.x+(float)i, pos.y-13.0f));
                 for(j=14; j<=16; ++j)
                     for(i=-15-(j-14); i<=2; ++i)
-                        tempMap.Add(new Vector2((float)pos.x+(float)i, (float)pos.y-(float)j));
+                        tempMap.Add(new Vector2(pos.x+(float)i, pos.y-(float)j));
                 break;
         }
     }   

@@ -42,12 +42,10 @@ public class GUITextureMgr : MonoBehaviour {
 	private void Awake() {
 	
 		useGUILayout = false;					   // Disables GUILayout for Performance Gain
-		GUITextureObj GUI;
 		
 		// Only direct children are scanned, once, so elements added later never join the pool.
 		foreach (Transform child in transform) {
-			GUI = (GUITextureObj)child.gameObject.GetComponent(typeof(GUITextureObj));
-			pTextureBuffer.Add(GUI);
+			pTextureBuffer.Add((GUITextureObj)child.gameObject.GetComponent(typeof(GUITextureObj)));
 		}
 	}
 	#endregion

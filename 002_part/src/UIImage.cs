@@ -19,8 +19,7 @@ internal class UIImage : UIElement {
  
  public static Texture2D LoadImage(string _imageName){
   // Resources.Load returns null when the name is not found.
-  Texture2D image = (Texture2D)Resources.Load(_imageName);
-  return image;
+  return (Texture2D)Resources.Load(_imageName);
  }
  
  public override void Draw(float offsetX, float offsetY) {

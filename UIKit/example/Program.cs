@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// The 002 library's example: a window of the widget kit with a label and a button; a tap on the
+// The UIKit library's example: a window of the widget kit with a label and a button; a tap on the
 // button changes the label.
 public class Demo : MonoBehaviour
 {

@@ -48,10 +48,9 @@ public class AIComputer : MonoBehaviour
 		playerShip = new ShipController[5];
 		GameObject[] pShip = GameObject.FindGameObjectsWithTag("Player1Ship");
 
-		int Length = pShip.Length;
 		ShipController tempShip = null;
 
-		for(int i = 0;i < Length;i++) 
+		for(int i = 0;i < pShip.Length;i++) 
 		{
 			tempShip = (pShip[i].GetComponent(typeof(ShipController)) as ShipController);
 			// Ships are indexed by shipType, so each tag must hold at most one ship per type 0 to
@@ -480,10 +479,9 @@ public class AIComputer : MonoBehaviour
 		{
 			vec2 = (Vector2)attackRecord[i];    
 
-			int num = i + 1;
 			// Needs objects named Bomb1, Bomb2 and so on for every recorded shot; each drop is
 			// delayed by 0.5 s times its index.
-			GameObject ob = GameObject.Find("Bomb" + num);
+			GameObject ob = GameObject.Find("Bomb" + (i + 1));
 
 			bombScript = (Bomb)ob.GetComponent(typeof(Bomb));
 			bombScript.enabled = true;

@@ -35,7 +35,7 @@ public class BattlePanel : MonoBehaviour {
     GUIQuadObj complete;
     GUIQuadObj[] topView;
     GUIQuadObj topViewLock;
-    GUIQuadObj @lock;
+    GUIQuadObj lockUI;
 
     int level; //プレイしているレベル
     int viewIndex = 0; //探査している地図の位置
@@ -135,7 +135,7 @@ public class BattlePanel : MonoBehaviour {
 
         topViewLock = GameObject.Find("UI/Head2Head/Top04Lock").GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
 
-        @lock = GameObject.Find("UI/OnScreenUI/Lock").GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
+        lockUI = GameObject.Find("UI/OnScreenUI/Lock").GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
 
     }
 
@@ -217,14 +217,14 @@ public class BattlePanel : MonoBehaviour {
 		// Level 9 is the bonus stage. Until it is unlocked, it shows the lock and hides button 6
 		// in place of the map.
 		if (GameCanvas.nextLevel == 9 && !playerProfile.GetUnlockStage()) {
-            @lock.Visible = true;
+            lockUI.Visible = true;
             ((allButton[6] as ActionButton).actionButton.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Visible = false;
             topViewLock.Visible = true;
         }
         else
         {
             topView[GameCanvas.nextLevel * 2 + viewIndex].Visible = true;
-            @lock.Visible = false;
+            lockUI.Visible = false;
             ((allButton[6] as ActionButton).actionButton.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Visible = true;
         }
 

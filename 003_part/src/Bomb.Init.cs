@@ -123,7 +123,7 @@ public partial class Bomb
 			Vector3 pos = cameraController.GetCurrentCamera().transform.position;
 			Quaternion rot = cameraController.GetCurrentCamera().transform.rotation;
 			(cameraController.GetCurrentCamera().GetComponent(typeof(AudioListener)) as AudioListener).enabled = false;
-			cameraController.SwitchCamera(0);
+			cameraController.SwitchCamera(CameraController.CameraList.MainCamera);
 			(cameraController.GetCurrentCamera().GetComponent(typeof(AudioListener)) as AudioListener).enabled = true;
 			cameraController.SetCameraPosition(pos);
 			cameraController.SetCameraRotation(rot);
@@ -136,7 +136,7 @@ public partial class Bomb
 
 			if (scene.GetWinPlayer() == -1)
 			{
-				scene.BackGeneralView((int)GameState.AttackShip);
+				scene.BackGeneralView(GameState.AttackShip);
 			}else if (scene.inGameState == GameState.ShipSinkEnd)
 			{
 				scene.SetGameState(GameState.GameEnd);

@@ -32,7 +32,7 @@ public class ButtonControl : MonoBehaviour {
         buttonObject = gameObject;
         quadObject = (GUIQuadObj)buttonObject.GetComponent(typeof(GUIQuadObj));
 
-        scene = (SceneManager)((GameObject.Find("GameScript/Scene") as GameObject).GetComponent(typeof(SceneManager)));
+        scene = (SceneManager)GameObject.Find("GameScript/Scene").GetComponent(typeof(SceneManager));
         inGamePanel = (InGamePanel)GameObject.Find("InGameUI").GetComponent(typeof(InGamePanel));
     }
 

@@ -242,7 +242,7 @@ public class GameCanvas : MonoBehaviour
 
 	}
 
-	public virtual void DisableAllRenderer (bool enable) {
+	public virtual void DisableAllRenderer (bool disable) {
 		UnityEngine.Object[] ren = Resources.FindObjectsOfTypeAll(typeof(Renderer));
 		int j = 0;
 		foreach (Renderer r in ren) 
@@ -250,9 +250,8 @@ public class GameCanvas : MonoBehaviour
 			if(r) 
 			{
 				++j;
-				// Despite the name, true disables renderers and GUI textures and false enables
-				// them.
-				r.enabled = !enable;
+				// True disables renderers and GUI textures and false enables them.
+				r.enabled = !disable;
 			}
 		}
 		
@@ -263,7 +262,7 @@ public class GameCanvas : MonoBehaviour
 			if(r) 
 			{
 				++j;
-				r.enabled = !enable;
+				r.enabled = !disable;
 			}
 		}
 	}

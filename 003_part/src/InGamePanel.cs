@@ -200,13 +200,13 @@ public class InGamePanel : MonoBehaviour
 
     public void SetStaticUI()
     {
-        GameObject loadingCount = GameObject.Find("InGameUI/Loading_Option");
+        GameObject loadingOption = GameObject.Find("InGameUI/Loading_Option");
 
         Vector2 tmpPos;
         tmpPos = Vector2.zero;
 
         int layerIndex = -1;
-        loadingCount.transform.position = new Vector3(loadingCount.transform.position.x,loadingCount.transform.position.y, layerIndex);
+        loadingOption.transform.position = new Vector3(loadingOption.transform.position.x,loadingOption.transform.position.y, layerIndex);
         (topBar.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj).Visible = true;
 
         tmpPos = Vector2.zero;
@@ -635,43 +635,43 @@ public class InGamePanel : MonoBehaviour
         for(int i = 1; i <= 6; ++i)
             rankBG[i-1].Visible = true;
         Profile tmpProfile = null;
-        string nameBox = "";
-        string scoreBox = "";
-        string rankBox = "";
+        string rankingNumber = "";
+        string rankingName = "";
+        string rankingScore = "";
         // Ranks 1-5 fill the left column, 6-10 the right; GetRanking must return an entry for
         // every index 0..9.
         for(int i = 0; i < 5; ++i)
         {
             tmpProfile = playerProfile.GetRanking(i);
-            nameBox += (i+1) + ".\n";
-            scoreBox += tmpProfile.name + "\n";
-            rankBox += tmpProfile.score + "\n";
+            rankingNumber += (i+1) + ".\n";
+            rankingName += tmpProfile.name + "\n";
+            rankingScore += tmpProfile.score + "\n";
         }
-        SetText(11,nameBox);
+        SetText(11,rankingNumber);
         SetFontPos(11,new Vector2(50,210));	
 
-        SetText(12,scoreBox);
+        SetText(12,rankingName);
         SetFontPos(12,new Vector2(70,210));	
 
-        SetText(13,rankBox);
+        SetText(13,rankingScore);
         SetFontPos(13,new Vector2(220,210));
 
-        nameBox = "";
-        scoreBox = "";
-        rankBox = "";
+        rankingNumber = "";
+        rankingName = "";
+        rankingScore = "";
         for(int i = 5; i < 10; ++i)
         {
             tmpProfile = playerProfile.GetRanking(i);
-            nameBox += (i+1) + ".\n";
-            scoreBox += tmpProfile.name + "\n";
-            rankBox += tmpProfile.score + "\n";
+            rankingNumber += (i+1) + ".\n";
+            rankingName += tmpProfile.name + "\n";
+            rankingScore += tmpProfile.score + "\n";
         }
-        SetText(14,nameBox);
+        SetText(14,rankingNumber);
         SetFontPos(14,new Vector2(260,210));
 
-        SetText(15,scoreBox);
+        SetText(15,rankingName);
         SetFontPos(15,new Vector2(290,210));
-        SetText(16,rankBox);
+        SetText(16,rankingScore);
         SetFontPos(16,new Vector2(430,210));
 
         (allButton[11] as ActionButton).quadObj.Visible = true;

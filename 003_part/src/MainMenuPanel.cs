@@ -55,7 +55,7 @@ public class MainMenuPanel : MonoBehaviour
 		gameCanvas = GameObject.Find("GameScript").GetComponent("GameCanvas") as  GameCanvas;
 
 		mainMenuTouchControl = (MainMenuTouchControl)(GameObject.Find("GameScript/MainMenu")).GetComponent(typeof(MainMenuTouchControl));
-		soundManager =(SoundManager)(GameObject.Find("GameScript") as GameObject).GetComponent(typeof(SoundManager));
+		soundManager =(SoundManager)GameObject.Find("GameScript").GetComponent(typeof(SoundManager));
 		
 		//===MainMenu UI===
 		logo = (GameObject.Find("UI/MainMenu/Logo").GetComponent(typeof(GUIQuadObj)) as GUIQuadObj);
@@ -148,9 +148,9 @@ public class MainMenuPanel : MonoBehaviour
 		// parameter.
 		buttonID = UnityScript.Lang.UnityBuiltins.parseInt(buttonName.Substring(5,1));
 		ProcessMenuButton();
-		((Animation)((Component)buttonObject.collider).GetComponent(typeof(Animation))).Stop("idle");
-		((Animation)((Component)buttonObject.collider).GetComponent(typeof(Animation))).Play("down");
-		((Animation)((Component)buttonObject.collider).GetComponent(typeof(Animation))).wrapMode = WrapMode.Once;
+		((Animation)buttonObject.collider.GetComponent(typeof(Animation))).Stop("idle");
+		((Animation)buttonObject.collider.GetComponent(typeof(Animation))).Play("down");
+		((Animation)buttonObject.collider.GetComponent(typeof(Animation))).wrapMode = WrapMode.Once;
 	}
 	
 	public virtual void PlayTrack(int index)
@@ -355,16 +355,16 @@ public class MainMenuPanel : MonoBehaviour
 		drawSplash = enable;
 		for (int i = 0; i < 7; i++)
 		{
-			((Component)splash[i]).gameObject.transform.parent.gameObject.active = enable;
-			((Component)splash[i]).gameObject.active = enable;
+			splash[i].gameObject.transform.parent.gameObject.active = enable;
+			splash[i].gameObject.active = enable;
 			splash[i].Visible = enable;
 		}
-		((Component)tapToStart).gameObject.transform.parent.gameObject.active = enable;
-		((Component)tapToStart).gameObject.active = enable;
+		tapToStart.gameObject.transform.parent.gameObject.active = enable;
+		tapToStart.gameObject.active = enable;
 		// The tap-to-start pulse loops while the splash is shown. Its hitIndex of -1 keeps the
 		// pulse from resetting the options panel.
 		tapToStart.Visible = enable;
-		((OptionButtonControl)((Component)tapToStart).GetComponent(typeof(OptionButtonControl))).SetScaleChange(enable, true);
+		((OptionButtonControl)tapToStart.GetComponent(typeof(OptionButtonControl))).SetScaleChange(enable, true);
 	}
 	
 	public virtual void Main()

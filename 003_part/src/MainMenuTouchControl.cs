@@ -23,7 +23,7 @@ public class MainMenuTouchControl : MonoBehaviour
 
     public MainMenuTouchControl()
     {
-        touchZoneWidth = 0x3c;
+        touchZoneWidth = 60;
         touchZoneHeight = 60;
         levelButtonArea = new UnityScript.Lang.Array();
     }
@@ -35,14 +35,13 @@ public class MainMenuTouchControl : MonoBehaviour
         mainMenuPanel = GameObject.Find("GameScript/MainMenu").GetComponent(typeof(MainMenuPanel)) as MainMenuPanel;
         mainMenuTouchControl = GameObject.Find("GameScript/MainMenu").GetComponent(typeof(MainMenuTouchControl)) as MainMenuTouchControl;
         menuOption = GameObject.Find("UI/MainMenu").GetComponent(typeof(OptionPanel)) as OptionPanel;
-        string path = "PrefabGroup/FX/AllFX";
         // The FX group is spawned only so the ripple can be copied out of it, then destroyed once
         // the copy exists.
-        GameObject gameObject = (GameObject)Instantiate(Resources.Load(path));
+        GameObject allFX = (GameObject)Instantiate(Resources.Load("PrefabGroup/FX/AllFX"));
         waterSplash = (GameObject)Instantiate(GameObject.Find("fx_waterripple"));
         waterSplash.transform.localPosition = Vector3.zero;
         waterSplash.transform.localRotation = Quaternion.identity;
-        Destroy(gameObject);
+        Destroy(allFX);
         buttonsAnimation = new Animation[5];
         buttonsAnimation[0] = GameObject.Find("menub_singleplayer").GetComponent(typeof(Animation)) as Animation;
         buttonsAnimation[1] = GameObject.Find("menub_head2head").GetComponent(typeof(Animation)) as Animation;
@@ -98,7 +97,7 @@ public class MainMenuTouchControl : MonoBehaviour
             mainMenuPanel.DrawSplash(false);
         else
         {
-            ray = currentCamera.ScreenPointToRay((Vector3)touch.position);
+            ray = currentCamera.ScreenPointToRay(touch.position);
             PickItem();
         }
     }

@@ -12,7 +12,7 @@ public class OptionButtonControl : MonoBehaviour
 	GUIQuadObj quadObject;
 	GameObject buttonObject;
 	SceneManager scene;
-	OptionPanel inGamePanel;
+	OptionPanel optionPanel;
 	int index = 0;
 	int hitIndex = 0;
 	Touch lastTouch;
@@ -30,10 +30,10 @@ public class OptionButtonControl : MonoBehaviour
 		
 	public virtual void Awake ()
 	{
-		buttonObject = (GameObject)gameObject;
+		buttonObject = gameObject;
 		quadObject = (GUIQuadObj)buttonObject.GetComponent(typeof(GUIQuadObj));
 		scene = (SceneManager)FindObjectOfType(typeof(SceneManager));
-		inGamePanel = GameObject.Find("UI/MainMenu").GetComponent(typeof(OptionPanel)) as OptionPanel;
+		optionPanel = GameObject.Find("UI/MainMenu").GetComponent(typeof(OptionPanel)) as OptionPanel;
 	}
 	
 	public virtual void Start ()
@@ -88,7 +88,7 @@ public class OptionButtonControl : MonoBehaviour
 				if (scaleLoop) scaleChange = true;
 
 				if (hitIndex == 0){
-					inGamePanel.TouchOnOption (0, lastTouch);
+					optionPanel.TouchOnOption (0, lastTouch);
 				}
 			}
 			
@@ -128,7 +128,7 @@ public class OptionButtonControl : MonoBehaviour
 			scaleChange=true;
 			if(index == 0)
 			{
-				inGamePanel.PlayTrack(2);
+				optionPanel.PlayTrack(2);
 				return;
 			}
 		}
@@ -136,25 +136,25 @@ public class OptionButtonControl : MonoBehaviour
 		{
 			case 0:
 				scaleChange = true;
-				inGamePanel.TouchOnOption (index, pTouch);
+				optionPanel.TouchOnOption (index, pTouch);
 				break;
 			case 1:
 				// Buttons 1 to 3 are slider bars. They cancel any pulse and pass the touch
 				// straight to the bar.
 				scaleChange = false;
-				inGamePanel.AdjustBar (1, lastTouch);
+				optionPanel.AdjustBar (1, lastTouch);
 				break;
 			case 2:
 				scaleChange = false;
-				inGamePanel.AdjustBar (2, lastTouch);
+				optionPanel.AdjustBar (2, lastTouch);
 				break;
 			case 3:
 				scaleChange = false;
-				inGamePanel.AdjustBar (3, lastTouch);
+				optionPanel.AdjustBar (3, lastTouch);
 				break;
 			case 4:
-				inGamePanel.PlayTrack(2);
-				inGamePanel.TouchOnOption (index, pTouch);
+				optionPanel.PlayTrack(2);
+				optionPanel.TouchOnOption (index, pTouch);
 				scaleChange = true;
 				break;
 		}
@@ -163,7 +163,7 @@ public class OptionButtonControl : MonoBehaviour
 	
 	public virtual void onGUIMoved(Touch pTouch)
 	{
-		inGamePanel.TouchOnOption (index, pTouch);
+		optionPanel.TouchOnOption (index, pTouch);
 	}
 	
 	public virtual void Main()

@@ -269,20 +269,15 @@ public class PlayerProfile : MonoBehaviour
     }
 
     public virtual void SaveRanking() {
-        string keyName = null;
-        int value = default(int);
-
-        string strNumber = string.Empty;
+        string keyName = string.Empty;
 
         // Each slot is written and then read back, so memory matches what was stored.
         for(int i = 0; i < 10; i++) {
-            strNumber = "PlayerName" + i;
-            keyName = ranking[i].name;
-            PlayerPrefs.SetString(strNumber, keyName);
+            keyName = "PlayerName" + i;
+            PlayerPrefs.SetString(keyName, ranking[i].name);
 
-            strNumber = "PlayerScore" + i;
-            value = ranking[i].score;
-            PlayerPrefs.SetInt(strNumber, value);
+            keyName = "PlayerScore" + i;
+            PlayerPrefs.SetInt(keyName, ranking[i].score);
 
             ranking[i].name = PlayerPrefs.GetString("PlayerName" + i);
             ranking[i].score = PlayerPrefs.GetInt("PlayerScore" + i);

@@ -307,7 +307,7 @@ public class RankingPanel  : UnityEngine.MonoBehaviour
 	}
 	
     /// <summary>
-    /// actionList is never assigned in the code shown.
+    /// actionList is never assigned.
     /// </summary>
     public virtual UnityScript.Lang.Array GetButtonArea()
     {

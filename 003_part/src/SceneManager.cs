@@ -1549,7 +1549,7 @@ public class SceneManager : MonoBehaviour
                             actionPoint -= shipData.GetShipSize(shipController.shipType);
                         SetGameState(GameState.BombFlying);
                         SetBombFinish(false);
-                        cameraController.SwitchCamera(0);
+                        cameraController.SwitchCamera(CameraController.CameraList.MainCamera);
                         cameraController.StoreCameraPos();
                         cameraController.SetLookAtTarget(null);
                         shipController.ShipFire();
@@ -1642,9 +1642,9 @@ public class SceneManager : MonoBehaviour
                 SetGameState(GameState.Playing);
             else
                 SetGameState(GameState.SetUp);
-        if (fromState == 8)
+        if (fromState == (int)GameState.AttackShip)
         {
-            cameraController.SwitchCamera(0);
+            cameraController.SwitchCamera(CameraController.CameraList.MainCamera);
         }
         else
         {
@@ -1710,7 +1710,7 @@ public class SceneManager : MonoBehaviour
                     }
                     else if (playMode == 1)
                         if(bombFinish)
-                        BackGeneralView(10);
+                        BackGeneralView(GameState.ShipSinkEnd);
                 }
                 break;
             case GameState.GameEnd:

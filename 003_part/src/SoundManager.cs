@@ -273,11 +273,11 @@ public class SoundManager : MonoBehaviour
 		Destroy(soundOcean);
 		
 		var go = GameObject.Find("Resource/Sound");
-		var audio2 = go.GetComponentsInChildren(typeof(AudioSource));
+		var audioSources = go.GetComponentsInChildren(typeof(AudioSource));
 		
 		// Each source is stopped before its object is destroyed, so no sound keeps playing until
 		// the end of the frame.
-		foreach(AudioSource audioSource in audio2)
+		foreach(AudioSource audioSource in audioSources)
 		{
 			audioSource.Stop();
 			Destroy(audioSource.gameObject);

@@ -29,24 +29,24 @@ public class Splash : MonoBehaviour {
     /// </summary>
     public virtual void Awake() {
         gameCanvas = GameObject.Find("GameScript").GetComponent<GameCanvas>();
-        touchController = GameObject.Find("GameScript").GetComponent<TouchController>() as TouchController;
-        soundManager = GameObject.Find("GameScript").GetComponent<SoundManager>() as SoundManager;
-        playerProfile = GameObject.Find("GameScript").GetComponent<PlayerProfile>() as PlayerProfile;
-        quadObject = GameObject.Find("Splash/Logo").GetComponent<GUIQuadObj>() as GUIQuadObj;
+        touchController = GameObject.Find("GameScript").GetComponent<TouchController>();
+        soundManager = GameObject.Find("GameScript").GetComponent<SoundManager>();
+        playerProfile = GameObject.Find("GameScript").GetComponent<PlayerProfile>();
+        quadObject = GameObject.Find("Splash/Logo").GetComponent<GUIQuadObj>();
         quadObject.enabled = true;
-        quadMgr = GameObject.Find("Splash/Logo").transform.parent.GetComponent<GUIQuadMgr>() as GUIQuadMgr;
-        loading = GameObject.Find("UI/MainMenu/Loading").GetComponent<GUIQuadObj>() as GUIQuadObj;
-        fontLoading = GameObject.Find("UIFont/MainMenu/Loading").GetComponent<GUITextObj>() as GUITextObj;
+        quadMgr = GameObject.Find("Splash/Logo").transform.parent.GetComponent<GUIQuadMgr>();
+        loading = GameObject.Find("UI/MainMenu/Loading").GetComponent<GUIQuadObj>();
+        fontLoading = GameObject.Find("UIFont/MainMenu/Loading").GetComponent<GUITextObj>();
         lastTime = Time.time;
         // Touch input stays off for the whole splash; the sound buttons are reached through
         // SplashButtonControl.onGUIDown.
         touchController.enabled = false;
         alphaChange = true;
-        soundText = GameObject.Find("UIFont/MainMenu/SoundText").GetComponent<GUITextObj>() as GUITextObj;
+        soundText = GameObject.Find("UIFont/MainMenu/SoundText").GetComponent<GUITextObj>();
         soundOn = GameObject.Find("UI/SplashButton/SoundOn");
-        (soundOn.GetComponent<SplashButtonControl>() as SplashButtonControl).SetButtonIndex(0);
+        (soundOn.GetComponent<SplashButtonControl>()).SetButtonIndex(0);
         soundOff = GameObject.Find("UI/SplashButton/SoundOff");
-        (soundOff.GetComponent<SplashButtonControl>() as SplashButtonControl).SetButtonIndex(1);
+        (soundOff.GetComponent<SplashButtonControl>()).SetButtonIndex(1);
     }
     public virtual void Start() {
         quadObject.Visible = true;
@@ -124,13 +124,13 @@ public class Splash : MonoBehaviour {
         switch (uiState) {
             case 1:
                 soundText.Text = "Enable music and SFX?";
-                (soundOn.GetComponent<GUIQuadObj>() as GUIQuadObj).Visible = true;
-                (soundOff.GetComponent<GUIQuadObj>() as GUIQuadObj).Visible = true;
+                (soundOn.GetComponent<GUIQuadObj>()).Visible = true;
+                (soundOff.GetComponent<GUIQuadObj>()).Visible = true;
                 break;
             case 2:
                 soundText.Text = string.Empty;
-                (soundOn.GetComponent<GUIQuadObj>() as GUIQuadObj).Visible = false;
-                (soundOff.GetComponent<GUIQuadObj>() as GUIQuadObj).Visible = false;
+                (soundOn.GetComponent<GUIQuadObj>()).Visible = false;
+                (soundOff.GetComponent<GUIQuadObj>()).Visible = false;
                 // Hides the whole quad group that holds the logo before the loading label is
                 // shown.
                 quadMgr.RendererEnabled(false);

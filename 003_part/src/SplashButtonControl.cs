@@ -26,7 +26,7 @@ public class SplashButtonControl : MonoBehaviour {
         buttonObject = this.gameObject;
         quadObject = buttonObject.GetComponent<GUIQuadObj>();
         // The Splash panel is looked up by path, so the button breaks if that object is renamed.
-        currentPanel = GameObject.Find("UI/Splash").GetComponent<Splash>() as Splash;
+        currentPanel = GameObject.Find("UI/Splash").GetComponent<Splash>();
 	}
 	
 	public virtual void Update() {

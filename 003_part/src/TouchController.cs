@@ -73,24 +73,24 @@ public class TouchController : MonoBehaviour
 		// runs.
 		keyboardArea = new Rect[36];
 		
-		for(var i1=0;i1<10;i1++)
+		for(var i=0;i<10;i++)
 		{
 			// For example, key 3 of the digit row starts at x = 70 - 14 + 3 * 35.5 = 162.5.
-			keyboardArea[i1] = new Rect(keyBoard01Pos.x-14+i1*35.5f, Screen.height-keyBoard01Pos.y, 33, 33);
+			keyboardArea[i] = new Rect(keyBoard01Pos.x-14+i*35.5f, Screen.height-keyBoard01Pos.y, 33, 33);
 		}
-		for(var i2=10;i2<20;i2++)
+		for(var i=10;i<20;i++)
 		{
-			keyboardArea[i2] = new Rect(keyBoard02Pos.x-5+(i2-10)*41, Screen.height-keyBoard02Pos.y, 37, 33);			
+			keyboardArea[i] = new Rect(keyBoard02Pos.x-5+(i-10)*41, Screen.height-keyBoard02Pos.y, 37, 33);			
 		}
 
-		for(var i3=20;i3<29;i3++)
+		for(var i=20;i<29;i++)
 		{
-			keyboardArea[i3] = new Rect(keyBoard03Pos.x-10+(i3-20)*42.2f, Screen.height-keyBoard03Pos.y, 37, 33);			
+			keyboardArea[i] = new Rect(keyBoard03Pos.x-10+(i-20)*42.2f, Screen.height-keyBoard03Pos.y, 37, 33);			
 		}
 		
-		for(var i4=29;i4<36;i4++)
+		for(var i=29;i<36;i++)
 		{
-			keyboardArea[i4] = new Rect(keyBoard04Pos.x-10+(i4-29)*42.5f, Screen.height-keyBoard04Pos.y, 37, 33);			
+			keyboardArea[i] = new Rect(keyBoard04Pos.x-10+(i-29)*42.5f, Screen.height-keyBoard04Pos.y, 37, 33);			
 		}
 	}
 	
@@ -415,9 +415,9 @@ public class TouchController : MonoBehaviour
 		}
 	}
 	
-	public virtual void SetTargetPosition(Vector3 temp)
+	public virtual void SetTargetPosition(Vector3 position)
 	{
-		targetPosition = temp;
+		targetPosition = position;
 	}
 	
 	public virtual void CheckActionButton()

@@ -13,10 +13,10 @@ public class changeScene : MonoBehaviour {
     private int count;
     public virtual void Awake() {
         gameCanvas = GameObject.Find("GameScript").GetComponent<GameCanvas>();
-        splashLoading = GameObject.Find("UI/Splash/Loading").GetComponent<GUIQuadObj>() as GUIQuadObj;
-        mainMenuLoading = GameObject.Find("UI/MainMenu/Loading").GetComponent<GUIQuadObj>() as GUIQuadObj;
-        blackLayer = GameObject.Find("UI/BlackPlane").GetComponent<GUITexture>() as GUITexture;
-        fontLoading = GameObject.Find("UIFont/MainMenu/Loading").GetComponent<GUITextObj>() as GUITextObj;
+        splashLoading = GameObject.Find("UI/Splash/Loading").GetComponent<GUIQuadObj>();
+        mainMenuLoading = GameObject.Find("UI/MainMenu/Loading").GetComponent<GUIQuadObj>();
+        blackLayer = GameObject.Find("UI/BlackPlane").GetComponent<GUITexture>();
+        fontLoading = GameObject.Find("UIFont/MainMenu/Loading").GetComponent<GUITextObj>();
     }
     public virtual void Start() {
         float alpha = Time.time;
